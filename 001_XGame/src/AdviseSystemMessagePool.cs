@@ -1,0 +1,18 @@
+using Module.Log;
+using XGame.ClientModel.AdviseSystem.Controller;
+using XGame.ClientModel.AdviseSystem.MessageId;
+using XGame.ClientModel.World.Controller;
+
+using UnityEngine;
+using XGame.ClientModel.Misc;
+
+public class AdviseSystemMessagePool : IMessagePool {
+    /// <summary>
+    /// Only the inbound message is registered here; the id cast to short must equal the MessageId
+    /// the class returns.
+    /// </summary>
+    public void Register(XMessagePool pool)
+	{
+        pool.RegisterMessage<G2CSendDrawAdInfoMessage>((short)eGameMessageId.G2CSendDrawAdInfoMessage, AdviseSystemHandler.G2CSendDrawAdInfoHandler);
+	}
+}

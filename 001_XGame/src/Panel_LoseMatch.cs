@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using UniRx;
+using UnityEngine.UI;
+
+public class Panel_LoseMatch : Panel_LoseMatchVw
+{
+    protected Image[] GoldBricks;
+    IReactiveProperty<int> timer;
+    private int m_level;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        OKBtn.onClick.AddListener(OnClickPlayAgain);
+        GoldBricks = GoldBrickGrid.GetComponentsInChildren<Image>();
+    }
+
+    private void OnClickPlayAgain()
+    {
+        var d = D_Champion_Table.Find(m_level);
+        // Play-again goes to the recharge panel only when the player has no ticket, no free entry
+        // and too few chips.
+        if (!GameApp.MainPlayer.ChampionTickets.Contains(m_level)
+            && GameApp.MainPlayer.ChampionFreeTickets < d.Level
+            && GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < d.Bet)
+        {
+            GameApp.RechargeSystem.ShowBuyChipPanel();
+        }
+        else
+        {
+            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int) TexasPokerPlayType.Champion, m_level, d.SeatNum);
+        }
+        GameApp.Gui.CloseUI(this);
+    }
+
+    public void SetNoInfo(int level, int trun, int no, long chipAward, long goldbricks, bool isTie)
+    {
+        m_level = level;
+        // Only first place in round one counts as a win and shows the countdown.
+        if (trun == 1 && no == 1)
+        {
+            XTransform.ActiveGameobject(WinContent, true);
+            XTransform.ActiveGameobject(LoseContent, false);
+            MedalImage.sprite = GameApp.Gui.LoadSprite($"ChampionMatch/uicon_jp_{no}");
+            XUIUtility.Format(WinText, TexasUtility.ToChipString(chipAward, true));
+            
+            timer = new ReactiveProperty<int>(60);
+            // Ticks once a second from 60; at zero it plays again automatically. Subscriptions end
+            // with the panel.
+            timer.Do((x) => XUIUtility.Format(TimeText, x)).Sample(TimeSpan.FromSeconds(1)).Subscribe((x) =>
+            {
+                if (x <= 0)OnClickPlayAgain();
+                timer.Value = x - 1;
+            }).AddTo(this);
+           
+            EndText.text = XLocale.Lan(1013);
+            OKBtnText.text = XLocale.Lan(1014);
+        }
+        else
+        {
+            XTransform.ActiveGameobject(WinContent, false);
+            XTransform.ActiveGameobject(LoseContent, true);
+            XUIUtility.Format(GoldBrickText, goldbricks);
+            for (int i = 0; i < GoldBricks.Length; i++)
+            {
+                // Bricks beyond the player's count show the empty background.
+                if (i >= goldbricks)
+                {
+                    GoldBricks[i].sprite = GameApp.Gui.CommonAtlas.GetSprite("bar_goldbrick_bg");
+                }
+            }
+            MedalImage.sprite = GameApp.Gui.LoadSprite($"ChampionMatch/uicon_jp_{no}");
+            EndText.text = XLocale.Lan(1015);
+            OKBtnText.text = XLocale.Lan(1016);
+        }
+        TitleText.text = trun == 1 ? XLocale.Lan(1017) : XLocale.Lan(1018);
+        MedalImage.SetNativeSize();
+    }
+}

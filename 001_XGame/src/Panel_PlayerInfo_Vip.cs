@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+public class Panel_PlayerInfo_Vip : Panel_PlayerInfo_VipVw
+{
+    public bool IsInstantiated { get; private set; }
+
+    protected override void Awake()
+    {
+        base.Awake();
+        IsInstantiated = true;
+        VipBtn.onClick.AddListener(OnOpenVip);
+    }
+
+    private void OnOpenVip()
+    {
+        if (GameApp.Gui.IsOpenUI("Panel_VIP") == false)
+        {
+            GameApp.Gui.OpenUI<Panel_VIP>("Panel_VIP");
+        }
+    }
+
+    public void SetData(PlayerVipInfo info)
+    {
+        VipImg.sprite = VipSystem.GetVipCardImg(info.VipLevel);
+        XUIUtility.Format(VipPointText, info.VipPoint);
+        int maxPoint = D_Vip.Find(info.VipLevel).Point;
+        // Progress is points over the current level's point value, e.g. 300 / 1200 gives 0.25 and
+        // "25%".
+        Progress.fillAmount = (float)info.VipPoint / maxPoint;
+        ProgressText.text = ((float)info.VipPoint / maxPoint).ToString("p0");
+    }
+}

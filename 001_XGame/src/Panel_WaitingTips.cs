@@ -1,0 +1,58 @@
+using System;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using UniRx;
+using UnityEngine;
+using UnityEngine.XGame.UnityEventTool;
+using XNetwork;
+
+public class Panel_WaitingTips : Panel_WaitingTipsVw
+{
+    protected override void Start()
+    {
+        base.Start();
+        // The config string must be a JSON array of locale ids; one is picked at random, with the
+        // upper bound exclusive.
+        var array = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalWaitTipsConfigID).StringVal);
+        text.text = XLocale.Lan((int)array[UnityEngine.Random.Range(0,array.Count)]);
+
+        Observable.EveryUpdate()
+            .Subscribe(_ =>
+            {
+                // This spins the icon one full turn per second clockwise, independent of frame
+                // rate.
+                effect.transform.Rotate(0,0,-360*Time.deltaTime);
+            }).AddTo(this);
+            
+    }
+
+
+    public void ShowTime(Action action, double actionDely, double lifeTime)
+    {
+        if (actionDely > 0)
+        {
+            // Both timers are tied to this panel, so closing it early cancels the pending action
+            // and close.
+            Observable.Timer(TimeSpan.FromSeconds(actionDely)).Subscribe(_ =>
+            {
+                action?.Invoke();
+                action = null;
+            }).AddTo(this);
+        }
+        else
+        {
+            action?.Invoke();
+            action = null;
+        }
+
+
+        // A lifeTime of zero or less leaves the panel open until something else closes it.
+        if (lifeTime > 0)
+        {
+            Observable.Timer(TimeSpan.FromSeconds(lifeTime)).Subscribe(_ =>
+            {
+                Close();
+            }).AddTo(this);
+        }
+    }
+}

@@ -1,0 +1,915 @@
+//
+// 德州扑克玩法引导（客户端训练窗口）第一章
+//
+
+
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TxTrainingPart1 : ITraining
+{
+    private Coroutine   m_Current;
+    private Panel_TxGuide m_PanelGuide; 
+
+    public TxTrainingPart1()
+    {
+    }
+
+    /// <summary>
+    /// Plays one scripted hand by feeding hand-built server messages into
+    /// GameApp.Client.OnRecvMessage, so the table UI behaves as if a live server drove it. Each
+    /// `WaitUntil(CanMoveNext)` holds the script until the guide panel lets the player advance;
+    /// `WaitForSeconds` only paces the opponents' moves.
+    /// </summary>
+    IEnumerator TrainingLogic()
+    {
+        // Seat numbers are not consecutive (0, 1, 2, 4, 7). Every later message refers to seats
+        // only through these five variables, so a seat changed here must match the SeatNo of every
+        // chip, turn and result entry below.
+        int pos0 = 0;
+        int pos1 = 1;
+        int pos2 = 2;
+        int pos3 = 4;
+        int pos4 = 7;
+
+        // Every seat starts with 5000 chips. Each ChipTotal sent later is this 5000 minus that
+        // seat's running contribution, e.g. 5000 - 100 = 4900 after preflop and 4900 - 500 = 4400
+        // after the flop.
+        var seatInfos = new List<SeatInfo>
+        {
+            new SeatInfo()
+            {
+                ChipSum          = 5000,
+                PlayerIcon       = "1",
+                PlayerName       = GameApp.MainPlayer.Name,
+                PlayerId         = GameApp.MainPlayer.ID,
+                PlayerLevel      = GameApp.MainPlayer.Level,
+                VipLevel         = GameApp.MainPlayer.Vip,
+                SeatNo           = pos0,
+                Operate          = TxPlayerOperate.TxOperateAllIn,
+                PlayerState      = TxPlayerState.TxPlayerSitDown,
+            },
+            new SeatInfo()
+            {
+                ChipSum          = 5000,
+                PlayerIcon       = "2",
+                PlayerName       = XLocale.Lan(1301),
+                PlayerId         = -1,
+                PlayerLevel      = Random.Range(1, 50),
+                VipLevel         = 1,
+                SeatNo           = pos1,
+                Operate          = TxPlayerOperate.TxOperateAllIn,
+                PlayerState      = TxPlayerState.TxPlayerSitDown,
+            },
+            new SeatInfo()
+            {
+                ChipSum          = 5000,
+                PlayerIcon       = "4",
+                PlayerName       = XLocale.Lan(1302),
+                PlayerId         = -2,
+                PlayerLevel      = Random.Range(1, 50),
+                VipLevel         = 1,
+                SeatNo           = pos2,
+                Operate          = TxPlayerOperate.TxOperateAllIn,
+                PlayerState      = TxPlayerState.TxPlayerSitDown,
+            },
+            new SeatInfo()
+            {
+                ChipSum          = 5000,
+                PlayerIcon       = "3",
+                PlayerName       = XLocale.Lan(1303),
+                PlayerId         = -3,
+                PlayerLevel      = Random.Range(1, 50),
+                VipLevel         = 1,
+                SeatNo           = pos3,
+                Operate          = TxPlayerOperate.TxOperateAllIn,
+                PlayerState      = TxPlayerState.TxPlayerSitDown,
+            },
+            new SeatInfo()
+            {
+                ChipSum          = 5000,
+                PlayerIcon       = "65",
+                PlayerName       = XLocale.Lan(1304),
+                PlayerId         = -4,
+                PlayerLevel      = Random.Range(1, 50),
+                VipLevel         = 1,
+                SeatNo           = pos4,
+                Operate          = TxPlayerOperate.TxOperateAllIn,
+                PlayerState      = TxPlayerState.TxPlayerSitDown,
+            },
+        };
+
+        // 首先发送一包配置（table主要信息+player主要信息）
+        var message1 = new F2CSendTxTableInfosMessage
+        {
+            DIndex         = 2,
+            Type           = eTexasType.TestSenior,
+            Turn           = 0,
+            TurnInterval   = 10,
+            Stage          = TxRoundStage.PreFlop,
+            BigBlind       = 100,
+            SeatInfos      = seatInfos,
+            PotInfos       = new List<TxPotInfo>(),
+            PokerInfos     = new List<TxPokerInfo>(),
+        };
+        // The table configuration must be received before any other message, because the chip,
+        // turn and card messages below only name seats that this message creates.
+        GameApp.Client.OnRecvMessage(message1);
+
+        var message2 = new F2CUpdateBigBlindMessage
+        {
+            NowBigBlind       = 100,
+            WaitSecToChange   = -1,
+        };
+        GameApp.Client.OnRecvMessage(message2);
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableSitDown,
+        });
+
+        // Waits one frame so the table UI opened by the messages above exists before the guide
+        // panel is opened on top of it and the table is looked up.
+        yield return null;
+
+        m_PanelGuide = GameApp.Gui.OpenUI<Panel_TxGuide>("Panel_TxGuide");
+
+        // If the guide panel cannot be opened, the tutorial is abandoned through the training
+        // system rather than left running with no way to advance.
+        if(m_PanelGuide == null)
+        {
+            GameApp.TrainingSystem.BreakTraining();
+            yield break;
+        }
+        m_PanelGuide.StartGuide(1);
+
+        // 设置引导进度
+        Panel_TexasTable table;
+        // The progress flag is set only when the table panel is actually open; otherwise the step
+        // is skipped silently.
+        if (GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out table))
+        {
+            table.TableData.TrainingProgress.Value = 1;
+        }
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableDealPrivate,
+        });
+
+        // 模拟玩家操作
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 50,
+                ChipTotal    = 4950,
+                SeatNo       = pos3,
+            },
+            Operate = TxPlayerOperate.TxOperateAllIn
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos4,
+            },
+            Operate = TxPlayerOperate.TxOperateAllIn
+        });
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        var message4 = new F2CTxSendPokerInfosMessage
+        {
+            PokerInfos = new List<TxPokerInfo>
+            {
+                new TxPokerInfo()
+                {
+                    // SeatNo 127 is not one of the five player seats. Entries sent with it stand
+                    // for the cards shared on the table, and the later deal messages use only this
+                    // seat number.
+                    SeatNo          = 127,
+                    Cards           = 0,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos0,
+                    Cards           = 14101,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos1,
+                    Cards           = 65535,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos2,
+                    Cards           = 65535,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos3,
+                    Cards           = 65535,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos4,
+                    Cards           = 65535,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+            },
+        };
+        GameApp.Client.OnRecvMessage(message4);
+
+        yield return new WaitForSeconds(1f);
+
+        // The second card message marks the deal finished (EFinGet) for the opponents, one second
+        // after the dealing began, so the dealing animation has time to play.
+        var message5 = new F2CTxSendPokerInfosMessage
+        {
+            PokerInfos = new List<TxPokerInfo>
+            {
+                new TxPokerInfo()
+                {
+                    SeatNo          = 127,
+                    Cards           = 0,
+                    PokerState      = ETxGetCardState.EFinGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos1,
+                    Cards           = 9780,
+                    PokerState      = ETxGetCardState.EFinGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos2,
+                    Cards           = 11594,
+                    PokerState      = ETxGetCardState.EFinGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos3,
+                    Cards           = 18454,
+                    PokerState      = ETxGetCardState.EFinGet,
+                },
+                new TxPokerInfo()
+                {
+                    SeatNo          = pos4,
+                    Cards           = 6477,
+                    PokerState      = ETxGetCardState.EFinGet,
+                },
+            },
+        };
+        GameApp.Client.OnRecvMessage(message5);
+
+        yield return new WaitForSeconds(1f);
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        // The player's state is re-sent as sat down before the first betting turn opens on the
+        // player's seat.
+        GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage
+        {
+            PlayerId      = GameApp.MainPlayer.ID,
+            CurState      = TxPlayerState.TxPlayerSitDown,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableTurnBegin,
+        });
+
+        var message86 = new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        };
+        GameApp.Client.OnRecvMessage(message86);
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        // Each turn below follows the same order: the player's or opponent's chip change, then the
+        // turn moves to the next seat, then a 1.5 s pause before that seat acts.
+        var message860 = new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        };
+        GameApp.Client.OnRecvMessage(message860);
+
+        var message87 = new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos1,
+        };
+        GameApp.Client.OnRecvMessage(message87);
+
+        yield return new WaitForSeconds(1.5f);
+
+        var message870 = new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos1,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        };
+        GameApp.Client.OnRecvMessage(message870);
+
+        var message88 = new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos2,
+        };
+        GameApp.Client.OnRecvMessage(message88);
+
+        yield return new WaitForSeconds(1.5f);
+
+        var message880 = new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos2,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        };
+        GameApp.Client.OnRecvMessage(message880);
+
+        var message89 = new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos3,
+        };
+        GameApp.Client.OnRecvMessage(message89);
+
+        yield return new WaitForSeconds(1.5f);
+
+        var message890 = new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos3,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        };
+        GameApp.Client.OnRecvMessage(message890);
+
+        var message90 = new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos4,
+        };
+        GameApp.Client.OnRecvMessage(message90);
+
+        yield return new WaitForSeconds(1.5f);
+
+        var message900 = new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 100,
+                ChipTotal    = 4900,
+                SeatNo       = pos4,
+            },
+            Operate = TxPlayerOperate.TxOperateCheck,
+        };
+        GameApp.Client.OnRecvMessage(message900);
+
+        // Preflop pot: five seats each put in 100, so 5 x 100 = 500.
+        var message91 = new F2CUpdatePotTurnInfosMessage()
+        {
+            PotInfos = new List<TxPotInfo>
+            {
+                new TxPotInfo()
+                {
+                    ChipSum       = 500,
+                    PotId         = 0,
+                }
+            }
+        };
+        GameApp.Client.OnRecvMessage(message91);
+
+        yield return new WaitForSeconds(1f);
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableDealPublic1,
+        });
+        var message92 = new F2CTxSendPokerInfosMessage
+        {
+            PokerInfos = new List<TxPokerInfo>
+            {
+                new TxPokerInfo()
+                {
+                    SeatNo          = 127,
+                    Cards           = 3352395,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+            },
+        };
+        GameApp.Client.OnRecvMessage(message92);
+
+        yield return new WaitForSeconds(1.5f);
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableTurnLoop,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        });
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        // Flop round: the player bets 500, the seat at pos1 folds, and three others match it.
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 4400,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateBet,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos1,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        // A fold sends ChipBet 0. ChipTotal stays at the seat's last value of 4900.
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 0,
+                ChipTotal    = 4900,
+                SeatNo       = pos1,
+            },
+            Operate = TxPlayerOperate.TxOperateFold,
+        });
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos2,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 4400,
+                SeatNo       = pos2,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos3,
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 4400,
+                SeatNo       = pos3,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos4,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 4400,
+                SeatNo       = pos4,
+            },
+            Operate = TxPlayerOperate.TxOperateCheck,
+        });
+        yield return new WaitForSeconds(1f);
+
+        // The value sent is this round's contributions: four seats x 500 = 2000. The seat at pos1
+        // has folded and takes no further turns.
+        GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage()
+        {
+            PotInfos = new List<TxPotInfo>
+            {
+                new TxPotInfo()
+                {
+                    ChipSum       = 2000,
+                    PotId         = 0,
+                }
+            }
+        });
+
+        yield return new WaitForSeconds(1f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableDealPublic2,
+        });
+        var message105 = new F2CTxSendPokerInfosMessage
+        {
+            PokerInfos = new List<TxPokerInfo>
+            {
+                new TxPokerInfo()
+                {
+                    SeatNo          = 127,
+                    Cards           = 439560011,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+            },
+        };
+        GameApp.Client.OnRecvMessage(message105);
+
+        yield return new WaitForSeconds(1f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableTurnLoop2,
+        });
+        // From this round on, turns skip pos1 because that seat folded on the flop.
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        });
+
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 0,
+                ChipTotal    = 4400,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateCheck,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos2,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 3900,
+                SeatNo       = pos2,
+            },
+            Operate = TxPlayerOperate.TxOperateBet,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos3,
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 3900,
+                SeatNo       = pos3,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos4,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 3900,
+                SeatNo       = pos4,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        });
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 500,
+                ChipTotal    = 3900,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        yield return new WaitForSeconds(1f);
+
+        // Turn round: the player, pos2, pos3 and pos4 each put in 500, giving 4 x 500 = 2000.
+        GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage()
+        {
+            PotInfos = new List<TxPotInfo>
+            {
+                new TxPotInfo()
+                {
+                    ChipSum       = 2000,
+                    PotId         = 0,
+                }
+            }
+        });
+        yield return new WaitForSeconds(1f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
+        {
+            PokerInfos = new List<TxPokerInfo>
+            {
+                new TxPokerInfo()
+                {
+                    SeatNo          = 127,
+                    Cards           = 266727532363,
+                    PokerState      = ETxGetCardState.EBeginGet,
+                },
+            },
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableTurnLoop3,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        });
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 0,
+                ChipTotal    = 3900,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateCheck,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos2,
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        // River round: the seat at pos2 bets 1000, and pos3 and pos4 call, so each is left with
+        // 3900 - 1000 = 2900.
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 1000,
+                ChipTotal    = 2900,
+                SeatNo       = pos2,
+            },
+            Operate = TxPlayerOperate.TxOperateBet,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos3,
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 1000,
+                ChipTotal    = 2900,
+                SeatNo       = pos3,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos4,
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 1000,
+                ChipTotal    = 2900,
+                SeatNo       = pos4,
+            },
+            Operate = TxPlayerOperate.TxOperateCall,
+        });
+
+        yield return new WaitForSeconds(1.5f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
+        {
+            RemainTime      = 10,
+            SeatNo          = pos0,
+        });
+        m_PanelGuide.ContinueGuide();
+
+        yield return new WaitUntil(m_PanelGuide.CanMoveNext);
+
+        // The player folds on the river and keeps the 3900 left after the turn round.
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
+        {
+            ChipInfo = new TxPlayerChipInfo()
+            {
+                ChipBet      = 0,
+                ChipTotal    = 3900,
+                SeatNo       = pos0,
+            },
+            Operate = TxPlayerOperate.TxOperateFold,
+        });
+        yield return new WaitForSeconds(1f);
+
+        GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage()
+        {
+            PotInfos = new List<TxPotInfo>
+            {
+                new TxPotInfo()
+                {
+                    // River contributions: three seats x 1000 = 3000.
+                    ChipSum       = 3000,
+                    PotId         = 0,
+                }
+            }
+        });
+        yield return new WaitForSeconds(1f);
+
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
+        {
+            State = ETableProgress.ETableDistributeResult,
+        });
+
+        // The single pot goes entirely to the seat at pos2. 500 + 2000 + 2000 + 3000 = 7500, the
+        // sum of the four round amounts sent above.
+        GameApp.Client.OnRecvMessage(new F2CSendGameResultMessage()
+        {
+            DistributionResults = new List<PotDistributionResult>
+            {
+                new PotDistributionResult()
+                {
+                    PotNo                  = 0,
+                    PlayerDistributionInfos = new List<PlayerDistributionInfo>
+                    {
+                        new PlayerDistributionInfo()
+                        {
+                            // PlayerId and SeatNo must match the pos2 entry in seatInfos (-2 at
+                            // seat pos2).
+                            PlayerId      = -2,
+                            SeatNo        = pos2,
+                            ChipNum       = 7500,
+                        }
+                    }
+                }
+            }
+        });
+        yield return new WaitForSeconds(1.5f);
+
+        // 本阶段结束
+        GameApp.Client.OnRecvMessage(new F2CNoticeGameEndMessage());
+
+        // Ending the hand hands control back to the training system, which calls CompletedTraining
+        // on this object.
+        GameApp.TrainingSystem.CompletedTraining();
+    }
+
+
+    //--------------------------------------------- 
+    // 开始训练教程
+    //--------------------------------------------
+    public ITraining StartTraining()
+    {
+        // Starting a second time while the coroutine is still held returns without launching
+        // another copy of the script.
+        if (m_Current == null)
+        {
+            m_Current = GameApp.EnterCoroutine(TrainingLogic());
+        }
+        return this;
+    }
+
+    //--------------------------------------------- 
+    // 中断训练教程
+    //--------------------------------------------
+    public ITraining BreakTraining()
+    {
+        // Stops the script wherever it is waiting. m_Current is cleared even when no coroutine was
+        // running, so StartTraining can start again afterwards.
+        if (m_Current != null)
+        {
+            GameApp.ExitCoroutine(m_Current);
+        }
+        m_Current = null;
+
+        // A leave-table message is injected so the simulated table closes the same way it would
+        // for a real departure.
+        GameApp.Client.OnRecvMessage(new G2CTellClientFightServerLeaveTableMessage());
+        if (m_PanelGuide != null)
+        {
+            // The guide panel is closed only if it was opened. The reference is dropped so a
+            // repeated break does not close it twice.
+            GameApp.Gui.CloseUI(m_PanelGuide, false);
+        }
+        m_PanelGuide = null;
+        return this;
+    }
+
+    public ITraining CompletedTraining()
+    {
+        // Opens the exam screen and marks part one passed. This runs after the scripted hand
+        // finishes and does not check the hand's outcome.
+        var aPanel = GameApp.Gui.OpenUI<Panel_TxExaminations>("Panel_TxExaminations");
+        aPanel.PassPart1();
+        return this;
+    }
+}

@@ -1,0 +1,17 @@
+using MilitaryCommand;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds the horizontal row that activity icons are laid out in.
+/// </summary>
+public class Widget_ActivityTableIconContentVw : XUIWidget
+{
+    protected HorizontalLayoutGroup Content;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        Content = ((Component)XTransform.FindInChild(((Component)this).transform, "Content")).GetComponent<HorizontalLayoutGroup>();
+    }
+}

@@ -1,0 +1,17 @@
+using MilitaryCommand;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One line in the hand ranking list.
+/// </summary>
+public class Widget_CombinationVw : XUIWidget
+{
+    protected Text CombinationText;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        CombinationText = ((Component)XTransform.FindInChild(((Component)this).transform, "CombinationText")).GetComponent<Text>();
+    }
+}

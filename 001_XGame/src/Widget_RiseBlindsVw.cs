@@ -1,0 +1,17 @@
+using MilitaryCommand;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the blind increase message.
+/// </summary>
+public class Widget_RiseBlindsVw : XUIWidget
+{
+    protected Text RiseBlindsText;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        RiseBlindsText = ((Component)XTransform.FindInChild(((Component)this).transform, "RiseBlindsText")).GetComponent<Text>();
+    }
+}

@@ -1,0 +1,24 @@
+using MilitaryCommand;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One action button with a preset marker; PreSettingFG is nested in PreSettingBG so both show and
+/// hide together.
+/// </summary>
+public class Widget_TexasOperateBtnVw : XUIWidget
+{
+    protected Image PreSettingBG;
+
+    protected Image PreSettingFG;
+
+    protected Text ShowText;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        PreSettingBG = ((Component)XTransform.FindInChild(((Component)this).transform, "PreSettingBG")).GetComponent<Image>();
+        PreSettingFG = ((Component)XTransform.FindInChild(((Component)this).transform, "PreSettingBG/PreSettingFG")).GetComponent<Image>();
+        ShowText = ((Component)XTransform.FindInChild(((Component)this).transform, "ShowText")).GetComponent<Text>();
+    }
+}

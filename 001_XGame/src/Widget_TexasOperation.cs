@@ -1,0 +1,402 @@
+using System;
+using System.ComponentModel.Design;
+using System.Runtime.Remoting.Messaging;
+using DG.Tweening;
+using DG.Tweening.Plugins.Core.PathCore;
+using Newtonsoft.Json.Serialization;
+using UniRx;
+using UnityEngine;
+using UnityEngine.SocialPlatforms.Impl;
+using UnityEngine.UI;
+
+/// <summary>
+/// Betting panel: a raise slider over [Min, Max] in SteepValue steps, quick pot-fraction buttons,
+/// the action buttons keyed by TexasButton flags, and an away countdown that replaces the buttons.
+/// </summary>
+public class Widget_TexasOperation : Widget_TexasOperationVw
+{
+
+    #region 数据
+
+    private long Min;
+
+    private long Max;
+
+    private long SteepValue;
+
+    private long Pots;
+
+    private long Blinds;
+
+    private long HalfNum;
+
+    private long ThreeQuartersNum;
+
+    public long AFKtime
+    {
+        get { return mAFKtime; }
+        set
+        {
+            // Zero or below ends the countdown and shows the action buttons again; anything else
+            // shows the away panel instead.
+            if (value <= 0)
+            {
+                mAFKtime = 0;
+                XTransform.ActiveGameobject(BtnsBG, true);
+                XTransform.ActiveGameobject(AFKBG, false);
+            }
+            else
+            {
+                mAFKtime = value;
+                XTransform.ActiveGameobject(BtnsBG, false);
+                XTransform.ActiveGameobject(AFKBG, true);
+                // The label is in minutes and seconds, so 75 shows as 01:15.
+                XUIUtility.Format(RemainTimeText, TimeUtility.ToTimerString(mAFKtime, "mm\\:ss"));
+                // Each set schedules one more one-second tick that sets the value one lower, so
+                // the countdown runs down to zero by re-entering this setter. A second set while a
+                // tick is pending starts a second chain, and the count then falls two a second.
+                Observable.Timer(TimeSpan.FromSeconds(1d)).Subscribe((_) => { AFKtime--; }).AddTo(this);
+            }
+        }
+    }
+
+    private long mAFKtime;
+
+    public float OutTime
+    {
+        set
+        {
+            // Only one turn timer is ever pending: the old one is dropped before a new one starts,
+            // and zero or below just cancels it.
+            if (this.disposer != null)
+                this.disposer.Dispose();
+            if (value > 0)
+            {
+                this.disposer = Observable.Timer(TimeSpan.FromSeconds(value)).Subscribe((_) => { this.OnPlayerTurnTimeEnd(); });
+            }
+        }
+    }
+
+    private IDisposable disposer;
+
+    [HideInInspector] public UnityEngine.Events.UnityAction<long> OnRiseValueChange;
+
+    #endregion
+
+    protected override void Awake()
+    {
+        base.Awake();
+        RiseSlider.onValueChanged.AddListener(OnSliderValueChange);
+        SAllInBtn.onClick.AddListener(OnClickSAllInBtn);
+        SPotsBtn.onClick.AddListener(OnClickSPotsBtn);
+        SThreeQuartersBtn.onClick.AddListener(OnClickSThreeQuartersBtn);
+        SHalfBtn.onClick.AddListener(OnClickSHalfBtn);
+        ReturnBtn.onClick.AddListener(OnClickReturnBtn);
+        XTransform.ActiveGameobject(RiseBG, false);
+        XTransform.ActiveGameobject(AFKBG, false);
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        if (this.disposer != null)
+            this.disposer.Dispose();
+        this.disposer = null;
+    }
+
+    /// <summary>
+    /// When the turn time runs out with the slider still open, the value on the slider is sent as
+    /// operation type 6 and the slider is closed, so this fires at most once per opened slider.
+    /// </summary>
+    public void OnPlayerTurnTimeEnd()
+    {
+        if (IsShowSlider)
+        {
+            GameApp.TexasPokerSystem.C2FTXPokerOperation(6, CurValue);
+            IsShowSlider = false;
+        }
+    }
+
+    //全下
+    private void OnClickSAllInBtn()
+    {
+        // The top slider step maps straight to Max, so all-in is exact even when (Max - Min) is
+        // not a whole number of steps.
+        RiseSlider.value = RiseSlider.maxValue;
+        Value = Max;
+    }
+
+    //底池
+    private void OnClickSPotsBtn()
+    {
+        // Pots / SteepValue is integer division before the cast, so Ceiling has nothing to round
+        // and the step is floored, e.g. 250 / 100 gives step 2. The step is also counted from 0,
+        // not from Min. Setting the slider raises OnSliderValueChange, and the line below then
+        // overwrites the shown value with the exact pot.
+        RiseSlider.value = (long) Math.Ceiling((decimal) (Pots / SteepValue));
+        Value = Pots;
+    }
+
+    //3/4池筹码 
+    private void OnClickSThreeQuartersBtn()
+    {
+        RiseSlider.value = (long) Math.Ceiling((decimal) (ThreeQuartersNum / SteepValue));
+        Value = ThreeQuartersNum;
+    }
+
+    //半池筹码
+    private void OnClickSHalfBtn()
+    {
+        RiseSlider.value = (long) Math.Ceiling((decimal) (HalfNum / SteepValue));
+        Value = HalfNum;
+    }
+
+    /// <summary>
+    /// 场下
+    /// </summary>
+    private void OnClickReturnBtn()
+    {
+        // Tells the room server the player is back, then ends the countdown locally without
+        // waiting for a reply.
+        GameApp.RoomSystem.C2FCancelAFKTableToFight();
+        AFKtime = 0;
+    }
+
+    /// <summary>
+    /// Step n maps to Min + n * SteepValue, e.g. Min 200, step 100, n 3 gives 500. Only the top
+    /// step maps to Max.
+    /// </summary>
+    private void OnSliderValueChange(float value)
+    {
+        if (value == RiseSlider.maxValue)
+        {
+            Value = Max;
+        }
+        else
+        {
+            Value = Min + (int) value * SteepValue;
+        }
+    }
+    private long CurValue;
+
+    /// <summary>
+    /// Every raise value goes through here: it keeps CurValue for sending, shows the chip text
+    /// below Max or the all-in text at Max and above, and tells OnRiseValueChange.
+    /// </summary>
+    private long Value
+    {
+        set
+        {
+            this.CurValue = value;
+            RiseNum.text = TexasUtility.ToChipString(value,true);
+            XTransform.ActiveGameobject(RiseNum, value < Max);
+            XTransform.ActiveGameobject(AllInText, value >= Max);
+            if (OnRiseValueChange != null)
+            {
+                OnRiseValueChange(value);
+            }
+        }
+    }
+
+    public Widget_TexasOperation()
+    {
+    }
+
+    /// <summary>
+    /// btns is a flag set; the call is added to each single flag it contains that has a button.
+    /// </summary>
+    public void AddButtonsListener(TexasButton btns, UnityEngine.Events.UnityAction call)
+    {
+        Widget_TexasOperateBtn temp;
+        XCSharp.TraverseEnum<TexasButton>((t) =>
+        {
+            if ((t & btns) == t)
+            {
+                temp = this.GetButton(t);
+                if (temp != null)
+                {
+                    temp.Button.onClick.AddListener(call);
+                }
+            }
+        }
+
+        );
+    }
+
+    public void RemoveButtonsListener(TexasButton btns,UnityEngine.Events.UnityAction call)
+    {
+        Widget_TexasOperateBtn temp;
+        XCSharp.TraverseEnum<TexasButton>((t) =>
+            {
+                if ((t & btns) == t)
+                {
+                    temp = this.GetButton(t);
+                    if (temp != null)
+                    {
+                        temp.Button.onClick.RemoveListener(call);
+                    }
+                }
+            }
+
+        );
+    }
+    
+
+    public void InvokeButtonEvent(TexasButton btns)
+    {
+        Widget_TexasOperateBtn temp;
+        XCSharp.TraverseEnum<TexasButton>((t) =>
+        {
+            // t & btns is t when t is in the set and 0 otherwise, and 0 has no button, so only the
+            // buttons in the set are invoked.
+            temp = this.GetButton(t & btns);
+            if (temp != null)
+            {
+                temp.Button.onClick.Invoke();
+            }
+        }
+
+        );
+    }
+
+    public void SetButtonsState(TexasButton btns, TexasButtonState state, bool enable, bool reversOther)
+    {
+        Widget_TexasOperateBtn temp;
+        // With an empty set every button would miss, and reversOther would then switch every
+        // button, so an empty set does nothing.
+        if ((int) btns == 0)
+        {
+            return;
+        }
+
+        XCSharp.TraverseEnum<TexasButton>((t) =>
+        {
+            temp = this.GetButton(t & btns);
+            if (temp != null)
+            {
+                temp.IsEnable = enable;
+                temp.State = state;
+            }
+            else if (reversOther)
+            {
+                temp = this.GetButton(t);
+                if (temp != null)
+                {
+                    temp.IsEnable = !enable;
+                }
+            }
+        }
+        );
+    }
+
+    public void SetButtonVisible(TexasButton btns, TexasButtonState state, bool visble, bool reversOther)
+    {
+        Widget_TexasOperateBtn temp;
+        if ((int) btns == 0)
+        {
+            return;
+        }
+
+        XCSharp.TraverseEnum<TexasButton>(
+            (t) =>
+            {
+                temp = this.GetButton(t & btns);
+                if (temp != null)
+                {
+                    XTransform.ActiveGameobject(temp, visble);
+                    temp.State = state;
+                }
+                else if (reversOther)
+                {
+                    temp = this.GetButton(t);
+                    if (temp != null)
+                    {
+                        XTransform.ActiveGameobject(temp, !visble);
+                        temp.State = state;
+                    }
+                }
+            }
+
+        );
+    }
+
+    /// <summary>
+    /// Only the seven single flags map to a button; a combined or empty flag returns null.
+    /// </summary>
+    public Widget_TexasOperateBtn GetButton(TexasButton btn)
+    {
+        switch (btn)
+        {
+            case TexasButton.Fold:
+                return this.FoldBtn;
+            case TexasButton.FoldCheck:
+                return this.FoldCheckBtn;
+            case TexasButton.Check:
+                return this.CheckBtn;
+            case TexasButton.Call:
+                return this.CallBtn;
+            case TexasButton.CallAny:
+                return this.CallAnyBtn;
+            case TexasButton.Raise:
+                return this.RaiseBtn;
+            case TexasButton.AllIn:
+                return this.AllInBtn;
+        }
+    
+        return null;
+    }
+
+    public bool IsShowSlider
+    {
+        // Open means the raise background is active in the hierarchy, so it also reads false while
+        // the panel itself is hidden.
+        get { return RiseBG.gameObject.activeInHierarchy; }
+        set
+        {
+            // The label is written only on a real change. While the slider is open the Raise
+            // button shows the confirm text (locale 12), otherwise text 1039.
+            if (IsShowSlider != value)
+            {
+                XTransform.ActiveGameobject(RiseBG, value);
+                if (value)
+                {
+                    GetButton(TexasButton.Raise).Text.text = XLocale.Lan(12);
+                }
+                else
+                {
+                    GetButton(TexasButton.Raise).Text.text = XLocale.Lan(1039);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Opening the slider sets the range. steepValue and blinds must not be zero, because both are
+    /// divisors below.
+    /// </summary>
+    public void ShowSlider(long min, long max, long steepValue, long blinds, long pots)
+    {
+        IsShowSlider = true;
+        Max = max;
+        Min = min;
+        SteepValue = steepValue;
+        Pots = pots;
+        Blinds = blinds;
+        // (max - min) / steepValue is integer division, so any remainder has no step of its own
+        // and is reached only by the top step, which maps to Max.
+        long curNum = (long) Math.Ceiling((decimal) ((max - min) / steepValue));
+        RiseSlider.maxValue = curNum;
+        RiseSlider.value = 0;
+        // Half and three-quarter pot are rounded down to a whole number of blinds, e.g. pot 1050
+        // and blind 100 give 500 and 700.
+        HalfNum = Pots / 2 / Blinds *Blinds;
+        ThreeQuartersNum = Pots / 4 * 3 / Blinds * Blinds;
+        // Each quick button works only when its amount is above the minimum raise.
+        XTransform.IsEnable(SHalfBtn, HalfNum > min);
+        XTransform.IsEnable(SThreeQuartersBtn, ThreeQuartersNum > min);
+        XTransform.IsEnable(SPotsBtn, pots > min);
+        // Sets the shown value to Min on open. Setting the slider to 0 may raise no event if it
+        // was already 0.
+        OnSliderValueChange(0);
+    }
+}
