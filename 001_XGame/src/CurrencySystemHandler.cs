@@ -13,7 +13,7 @@ public class CurrencySystemHandler
 		G2CNotifyObtainCurrenciesMessage message = (param as G2CNotifyObtainCurrenciesMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CNotifyObtainCurrencies(message:message);
+			GameApp.RewardsSystem.G2CNotifyObtainCurrencies(message);
 		}
 	}
 

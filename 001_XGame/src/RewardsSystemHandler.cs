@@ -16,7 +16,7 @@ public class RewardsSystemHandler
 		G2CSendSignPanelMessage message = (param as G2CSendSignPanelMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CSendSignPanel(message:message);
+			GameApp.RewardsSystem.G2CSendSignPanel(message);
 		}
 	}
 
@@ -28,7 +28,7 @@ public class RewardsSystemHandler
 		G2CSendSignResultMessage message = (param as G2CSendSignResultMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CSendSignResult(message:message);
+			GameApp.RewardsSystem.G2CSendSignResult(message);
 		}
 	}
 
@@ -40,7 +40,7 @@ public class RewardsSystemHandler
 		G2CSendAchievementPanelMessage message = (param as G2CSendAchievementPanelMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CSendAchievementPanel(message:message);
+			GameApp.RewardsSystem.G2CSendAchievementPanel(message);
 		}
 	}
 
@@ -52,7 +52,7 @@ public class RewardsSystemHandler
 		G2CSendAchievementResultMessage message = (param as G2CSendAchievementResultMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CSendAchievementResult(message:message);
+			GameApp.RewardsSystem.G2CSendAchievementResult(message);
 		}
 	}
 
@@ -64,7 +64,7 @@ public class RewardsSystemHandler
 		G2CSendCompleteAchievementMessage message = (param as G2CSendCompleteAchievementMessage);
 		if(message != null)
 		{
-			GameApp.RewardsSystem.G2CSendCompleteAchievement(message:message);
+			GameApp.RewardsSystem.G2CSendCompleteAchievement(message);
 		}
 	}
 

@@ -431,10 +431,10 @@ public class XDatagramReader : IDisposable
     /// <summary>
     /// 读取整数
     /// </summary>
-    /// <param name="data"></param>
-    public void Read(out int data)
+    /// <param name="v"></param>
+    public void Read(out int v)
     {
-        data = ReadInt();
+        v = ReadInt();
     }
     /// <summary>
     /// 读取整型列表
@@ -475,10 +475,10 @@ public class XDatagramReader : IDisposable
     /// <summary>
     /// 读取长整型
     /// </summary>
-    /// <param name="data"></param>
-    public void Read(out Int64 data)
+    /// <param name="v"></param>
+    public void Read(out Int64 v)
     {
-        data = ReadLong();
+        v = ReadLong();
     }
     /// <summary>
     /// 读取长整型列表
@@ -583,10 +583,10 @@ public class XDatagramReader : IDisposable
     /// 读取泛型列表
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    /// <param name="list"></param>
-    public void Read<T>(out List<T> list) where T : XDatagramBean, new()
+    /// <param name="vs"></param>
+    public void Read<T>(out List<T> vs) where T : XDatagramBean, new()
     {
-        list = ReadList<T>();
+        vs = ReadList<T>();
     }
     #endregion
     #endregion

@@ -248,10 +248,10 @@ public class XDatagramWriter : IDisposable
     /// The uncompressed path writes 4 bytes big-endian, and the reader must use the same
     /// UseCompress setting.
     /// </summary>
-    public void Write(int data)
+    public void Write(int v)
     {
-        if (UseCompress) Write7BitEncodedInt(data);
-        else mWriter.Write(IPAddress.HostToNetworkOrder(data));
+        if (UseCompress) Write7BitEncodedInt(v);
+        else mWriter.Write(IPAddress.HostToNetworkOrder(v));
     }
     /// <summary>
     /// 写入整型列表
@@ -286,10 +286,10 @@ public class XDatagramWriter : IDisposable
     }
     #endregion
     #region long
-    public void Write(long data)
+    public void Write(long v)
     {
-        if (UseCompress) Write7BitEncodedLong(data);
-        else mWriter.Write(IPAddress.HostToNetworkOrder(data));
+        if (UseCompress) Write7BitEncodedLong(v);
+        else mWriter.Write(IPAddress.HostToNetworkOrder(v));
     }
     /// <summary>
     /// 写入长整型列表
@@ -389,13 +389,13 @@ public class XDatagramWriter : IDisposable
     /// 写入泛型列表
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    /// <param name="list"></param>
-    public void Write<T>(List<T> list) where T : XDatagramBean, new()
+    /// <param name="v"></param>
+    public void Write<T>(List<T> v) where T : XDatagramBean, new()
     {
-        short n = (short)list.Count;
+        short n = (short)v.Count;
         Write(n);
         for (short i = 0; i < n; i++)
-            Write<T>(list[i]);
+            Write<T>(v[i]);
     }
     #endregion
 }

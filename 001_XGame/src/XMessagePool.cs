@@ -22,16 +22,16 @@ public class XMessagePool
     /// 同时可以设置一个默认的处理方法。
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    /// <param name="messageId"></param>
-    /// <param name="handler"></param>
-    public void RegisterMessage<T>(Int16 messageId, Action<XDatagramMessage> handler)
+    /// <param name="id"></param>
+    /// <param name="action"></param>
+    public void RegisterMessage<T>(Int16 id, Action<XDatagramMessage> action)
         where T : XDatagramMessage
     {
         Type type = typeof(T);
-        if (mMessagesPool.ContainsKey(messageId) || mHandlerPool.ContainsKey(messageId))
-            XDebug.LogWarning("A same message has registered. type=" + type.Name + ", dmid=" + messageId);
-        mMessagesPool[messageId] = type;
-        mHandlerPool[messageId] = handler;
+        if (mMessagesPool.ContainsKey(id) || mHandlerPool.ContainsKey(id))
+            XDebug.LogWarning("A same message has registered. type=" + type.Name + ", dmid=" + id);
+        mMessagesPool[id] = type;
+        mHandlerPool[id] = action;
     }
 
     /// <summary>
