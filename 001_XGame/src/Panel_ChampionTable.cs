@@ -98,7 +98,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         //需要vip
         XTransform.ActiveGameobject(VipPrivilegeNode, isHaventk1t);
         //vip头像
-        if (VipPrivilegeNode.activeInHierarchy)
+        if (VipPrivilegeNode.gameObject.activeInHierarchy)
         {
             VipNeedLv.sprite = VipSystem.GetVipCardImg(GameApp.MainPlayer.Vip);
             XUIUtility.Format(BetText, "0");
@@ -229,7 +229,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
             }
         }
 
-        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerPlayType.Champion, m_level, D_Champion_Table.Find(m_level).SeatNum);
+        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.Championship, m_level, D_Champion_Table.Find(m_level).SeatNum);
     }
 
     void OnClickStartRound2()
@@ -242,7 +242,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         }
         else
         {
-            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerPlayType.Champion, m_level, D_Champion_Table.Find(m_level).SeatNum);
+            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.Championship, m_level, D_Champion_Table.Find(m_level).SeatNum);
         }
     }
 

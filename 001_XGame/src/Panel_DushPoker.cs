@@ -33,7 +33,7 @@ public class Panel_DushPoker : Panel_DushPokerVw
             return;
         }
 
-        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerPlayType.Dash, level, (int)mSelectCap);
+        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.Dush, level, (int)mSelectCap);
     }
 
     private void OnValueChanged(float arg0)

@@ -29,7 +29,7 @@ public class Panel_LoseMatch : Panel_LoseMatchVw
         }
         else
         {
-            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int) TexasPokerPlayType.Champion, m_level, d.SeatNum);
+            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int) TexasPokerModel.Championship, m_level, d.SeatNum);
         }
         GameApp.Gui.CloseUI(this);
     }

@@ -115,7 +115,7 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
             });
             return;
         }
-        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable();
+        GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.AutoMatch, 0, 0);
     }
 
     private void ClickKnockoutMatchBtn()

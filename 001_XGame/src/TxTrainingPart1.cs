@@ -47,8 +47,8 @@ public class TxTrainingPart1 : ITraining
                 PlayerLevel      = GameApp.MainPlayer.Level,
                 VipLevel         = GameApp.MainPlayer.Vip,
                 SeatNo           = pos0,
-                Operate          = TxPlayerOperate.TxOperateAllIn,
-                PlayerState      = TxPlayerState.TxPlayerSitDown,
+                Operate          = (int)TexasPokerOperation.AllIn,
+                PlayerState      = (int)PlayerState.Sit,
             },
             new SeatInfo()
             {
@@ -59,8 +59,8 @@ public class TxTrainingPart1 : ITraining
                 PlayerLevel      = Random.Range(1, 50),
                 VipLevel         = 1,
                 SeatNo           = pos1,
-                Operate          = TxPlayerOperate.TxOperateAllIn,
-                PlayerState      = TxPlayerState.TxPlayerSitDown,
+                Operate          = (int)TexasPokerOperation.AllIn,
+                PlayerState      = (int)PlayerState.Sit,
             },
             new SeatInfo()
             {
@@ -71,8 +71,8 @@ public class TxTrainingPart1 : ITraining
                 PlayerLevel      = Random.Range(1, 50),
                 VipLevel         = 1,
                 SeatNo           = pos2,
-                Operate          = TxPlayerOperate.TxOperateAllIn,
-                PlayerState      = TxPlayerState.TxPlayerSitDown,
+                Operate          = (int)TexasPokerOperation.AllIn,
+                PlayerState      = (int)PlayerState.Sit,
             },
             new SeatInfo()
             {
@@ -83,8 +83,8 @@ public class TxTrainingPart1 : ITraining
                 PlayerLevel      = Random.Range(1, 50),
                 VipLevel         = 1,
                 SeatNo           = pos3,
-                Operate          = TxPlayerOperate.TxOperateAllIn,
-                PlayerState      = TxPlayerState.TxPlayerSitDown,
+                Operate          = (int)TexasPokerOperation.AllIn,
+                PlayerState      = (int)PlayerState.Sit,
             },
             new SeatInfo()
             {
@@ -95,8 +95,8 @@ public class TxTrainingPart1 : ITraining
                 PlayerLevel      = Random.Range(1, 50),
                 VipLevel         = 1,
                 SeatNo           = pos4,
-                Operate          = TxPlayerOperate.TxOperateAllIn,
-                PlayerState      = TxPlayerState.TxPlayerSitDown,
+                Operate          = (int)TexasPokerOperation.AllIn,
+                PlayerState      = (int)PlayerState.Sit,
             },
         };
 
@@ -104,10 +104,10 @@ public class TxTrainingPart1 : ITraining
         var message1 = new F2CSendTxTableInfosMessage
         {
             DIndex         = 2,
-            Type           = eTexasType.TestSenior,
+            Type           = (int)TexasPokerModel.Normal,
             Turn           = 0,
             TurnInterval   = 10,
-            Stage          = TxRoundStage.PreFlop,
+            Stage          = (int)TexasPokerTableProgress.PRE_FLOP,
             BigBlind       = 100,
             SeatInfos      = seatInfos,
             PotInfos       = new List<TxPotInfo>(),
@@ -125,7 +125,7 @@ public class TxTrainingPart1 : ITraining
         GameApp.Client.OnRecvMessage(message2);
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableSitDown,
+            State = (int)TexasPokerTableProgress.WAIT_FOR_START,
         });
 
         // Waits one frame so the table UI opened by the messages above exists before the guide
@@ -156,7 +156,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableDealPrivate,
+            State = (int)TexasPokerTableProgress.PRE_FLOP,
         });
 
         // 模拟玩家操作
@@ -168,7 +168,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4950,
                 SeatNo       = pos3,
             },
-            Operate = TxPlayerOperate.TxOperateAllIn
+            Operate = (int)TexasPokerOperation.AllIn
         });
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
@@ -178,7 +178,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos4,
             },
-            Operate = TxPlayerOperate.TxOperateAllIn
+            Operate = (int)TexasPokerOperation.AllIn
         });
 
         m_PanelGuide.ContinueGuide();
@@ -196,37 +196,37 @@ public class TxTrainingPart1 : ITraining
                     // seat number.
                     SeatNo          = 127,
                     Cards           = 0,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos0,
                     Cards           = 14101,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos1,
                     Cards           = 65535,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos2,
                     Cards           = 65535,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos3,
                     Cards           = 65535,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos4,
                     Cards           = 65535,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
             },
         };
@@ -244,31 +244,31 @@ public class TxTrainingPart1 : ITraining
                 {
                     SeatNo          = 127,
                     Cards           = 0,
-                    PokerState      = ETxGetCardState.EFinGet,
+                    PokerState      = 1,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos1,
                     Cards           = 9780,
-                    PokerState      = ETxGetCardState.EFinGet,
+                    PokerState      = 1,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos2,
                     Cards           = 11594,
-                    PokerState      = ETxGetCardState.EFinGet,
+                    PokerState      = 1,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos3,
                     Cards           = 18454,
-                    PokerState      = ETxGetCardState.EFinGet,
+                    PokerState      = 1,
                 },
                 new TxPokerInfo()
                 {
                     SeatNo          = pos4,
                     Cards           = 6477,
-                    PokerState      = ETxGetCardState.EFinGet,
+                    PokerState      = 1,
                 },
             },
         };
@@ -284,11 +284,11 @@ public class TxTrainingPart1 : ITraining
         GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage
         {
             PlayerId      = GameApp.MainPlayer.ID,
-            CurState      = TxPlayerState.TxPlayerSitDown,
+            CurState      = (int)PlayerState.Sit,
         });
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableTurnBegin,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP,
         });
 
         var message86 = new F2CTxSendTurnChangeMessage()
@@ -312,7 +312,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         };
         GameApp.Client.OnRecvMessage(message860);
 
@@ -333,7 +333,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos1,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         };
         GameApp.Client.OnRecvMessage(message870);
 
@@ -354,7 +354,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos2,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         };
         GameApp.Client.OnRecvMessage(message880);
 
@@ -375,7 +375,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos3,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         };
         GameApp.Client.OnRecvMessage(message890);
 
@@ -396,7 +396,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos4,
             },
-            Operate = TxPlayerOperate.TxOperateCheck,
+            Operate = (int)TexasPokerOperation.Check,
         };
         GameApp.Client.OnRecvMessage(message900);
 
@@ -422,7 +422,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableDealPublic1,
+            State = (int)TexasPokerTableProgress.FLOP_ROUND,
         });
         var message92 = new F2CTxSendPokerInfosMessage
         {
@@ -432,7 +432,7 @@ public class TxTrainingPart1 : ITraining
                 {
                     SeatNo          = 127,
                     Cards           = 3352395,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
             },
         };
@@ -446,7 +446,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableTurnLoop,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_FLOP_ROUND,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -467,7 +467,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4400,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateBet,
+            Operate = (int)TexasPokerOperation.Bet,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -485,7 +485,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4900,
                 SeatNo       = pos1,
             },
-            Operate = TxPlayerOperate.TxOperateFold,
+            Operate = (int)TexasPokerOperation.Fold,
         });
         m_PanelGuide.ContinueGuide();
 
@@ -506,7 +506,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4400,
                 SeatNo       = pos2,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -524,7 +524,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4400,
                 SeatNo       = pos3,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -541,7 +541,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4400,
                 SeatNo       = pos4,
             },
-            Operate = TxPlayerOperate.TxOperateCheck,
+            Operate = (int)TexasPokerOperation.Check,
         });
         yield return new WaitForSeconds(1f);
 
@@ -563,7 +563,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableDealPublic2,
+            State = (int)TexasPokerTableProgress.TURN_ROUND,
         });
         var message105 = new F2CTxSendPokerInfosMessage
         {
@@ -573,7 +573,7 @@ public class TxTrainingPart1 : ITraining
                 {
                     SeatNo          = 127,
                     Cards           = 439560011,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
             },
         };
@@ -583,7 +583,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableTurnLoop2,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_TURN_ROUND,
         });
         // From this round on, turns skip pos1 because that seat folded on the flop.
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
@@ -604,7 +604,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 4400,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateCheck,
+            Operate = (int)TexasPokerOperation.Check,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -621,7 +621,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos2,
             },
-            Operate = TxPlayerOperate.TxOperateBet,
+            Operate = (int)TexasPokerOperation.Bet,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -639,7 +639,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos3,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -656,7 +656,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos4,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -675,7 +675,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         yield return new WaitForSeconds(1f);
 
@@ -701,7 +701,7 @@ public class TxTrainingPart1 : ITraining
                 {
                     SeatNo          = 127,
                     Cards           = 266727532363,
-                    PokerState      = ETxGetCardState.EBeginGet,
+                    PokerState      = 0,
                 },
             },
         });
@@ -710,7 +710,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableTurnLoop3,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_RIVER_ROUND,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -729,7 +729,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateCheck,
+            Operate = (int)TexasPokerOperation.Check,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -749,7 +749,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 2900,
                 SeatNo       = pos2,
             },
-            Operate = TxPlayerOperate.TxOperateBet,
+            Operate = (int)TexasPokerOperation.Bet,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -766,7 +766,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 2900,
                 SeatNo       = pos3,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
@@ -784,7 +784,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 2900,
                 SeatNo       = pos4,
             },
-            Operate = TxPlayerOperate.TxOperateCall,
+            Operate = (int)TexasPokerOperation.Call,
         });
 
         yield return new WaitForSeconds(1.5f);
@@ -807,7 +807,7 @@ public class TxTrainingPart1 : ITraining
                 ChipTotal    = 3900,
                 SeatNo       = pos0,
             },
-            Operate = TxPlayerOperate.TxOperateFold,
+            Operate = (int)TexasPokerOperation.Fold,
         });
         yield return new WaitForSeconds(1f);
 
@@ -827,7 +827,7 @@ public class TxTrainingPart1 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = ETableProgress.ETableDistributeResult,
+            State = (int)TexasPokerTableProgress.CLEARING,
         });
 
         // The single pot goes entirely to the seat at pos2. 500 + 2000 + 2000 + 3000 = 7500, the

@@ -57,7 +57,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=GameApp.MainPlayer.ID,
                     SeatNo=pos0,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -69,7 +69,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-1,
                     SeatNo=pos1,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -81,7 +81,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-2,
                     SeatNo=pos2,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -93,7 +93,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-3,
                     SeatNo=pos3,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -105,7 +105,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-4,
                     SeatNo=pos4,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
             },
             PotInfos = new List<TxPotInfo>(),
@@ -124,7 +124,7 @@ public class TxTrainingPart2 : ITraining
         // blinds when the player first sees it.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.READY_BATE
+            State = (int)TexasPokerTableProgress.WAIT_FOR_START
         });
 
         // Waiting one frame lets the table panel build from the messages above before the guide is
@@ -171,12 +171,12 @@ public class TxTrainingPart2 : ITraining
         // 100 = 4900 for pos0.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.SAMLL_BLIND,
+            State = (int)TexasPokerTableProgress.PRE_FLOP,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 50,
@@ -187,7 +187,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -207,39 +207,39 @@ public class TxTrainingPart2 : ITraining
                 {
                     // The board slot is addressed with TX_INVALID_POS.SEAT instead of a real seat
                     // number. The same convention is used for every community card update below.
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos0,
                     Cards=0x1746,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos1,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos2,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos3,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos4,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             }
         });
@@ -252,33 +252,33 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos1,
                     Cards=0x294B,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos2,
                     Cards=0x194A,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos3,
                     Cards=0x321A,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos4,
                     Cards=0x2B1D,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
             }
         });
@@ -289,14 +289,14 @@ public class TxTrainingPart2 : ITraining
         GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage
         {
             PlayerId = GameApp.MainPlayer.ID,
-            CurState = (int)CG_IN_ROOM_STATE.INGAME
+            CurState = (int)PlayerState.Playing
         });
 
         // Betting stages are written as offsets from ROUND. Here +0 is the first betting round,
         // and the offsets that follow alternate between a deal stage and a betting stage up to +6.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 0
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 0
         });
 
         // In the first betting round, each bot calls 100 in seat order, 1.5 seconds apart, until
@@ -311,7 +311,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -331,7 +331,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -350,7 +350,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -369,7 +369,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -392,7 +392,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -419,7 +419,7 @@ public class TxTrainingPart2 : ITraining
         //发公共牌
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 1
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 1
         });
 
         // The board value grows with each street. Every later deal repeats the earlier board cards
@@ -430,9 +430,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x2D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             }
         });
@@ -441,7 +441,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 2,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 2,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -455,7 +455,7 @@ public class TxTrainingPart2 : ITraining
         // For a 200 bet, ChipTotal 4700 is 5000 - 100 from the first round - 200.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BET,
+            Operate = (int)TexasPokerOperation.Bet,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -477,7 +477,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -498,7 +498,7 @@ public class TxTrainingPart2 : ITraining
         // round, 4900.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -517,7 +517,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -536,7 +536,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -564,7 +564,7 @@ public class TxTrainingPart2 : ITraining
         //第三轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 3,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 3,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -573,9 +573,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x382D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             },
         });
@@ -584,7 +584,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 4,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 4,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -597,7 +597,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -619,7 +619,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -639,7 +639,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -653,7 +653,7 @@ public class TxTrainingPart2 : ITraining
         //第四轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 5,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 5,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -662,9 +662,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x44382D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             },
         });
@@ -673,7 +673,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 6,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 6,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -686,7 +686,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -709,7 +709,7 @@ public class TxTrainingPart2 : ITraining
         //玩家下注
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BET,
+            Operate = (int)TexasPokerOperation.Bet,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 1100,
@@ -730,7 +730,7 @@ public class TxTrainingPart2 : ITraining
         // the result below pays only the player.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -749,7 +749,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -769,7 +769,7 @@ public class TxTrainingPart2 : ITraining
         // final stack before the result is distributed.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -781,7 +781,7 @@ public class TxTrainingPart2 : ITraining
         //比牌结束
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.END,
+            State = (int)TexasPokerTableProgress.CLEARING,
         });
 
 

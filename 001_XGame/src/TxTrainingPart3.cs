@@ -32,18 +32,18 @@ public class TxTrainingPart3 : ITraining
         GameApp.Client.OnRecvMessage(new F2CSendTxTableInfosMessage()
         {
             DIndex = p5,
-            Type = (int)ERoomType.ERT_TRAINING,
+            Type = (int)TexasPokerModel.Normal,
             Turn = 0,
             TurnInterval = 10,
-            Stage = (int)FightStageType.FST_PREFLOP,
+            Stage = (int)TexasPokerTableProgress.PRE_FLOP,
             BigBlind = 100,
             SeatInfos = new List<SeatInfo>()
             {
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "1",PlayerLevel = GameApp.MainPlayer.Level,VipLevel  = GameApp.MainPlayer.Vip,PlayerName = GameApp.MainPlayer.Name,PlayerId = GameApp.MainPlayer.ID,SeatNo=p1,Operate=2,PlayerState=(int)EPlayerState.EPS_CAN_BET },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "2",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1301),PlayerId = -1,SeatNo=p2,Operate=2,PlayerState=(int)EPlayerState.EPS_CAN_BET },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "4",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1302),PlayerId = -2,SeatNo=p3,Operate=2,PlayerState=(int)EPlayerState.EPS_CAN_BET },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "3",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1303),PlayerId = -3,SeatNo=p4,Operate=2,PlayerState=(int)EPlayerState.EPS_CAN_BET },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "65",PlayerLevel = Random.Range(1,50),VipLevel = 1,PlayerName = XLocale.Lan(1304),PlayerId = -4,SeatNo=p5,Operate=2,PlayerState=(int)EPlayerState.EPS_CAN_BET },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "1",PlayerLevel = GameApp.MainPlayer.Level,VipLevel  = GameApp.MainPlayer.Vip,PlayerName = GameApp.MainPlayer.Name,PlayerId = GameApp.MainPlayer.ID,SeatNo=p1,Operate=2,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "2",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1301),PlayerId = -1,SeatNo=p2,Operate=2,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "4",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1302),PlayerId = -2,SeatNo=p3,Operate=2,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "3",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1303),PlayerId = -3,SeatNo=p4,Operate=2,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "65",PlayerLevel = Random.Range(1,50),VipLevel = 1,PlayerName = XLocale.Lan(1304),PlayerId = -4,SeatNo=p5,Operate=2,PlayerState=(int)PlayerState.Playing },
             },
             PotInfos = new List<TxPotInfo>(),
             PokerInfos = new List<TxPokerInfo>(),
@@ -55,7 +55,7 @@ public class TxTrainingPart3 : ITraining
 
         // This moves the table to its initial state, then yields one frame so the table UI can
         // finish opening before the guide panel is stacked on top.
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_INIT });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.WAIT_FOR_START });
         yield return null;
 
         // If the guide panel cannot be opened, the training is broken off. That also closes the
@@ -82,13 +82,13 @@ public class TxTrainingPart3 : ITraining
 
         // The hole-card progress state is sent before the chip and card messages, so the dealing
         // animation plays against the correct stage.
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_SENDHOLECARD });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.PRE_FLOP });
 
         //搞特殊处理
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_BIGBLIND, ChipInfo = new TxPlayerChipInfo() { ChipBet = 50, ChipTotal = 4950, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Blind, ChipInfo = new TxPlayerChipInfo() { ChipBet = 50, ChipTotal = 4950, SeatNo = p1 } });
         // Each chip message carries the seat's amount bet and its remaining stack. For example, p2
         // has 5000 - 100 = 4900 left.
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_BIGBLIND, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p2 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Blind, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p2 } });
 
         // The first entry is the community-card slot, sent here with no cards. Only the local seat
         // gets real hole-card values; the other seats get 0xffff.
@@ -96,12 +96,12 @@ public class TxTrainingPart3 : ITraining
         {
             PokerInfos = new List<TxPokerInfo>()
             {
-                new TxPokerInfo(){SeatNo=127,Cards=0x0000,PokerState=(int)TxPokerState.POKER_STATE_FACE},//公共牌
-                new TxPokerInfo(){SeatNo=p1,Cards=0x181C,PokerState=(int)TxPokerState.POKER_STATE_FACE},//底牌0
-                new TxPokerInfo(){SeatNo=p2,Cards=0xffff,PokerState=(int)TxPokerState.POKER_STATE_FACE},//底牌1
-                new TxPokerInfo(){SeatNo=p3,Cards=0xffff,PokerState=(int)TxPokerState.POKER_STATE_FACE},//底牌2
-                new TxPokerInfo(){SeatNo=p4,Cards=0xffff,PokerState=(int)TxPokerState.POKER_STATE_FACE},//底牌3
-                new TxPokerInfo(){SeatNo=p5,Cards=0xffff,PokerState=(int)TxPokerState.POKER_STATE_FACE},//底牌4
+                new TxPokerInfo(){SeatNo=127,Cards=0x0000,PokerState=0},//公共牌
+                new TxPokerInfo(){SeatNo=p1,Cards=0x181C,PokerState=0},//底牌0
+                new TxPokerInfo(){SeatNo=p2,Cards=0xffff,PokerState=0},//底牌1
+                new TxPokerInfo(){SeatNo=p3,Cards=0xffff,PokerState=0},//底牌2
+                new TxPokerInfo(){SeatNo=p4,Cards=0xffff,PokerState=0},//底牌3
+                new TxPokerInfo(){SeatNo=p5,Cards=0xffff,PokerState=0},//底牌4
             }
         });
 
@@ -109,25 +109,25 @@ public class TxTrainingPart3 : ITraining
         yield return new WaitForSeconds(1.0f);
 
         //通知state可投注
-        GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage() { PlayerId = GameApp.MainPlayer.ID, CurState = (int)EPlayerState.EPS_CAN_BET });
+        GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage() { PlayerId = GameApp.MainPlayer.ID, CurState = (int)PlayerState.Playing });
 
         //2.通知开始投注动画
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_STARTGAME });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP });
 
         // Every computer action follows the same pattern: a turn change to that seat, a 1.5 s
         // pause so the timer is visible, then its chip change. Keep this order, or the chips
         // appear before the seat's turn highlight.
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p3 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p4 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p4 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p4 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p5 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p5 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p5 } });
 
         // The turn is handed to the local player and the guide resumes. The script then blocks
         // until the player has done the guided action.
@@ -138,11 +138,11 @@ public class TxTrainingPart3 : ITraining
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
         // The player's action is sent only after the guide reports it done. The guide takes input,
         // but the table state comes from this script.
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p1 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p2 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p2 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 100, ChipTotal = 4900, SeatNo = p2 } });
         //发送投注边池
         GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage() { PotInfos = new List<TxPotInfo>() { new TxPotInfo() { PotId = 0, ChipSum = 500 } } });
 
@@ -151,64 +151,64 @@ public class TxTrainingPart3 : ITraining
         // Each street follows the same order: a deal progress state, then the community cards,
         // then a pause, then the bet progress state. Sending the bet state first would let betting
         // UI appear before the cards.
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_DEAL_FLOP });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.FLOP_ROUND });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage()
         {
             PokerInfos = new List<TxPokerInfo>()
             {
-                new TxPokerInfo(){SeatNo=127,Cards=0x1A2E43,PokerState=(int)TxPokerState.POKER_STATE_FACE},//公共牌
+                new TxPokerInfo(){SeatNo=127,Cards=0x1A2E43,PokerState=0},//公共牌
             }
         });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_FLOP_BET });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.BETTING_ROUND_FLOP_ROUND });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p1 });
         m_PanelGuide.ContinueGuide();
 
         //5.翻牌圈投注-》第一个check
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CHECK, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Check, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p1 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p2 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_FOLD, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p2 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Fold, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p2 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_RAISE, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Raise, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p3 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p4 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p4 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p4 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p5 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_FOLD, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p5 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Fold, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4900, SeatNo = p5 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p1 });
         m_PanelGuide.ContinueGuide();
 
         //6.跟注
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4400, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4400, SeatNo = p1 } });
 
         yield return new WaitForSeconds(1.0f);
         GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage() { PotInfos = new List<TxPotInfo>() { new TxPotInfo() { PotId = 0, ChipSum = 1500 } } });
 
         //7.转牌圈
         yield return new WaitForSeconds(1.0f);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_DEAL_TURN });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.TURN_ROUND });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage()
         {
             PokerInfos = new List<TxPokerInfo>()
             {
-                new TxPokerInfo(){SeatNo=127,Cards=0x1B1A2E43,PokerState=(int)TxPokerState.POKER_STATE_FACE},//公共牌
+                new TxPokerInfo(){SeatNo=127,Cards=0x1B1A2E43,PokerState=0},//公共牌
             }
         });
         yield return new WaitForSeconds(1.0f);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_TURN_BET });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.BETTING_ROUND_TURN_ROUND });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p1 });
         m_PanelGuide.ContinueGuide();
@@ -216,15 +216,15 @@ public class TxTrainingPart3 : ITraining
         //8.回合轮投注-》第一个check
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
         // From this street on, the turn order skips p2 and p5, because they folded on the flop.
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CHECK, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4400, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Check, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4400, SeatNo = p1 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CHECK, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4400, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Check, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 4400, SeatNo = p3 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p4 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_RAISE, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p4 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Raise, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p4 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p1 });
         m_PanelGuide.ContinueGuide();
@@ -233,42 +233,42 @@ public class TxTrainingPart3 : ITraining
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
         // The local player's turn call is sent without a pause, so it lands right after the guide
         // step completes.
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p1 } });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_CALL, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 1000, ChipTotal = 3400, SeatNo = p3 } });
         //发送投注边池
         yield return new WaitForSeconds(1.0f);
         GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage() { PotInfos = new List<TxPotInfo>() { new TxPotInfo() { PotId = 0, ChipSum = 3000 } } });
 
         //10.河牌圈
         yield return new WaitForSeconds(1.0f);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_DEAL_RIVER });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.RIVER_ROUND });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage()
         {
             PokerInfos = new List<TxPokerInfo>()
             {
-                new TxPokerInfo(){SeatNo=127,Cards=0x171B1A2E43,PokerState=(int)TxPokerState.POKER_STATE_FACE},//公共牌
+                new TxPokerInfo(){SeatNo=127,Cards=0x171B1A2E43,PokerState=0},//公共牌
             }
         });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_RIVER_BET });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.BETTING_ROUND_RIVER_ROUND });
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p1 });
         m_PanelGuide.ContinueGuide();
 
         //11.回合轮投注-》最后allin
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
         // The local player pushes the whole remaining 3400, leaving a stack of 0.
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_ALLIN, ChipInfo = new TxPlayerChipInfo() { ChipBet = 3400, ChipTotal = 0, SeatNo = p1 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.AllIn, ChipInfo = new TxPlayerChipInfo() { ChipBet = 3400, ChipTotal = 0, SeatNo = p1 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_FOLD, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 3400, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Fold, ChipInfo = new TxPlayerChipInfo() { ChipBet = 0, ChipTotal = 3400, SeatNo = p3 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p4 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TxPlayerOperate.OT_ALLIN, ChipInfo = new TxPlayerChipInfo() { ChipBet = 3400, ChipTotal = 0, SeatNo = p4 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.AllIn, ChipInfo = new TxPlayerChipInfo() { ChipBet = 3400, ChipTotal = 0, SeatNo = p4 } });
 
         yield return new WaitForSeconds(1.0f);
         // Pot after the river: 2 × 3400 = 6800.
@@ -280,8 +280,8 @@ public class TxTrainingPart3 : ITraining
         {
             PokerInfos = new List<TxPokerInfo>()
             {
-                new TxPokerInfo(){SeatNo=p1,Cards=0x181C,PokerState=(int)TxPokerState.POKER_STATE_SHOW},//底牌0
-                new TxPokerInfo(){SeatNo=p4,Cards=0x4E3E,PokerState=(int)TxPokerState.POKER_STATE_SHOW},//底牌1
+                new TxPokerInfo(){SeatNo=p1,Cards=0x181C,PokerState=1},//底牌0
+                new TxPokerInfo(){SeatNo=p4,Cards=0x4E3E,PokerState=1},//底牌1
             }
         });
         // This pause lets the reveal play before the guide explains the result.
@@ -291,7 +291,7 @@ public class TxTrainingPart3 : ITraining
 
         //12.游戏结束结算
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
-        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TxTableProgress.PROGRESS_RESULT });
+        GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage() { State = (int)TexasPokerTableProgress.CLEARING });
 
         // The whole pot goes to the local player in a single award, so the result screen always
         // shows a win.

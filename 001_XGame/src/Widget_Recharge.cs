@@ -18,7 +18,7 @@ public class Widget_Recharge : Widget_RechargeVw
 	private void Recharge()
 	{
 		// Uses the info kept by the last SetData call.
-		SDKHelper.Pay(rechargeType:RechargeSystem.ERechargeType.Chips, rechargeId:this.info.RechargeId, productId:this.info.ProductId, cash:this.info.Cash);
+		SDKHelper.Pay(type:RechargeSystem.ERechargeType.Chips, id:this.info.RechargeId, productid:this.info.ProductId, price:this.info.Cash);
 	}
 
 	public void SetData(RechargeChipInfo info)

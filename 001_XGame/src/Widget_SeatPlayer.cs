@@ -142,7 +142,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                        SeatPlayer.EyesState[1] = -1;
                    }
                })
-               .Select(x => x >= TexasPokerOperation.Showdown).Delay(TimeSpan.FromSeconds(0.5f))
+               .Select(x => x > TexasPokerOperation.AllIn).Delay(TimeSpan.FromSeconds(0.5f))
                .Subscribe(x =>
                {
                    if (x) XTransform.ActiveGameobject(Mask, !x);
