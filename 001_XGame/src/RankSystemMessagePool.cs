@@ -1,0 +1,10 @@
+/// <summary>
+/// Registers the rank list with RankSystem.
+/// </summary>
+public class RankSystemMessagePool : IMessagePool
+{
+    public void Register(XMessagePool pool)
+    {
+        pool.RegisterMessage<G2CSendRankListMessage>(G2CSendRankListMessage.OP, m => GameApp.RankSystem.G2CSendRankList((G2CSendRankListMessage)m));
+    }
+}
