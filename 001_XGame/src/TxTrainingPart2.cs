@@ -11,7 +11,7 @@ using UnityEngine;
 public class TxTrainingPart2 : ITraining
 {
     private Coroutine m_Current;
-    private UI.TxGuide.Panel_TxGuide m_PanelGuide;
+    private Panel_TxGuide m_PanelGuide;
 
     public TxTrainingPart2()
     {
@@ -132,7 +132,7 @@ public class TxTrainingPart2 : ITraining
         yield return null;
 
         //训练指引界面
-        m_PanelGuide = GameApp.Gui.OpenUI<UI.TxGuide.Panel_TxGuide>("Panel_TxGuide");
+        m_PanelGuide = GameApp.Gui.OpenUI<Panel_TxGuide>("Panel_TxGuide");
         // If the guide panel cannot open, the tutorial has nothing to drive it. The round is
         // abandoned through BreakTraining, which also leaves the simulated table that was already
         // set up above.
@@ -158,7 +158,7 @@ public class TxTrainingPart2 : ITraining
 
         // The combination panel is shown between the first two guide steps and closed again before
         // the blinds are posted.
-        GameApp.Gui.OpenUI<UI.TxCombination.Panel_TxCombination>("Panel_TxCombination");
+        GameApp.Gui.OpenUI<Panel_TxCombination>("Panel_TxCombination");
         m_PanelGuide.ContinueGuide();
 
         //等待下一步
@@ -858,7 +858,7 @@ public class TxTrainingPart2 : ITraining
     {
         // Opening the exam panel and calling PassPart2 is the only place where this round marks
         // part 2 as passed.
-        UI.TxExaminations.Panel_TxExaminations panel = GameApp.Gui.OpenUI<UI.TxExaminations.Panel_TxExaminations>
+        Panel_TxExaminations panel = GameApp.Gui.OpenUI<Panel_TxExaminations>
             ("Panel_TxExaminations");
         panel.PassPart2();
         return this;

@@ -10,7 +10,7 @@ public class Widget_ChangeHead : Widget_ChangeHeadVw
 {
     public enum EUseType
     {
-        Owned,
+        CanUse,
         NeedRecharge,
         NeedBuy,
     }
@@ -42,14 +42,14 @@ public class Widget_ChangeHead : Widget_ChangeHeadVw
     public void UpdateHead()
     {
         if (GameApp.PlayerSystem.OwnedHeadList.IndexOf(config.HeadId) != -1)
-            UseType = EUseType.Owned;
+            UseType = EUseType.CanUse;
         else if (config.Price > GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP))
             UseType = EUseType.NeedRecharge;
         else
             UseType = EUseType.NeedBuy;
 
-        XTransform.ActiveGameobject(OwnedText, UseType == EUseType.Owned);
-        XTransform.ActiveGameobject(ChipsIcon, UseType != EUseType.Owned);
+        XTransform.ActiveGameobject(OwnedText, UseType == EUseType.CanUse);
+        XTransform.ActiveGameobject(ChipsIcon, UseType != EUseType.CanUse);
         // Format N0 adds group separators with no decimals, for example 12500 becomes "12,500".
         ChipsText.text = config.Price.ToString("N0");
     }

@@ -180,7 +180,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             Widget_SeatOperation.OperateType type = Widget_SeatOperation.OperateType.Hide;
             // Championship, Knockout and Dush tables always keep the slots hidden.
             if (m_Table.Model.Value != TexasPokerModel.Championship && m_Table.Model.Value != TexasPokerModel.Knockout && m_Table.Model.Value != TexasPokerModel.Dush)
-                type = x ? Widget_SeatOperation.OperateType.Invite : Widget_SeatOperation.OperateType.SitDown;
+                type = x ? Widget_SeatOperation.OperateType.ShowInvite : Widget_SeatOperation.OperateType.ShowSitDown;
             for (int i = 0; i < m_SeatOperations.Count; i++)
             {
                 m_SeatOperations[i].ShowType = type;

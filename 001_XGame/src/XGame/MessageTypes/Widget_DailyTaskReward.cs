@@ -38,8 +38,8 @@ public class Widget_DailyTaskReward : MonoBehaviour
         RewardTxt.text = TexasUtility.ToChipString(reward.Num, false);
 
         // Chip rewards use one pair of background sprites, all other reward types the other pair.
-        var bgSpriteName = reward.Type == Kernel.PlayerAttributeType.CHIP ? "bottom_rank_1" : "bottom_rank_3";
-        var bottomSpriteName = reward.Type == Kernel.PlayerAttributeType.CHIP ? "bottom_11_1" : "bottom_11_2";
+        var bgSpriteName = reward.Type == PlayerAttributeType.CHIP ? "bottom_rank_1" : "bottom_rank_3";
+        var bottomSpriteName = reward.Type == PlayerAttributeType.CHIP ? "bottom_11_1" : "bottom_11_2";
         Bg.sprite = GameApp.Gui.CommonAtlas.GetSprite(bgSpriteName);
         BottomBg.sprite = GameApp.Gui.CommonAtlas.GetSprite(bottomSpriteName);
 

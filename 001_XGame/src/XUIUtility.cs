@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine.UI;
+
+/// <summary>
+/// Formats a label with its own authored text as the template. The template is kept on first use,
+/// so later calls (a ticking timer) format the template again, not the last result.
+/// </summary>
+public static class XUIUtility
+{
+    static readonly ConditionalWeakTable<Text, string> s_templates = new ConditionalWeakTable<Text, string>();
+
+    public static void Format(Text label, params object[] args)
+    {
+        if (label == null) return;
+        string template = s_templates.GetValue(label, l => l.text ?? string.Empty);
+        if (template.Length == 0)
+        {
+            // A label authored without a template shows the values themselves.
+            label.text = string.Join(" ", args);
+            return;
+        }
+        try { label.text = string.Format(template, args); }
+        catch (FormatException) { label.text = template; }
+    }
+}
