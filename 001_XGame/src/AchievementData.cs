@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ET;
 
 /// <summary>
 /// One achievement stage and the entries it lists, in table order.

@@ -1,4 +1,3 @@
-using ET;
 
 /// <summary>
 /// Client-side progress and claim state for one achievement, joined with its table row.

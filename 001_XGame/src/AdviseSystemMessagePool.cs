@@ -1,10 +1,5 @@
-using Module.Log;
-using XGame.ClientModel.AdviseSystem.Controller;
-using XGame.ClientModel.AdviseSystem.MessageId;
-using XGame.ClientModel.World.Controller;
 
 using UnityEngine;
-using XGame.ClientModel.Misc;
 
 public class AdviseSystemMessagePool : IMessagePool {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using FairyGUI;
 using UniRx;
 using UniRx.Diagnostics;
 using UnityEngine;

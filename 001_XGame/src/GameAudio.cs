@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using System.Collections.Generic;
-using XGame.Config;
 
 /// <summary>
 /// Add this component on scene root object

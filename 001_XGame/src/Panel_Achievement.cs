@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ET;
 using UnityEngine;
 using UnityEngine.UI;
 

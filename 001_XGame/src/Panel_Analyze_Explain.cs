@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using XUPorterJSON;
 
 /// <summary>
 /// Explanation screen whose only behaviour is closing.

@@ -5,8 +5,6 @@ using System;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using XInput;
-using XUPorterJSON;
 using UniRx;
 
 public class Panel_CHangeName : Panel_CHangeNameVw

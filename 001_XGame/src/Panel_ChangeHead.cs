@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using System.Collections.Generic;
-using XUPorterJSON;
 
 /// <summary>
 /// Avatar picker with one tab per ePanelType. The centred index is remembered per tab, so returning

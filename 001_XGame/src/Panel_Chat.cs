@@ -1,4 +1,3 @@
-using Deprecated.UI;
 using SG;
 using System;
 using System.Collections.Generic;

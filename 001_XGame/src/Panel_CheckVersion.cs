@@ -1,16 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using XClient.Client;
-using XGame.Config;
 using System.Collections.Generic;
-using Config;
 using UnityEngine.Events;
-using XGame.UI;
 using UniRx;
 using System;
 using DG.Tweening;
-using XGame.Net;
 
 public class Panel_CheckVersion : XUIController
 {

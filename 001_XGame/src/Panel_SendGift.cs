@@ -1,7 +1,6 @@
 using SG;
 using System;
 using System.Collections.Generic;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

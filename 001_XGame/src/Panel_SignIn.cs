@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ET;
 using UnityEngine.UI;
 using UniRx;
 

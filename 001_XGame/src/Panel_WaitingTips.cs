@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UniRx;
 using UnityEngine;
-using UnityEngine.XGame.UnityEventTool;
 using XNetwork;
 
 public class Panel_WaitingTips : Panel_WaitingTipsVw

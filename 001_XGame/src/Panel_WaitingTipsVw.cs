@@ -1,8 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using XSocket;
-using XHotUpdate;
 using J2S.Cocos;
 using XNetwork;
 

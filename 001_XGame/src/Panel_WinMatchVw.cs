@@ -1,4 +1,3 @@
-using MilitaryCommand;
 using UnityEngine;
 using UnityEngine.UI;
 

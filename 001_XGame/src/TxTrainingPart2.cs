@@ -1,4 +1,3 @@
-using Msg.ClientMessage;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

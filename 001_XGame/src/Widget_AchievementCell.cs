@@ -1,4 +1,3 @@
-using ET;
 using UnityEngine;
 
 public class Widget_AchievementCell : Widget_AchievementCellVw

@@ -1,4 +1,3 @@
-using ET;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

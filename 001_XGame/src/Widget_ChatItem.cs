@@ -1,5 +1,4 @@
 using SG;
-using UI;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UniRx;
 using DG.Tweening;
 using UnityEngine.Events;
-using AppDto;
 
 public class Widget_SeatPlayer : Widget_SeatPlayerVw
 {

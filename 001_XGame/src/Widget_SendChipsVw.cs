@@ -1,4 +1,3 @@
-using Opcodes;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ using DG.Tweening.Plugins.Core.PathCore;
 using Newtonsoft.Json.Serialization;
 using UniRx;
 using UnityEngine;
-using UnityEngine.SocialPlatforms.Impl;
 using UnityEngine.UI;
 
 /// <summary>
