@@ -1,0 +1,221 @@
+// Stand-in for UnityEngine.GameObject (Unity engine): a named node of the object tree holding components.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool inScene;
+        bool active = true;
+        public Transform transform { get; internal set; }
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+        public bool isStatic { get; set; }
+        /// <summary>Stub-only: a blank stand-in prefab (or a copy/child of one); Find/GetComponent fill in missing parts.</summary>
+        public bool IsPlaceholder { get; set; }
+        public GameObject gameObject => this;
+        public Scene scene => SceneManager.GetActiveScene();
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, null) { }
+        public GameObject(string name, params Type[] components) : this(name, true, components) { }
+        internal GameObject(string name, bool live, Type[] types)
+        {
+            this.name = name;
+            bool rect = types != null && Array.IndexOf(types, typeof(RectTransform)) >= 0;
+            transform = rect ? new RectTransform() : new Transform();
+            transform.gameObject = this;
+            this.components.Add(transform);
+            inScene = live;
+            if (live) EngineLoop.AddRoot(this);
+            if (types != null)
+                foreach (var t in types)
+                    if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+        }
+
+        public bool activeSelf => active;
+        public bool activeInHierarchy => inScene && !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public void SetActive(bool value)
+        {
+            if (active == value) return;
+            active = value;
+            EngineLoop.Refresh(this);
+        }
+        internal void SetActiveRaw(bool value) => active = value;
+        public bool CompareTag(string t) => tag == t;
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (typeof(Transform).IsAssignableFrom(type))
+            {
+                if (type == typeof(RectTransform) && !(transform is RectTransform)) transform.BecomeRect();
+                return transform;
+            }
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.gameObject = this;
+            components.Add(c);
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (req != null && !req.IsAbstract && FindComponent(req) == null) AddComponent(req);
+            EngineLoop.Refresh(this);
+            return c;
+        }
+
+        internal Component FindComponent(Type type)
+        {
+            foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return null;
+        }
+        internal static bool CanMake(Type type) =>
+            typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters && type.GetConstructor(Type.EmptyTypes) != null;
+
+        public Component GetComponent(Type type)
+        {
+            var c = FindComponent(type);
+            if (c == null && IsPlaceholder && CanMake(type)) c = AddComponent(type);
+            return c;
+        }
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(string type)
+        {
+            foreach (var c in components) if (c.GetType().Name == type || c.GetType().FullName == type) return c;
+            return null;
+        }
+        public bool TryGetComponent<T>(out T component) { component = (T)(object)FindComponent(typeof(T)); return component != null; }
+        public Component[] GetComponents(Type type) => components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
+        public T[] GetComponents<T>() { var l = new List<T>(); GetComponents(l); return l.ToArray(); }
+        public void GetComponents<T>(List<T> results) { results.Clear(); foreach (var c in components) if (c is T t && !c.destroyed) results.Add(t); }
+
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            foreach (var t in transform.Walk())
+            {
+                if (!includeInactive && !t.gameObject.activeInHierarchy && t.gameObject.inScene) continue;
+                var c = t.gameObject.FindComponent(type);
+                if (c != null) return c;
+            }
+            return IsPlaceholder && CanMake(type) ? AddComponent(type) : null;
+        }
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { var l = new List<T>(); GetComponentsInChildren(includeInactive, l); return l.ToArray(); }
+        public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
+        {
+            results.Clear();
+            foreach (var t in transform.Walk())
+            {
+                if (!includeInactive && !t.gameObject.activeInHierarchy && t.gameObject.inScene) continue;
+                foreach (var c in t.gameObject.components) if (c is T x && !c.destroyed) results.Add(x);
+            }
+        }
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        {
+            var l = new List<Component>();
+            GetComponentsInChildren(includeInactive, l);
+            return l.FindAll(type.IsInstanceOfType).ToArray();
+        }
+        public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
+        public Component GetComponentInParent(Type type)
+        {
+            for (var t = transform; t != null; t = t.parent)
+            {
+                var c = t.gameObject.FindComponent(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+        public T[] GetComponentsInParent<T>(bool includeInactive = false)
+        {
+            var l = new List<T>();
+            for (var t = transform; t != null; t = t.parent)
+                foreach (var c in t.gameObject.components) if (c is T x && !c.destroyed) l.Add(x);
+            return l.ToArray();
+        }
+
+        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool found = false;
+            foreach (var c in components.ToArray())
+                if (c is MonoBehaviour mb && !c.destroyed) found |= Reflect.CallMessage(mb, methodName, value);
+            if (!found && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
+        }
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            for (var t = transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+        }
+        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
+        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            bool found = false;
+            foreach (var t in new List<Transform>(transform.Walk()))
+            {
+                if (!t.gameObject.activeInHierarchy) continue;
+                foreach (var c in t.gameObject.components.ToArray())
+                    if (c is MonoBehaviour mb && !c.destroyed) found |= Reflect.CallMessage(mb, methodName, parameter);
+            }
+            if (!found && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver! (" + name + ")");
+        }
+
+        /// <summary>Finds an active object by name (or by path "a/b") among the live roots.</summary>
+        public static GameObject Find(string name)
+        {
+            if (name == null) return null;
+            if (name.Contains("/"))
+            {
+                var parts = name.TrimStart('/').Split(new[] { '/' }, 2);
+                foreach (var root in EngineLoop.Roots)
+                {
+                    if (root.name != parts[0] || !root.activeInHierarchy) continue;
+                    var t = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            foreach (var root in EngineLoop.Roots)
+                foreach (var t in root.transform.Walk())
+                    if (t.gameObject.name == name && t.gameObject.activeInHierarchy) return t.gameObject;
+            return null;
+        }
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            var all = FindGameObjectsWithTag(tag);
+            return all.Length > 0 ? all[0] : null;
+        }
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            var l = new List<GameObject>();
+            foreach (var root in EngineLoop.Roots)
+                foreach (var t in root.transform.Walk())
+                    if (t.gameObject.tag == tag && t.gameObject.activeInHierarchy) l.Add(t.gameObject);
+            return l.ToArray();
+        }
+        public static GameObject CreatePrimitive(PrimitiveType type) => new GameObject(type.ToString());
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0, m_Type1, m_Type2;
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
+        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
+    }
+}

@@ -1,0 +1,230 @@
+// Stand-in for UnityEngine.Transform and RectTransform (Unity engine): parent/children, sibling order, positions.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World = 0, Self = 1 }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform parentT;
+        internal readonly List<Transform> children = new List<Transform>();
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
+        public bool hasChanged { get; set; }
+
+        public Transform parent { get => parentT; set => SetParent(value, true); }
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+        public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
+        public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
+
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == this || (p != null && p.IsChildOf(this))) return;
+            Vector3 pos = position, scale = lossyScale; Quaternion rot = rotation;
+            if (parentT != null) parentT.children.Remove(this); else EngineLoop.RemoveRoot(gameObject);
+            parentT = p;
+            if (p != null) { p.children.Add(this); SetInScene(p.gameObject.inScene); }
+            else if (gameObject.inScene) EngineLoop.AddRoot(gameObject);
+            if (worldPositionStays)
+            {
+                position = pos; rotation = rot;
+                var ps = p == null ? Vector3.one : p.lossyScale;
+                localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+            }
+            EngineLoop.Refresh(gameObject);
+        }
+        static float Div(float a, float b) => b == 0 ? a : a / b;
+        internal void SetInScene(bool value)
+        {
+            foreach (var t in Walk()) t.gameObject.inScene = value;
+        }
+
+        /// <summary>Pre-order walk of this transform and all its descendants.</summary>
+        internal IEnumerable<Transform> Walk()
+        {
+            yield return this;
+            foreach (var c in children.ToArray())
+                foreach (var d in c.Walk()) yield return d;
+        }
+
+        public Transform Find(string n)
+        {
+            var t = this;
+            foreach (var part in n.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                Transform next = null;
+                foreach (var c in t.children) if (c.gameObject.name == part && !c.destroyed) { next = c; break; }
+                if (next == null)
+                {
+                    if (!t.gameObject.IsPlaceholder) return null;
+                    var go = new GameObject(part, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
+                    go.transform.SetParent(t, false);
+                    next = go.transform;
+                }
+                t = next;
+            }
+            return t;
+        }
+        public Transform FindChild(string n) => Find(n);
+
+        public bool IsChildOf(Transform p)
+        {
+            for (var t = this; t != null; t = t.parentT) if (t == p) return true;
+            return false;
+        }
+        List<Transform> Siblings => parentT != null ? parentT.children : null;
+        public int GetSiblingIndex() => parentT != null ? parentT.children.IndexOf(this) : EngineLoop.RootIndex(gameObject);
+        public void SetSiblingIndex(int index)
+        {
+            var s = Siblings;
+            if (s == null) return;
+            s.Remove(this);
+            s.Insert(Math.Max(0, Math.Min(index, s.Count)), this);
+        }
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
+
+        public Vector3 position
+        {
+            get => parentT == null ? localPosition : parentT.TransformPoint(localPosition);
+            set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
+        }
+        public Quaternion rotation
+        {
+            get => parentT == null ? localRotation : parentT.rotation * localRotation;
+            set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+        }
+        public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+        public Vector3 right { get => rotation * Vector3.right; }
+        public Vector3 up { get => rotation * Vector3.up; }
+        public Vector3 forward { get => rotation * Vector3.forward; }
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            var v = localRotation * Vector3.Scale(localScale, p) + localPosition;
+            return parentT == null ? v : parentT.TransformPoint(v);
+        }
+        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            var v = parentT == null ? p : parentT.InverseTransformPoint(p);
+            v = Quaternion.Inverse(localRotation) * (v - localPosition);
+            return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
+        }
+        public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
+        public Vector3 TransformDirection(Vector3 d) => rotation * d;
+        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
+        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
+        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
+
+        public void Translate(Vector3 t) => Translate(t, Space.Self);
+        public void Translate(Vector3 t, Space relativeTo) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            var q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
+        }
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+        public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
+        public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
+        public void LookAt(Transform target) { if (target != null) LookAt(target.position); }
+        public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
+        public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
+
+        internal virtual void CopyFrom(Transform o) { localPosition = o.localPosition; localRotation = o.localRotation; localScale = o.localScale; }
+
+        // Replaces this plain Transform by a RectTransform on the same object (AddComponent<RectTransform>()).
+        internal void BecomeRect()
+        {
+            var go = gameObject;
+            var r = new RectTransform { gameObject = go, parentT = parentT };
+            r.CopyFrom(this);
+            if (parentT != null) parentT.children[parentT.children.IndexOf(this)] = r;
+            foreach (var c in children) { c.parentT = r; r.children.Add(c); }
+            go.components[go.components.IndexOf(this)] = r;
+            go.transform = r;
+            children.Clear();
+        }
+    }
+
+    public class RectTransform : Transform
+    {
+        public enum Axis { Horizontal = 0, Vertical = 1 }
+        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
+
+        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
+        public Vector2 anchoredPosition
+        {
+            get => new Vector2(localPosition.x, localPosition.y);
+            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
+        }
+        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
+        public Vector2 offsetMin
+        {
+            get => anchoredPosition - Vector2.Scale(sizeDelta, pivot);
+            set { var max = offsetMax; sizeDelta = max - value; anchoredPosition = value + Vector2.Scale(sizeDelta, pivot); }
+        }
+        public Vector2 offsetMax
+        {
+            get => anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot);
+            set { var min = offsetMin; sizeDelta = value - min; anchoredPosition = min + Vector2.Scale(sizeDelta, pivot); }
+        }
+        Vector2 ParentSize => parentT is RectTransform p ? p.rect.size : new Vector2(Screen.width, Screen.height);
+        public Rect rect
+        {
+            get
+            {
+                var size = sizeDelta + Vector2.Scale(anchorMax - anchorMin, ParentSize);
+                return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
+            }
+        }
+        public void SetSizeWithCurrentAnchors(Axis axis, float size)
+        {
+            var s = sizeDelta; var i = (int)axis;
+            s[i] = size - (anchorMax[i] - anchorMin[i]) * ParentSize[i];
+            sizeDelta = s;
+        }
+        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
+        {
+            int axis = edge == Edge.Left || edge == Edge.Right ? 0 : 1;
+            bool end = edge == Edge.Right || edge == Edge.Top;
+            var a = anchorMin; a[axis] = end ? 1 : 0; anchorMin = a;
+            a = anchorMax; a[axis] = end ? 1 : 0; anchorMax = a;
+            var sd = sizeDelta; sd[axis] = size; sizeDelta = sd;
+            var ap = anchoredPosition; ap[axis] = end ? -inset - size * (1 - pivot[axis]) : inset + size * pivot[axis]; anchoredPosition = ap;
+        }
+        public void GetLocalCorners(Vector3[] corners)
+        {
+            var r = rect;
+            corners[0] = new Vector3(r.xMin, r.yMin); corners[1] = new Vector3(r.xMin, r.yMax);
+            corners[2] = new Vector3(r.xMax, r.yMax); corners[3] = new Vector3(r.xMax, r.yMin);
+        }
+        public void GetWorldCorners(Vector3[] corners)
+        {
+            GetLocalCorners(corners);
+            for (int i = 0; i < 4; i++) corners[i] = TransformPoint(corners[i]);
+        }
+        public void ForceUpdateRectTransforms() { }
+
+        internal override void CopyFrom(Transform o)
+        {
+            base.CopyFrom(o);
+            if (o is RectTransform r) { anchorMin = r.anchorMin; anchorMax = r.anchorMax; pivot = r.pivot; sizeDelta = r.sizeDelta; }
+        }
+    }
+}
