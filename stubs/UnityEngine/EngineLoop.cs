@@ -31,7 +31,7 @@ namespace UnityEngine
         /// <summary>Brings the scripts under <paramref name="go"/> in line with their object's activation: Awake, OnEnable, OnDisable.</summary>
         internal static void Refresh(GameObject go)
         {
-            if (go == null || !go.inScene) return;
+            if (go == null) return;
             foreach (var t in new List<Transform>(go.transform.Walk()))
             {
                 var o = t.gameObject;
@@ -57,7 +57,7 @@ namespace UnityEngine
                         mb.onEnabled = false;
                         Reflect.Call(mb, "OnDisable");
                     }
-                    if (!o.activeInHierarchy) StopCoroutines(mb);
+                    if (!o.activeInHierarchy && mb.awoken) StopCoroutines(mb);
                 }
             }
         }
