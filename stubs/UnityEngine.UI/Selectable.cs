@@ -1,0 +1,158 @@
+// Stand-in for UnityEngine.UI Selectable, Button, Toggle, ToggleGroup, Slider (Unity UI): values kept, events raised as in Unity.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Selectable : UIBehaviour
+    {
+        Graphic m_Target;
+        public bool interactable { get; set; } = true;
+        // A prefab would name the graphic; a blank one uses (or gets) an Image on the object itself.
+        public Graphic targetGraphic
+        {
+            get
+            {
+                if (m_Target == null) m_Target = gameObject.GetComponents<Graphic>().FirstOrDefault() ?? gameObject.AddComponent<Image>();
+                return m_Target;
+            }
+            set => m_Target = value;
+        }
+        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
+
+        // Interactable unless switched off here or by a CanvasGroup above it.
+        public virtual bool IsInteractable()
+        {
+            if (!interactable) return false;
+            for (var t = transform; t != null; t = t.parent)
+                foreach (var g in t.gameObject.GetComponents<CanvasGroup>())
+                {
+                    if (g.enabled && !g.interactable) return false;
+                    if (g.enabled && g.ignoreParentGroups) return true;
+                }
+            return true;
+        }
+        protected bool Usable => IsActive() && IsInteractable();
+        public virtual void Select() { if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject); }
+    }
+
+    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData != null && eventData.button != PointerEventData.InputButton.Left) return;
+            if (Usable) onClick.Invoke();
+        }
+        public virtual void OnSubmit(BaseEventData eventData) { if (Usable) onClick.Invoke(); }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        public enum ToggleTransition { None, Fade }
+        ToggleGroup m_Group;
+        bool m_IsOn;
+        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
+        public Graphic graphic { get; set; }
+
+        public ToggleGroup group
+        {
+            get => m_Group;
+            set
+            {
+                if (m_Group == value) return;
+                if (m_Group != null) m_Group.UnregisterToggle(this);
+                m_Group = value;
+                if (m_Group == null) return;
+                m_Group.RegisterToggle(this);
+                if (m_IsOn) m_Group.NotifyToggleOn(this);
+            }
+        }
+
+        public bool isOn { get => m_IsOn; set => Set(value, true); }
+        // A copied toggle keeps its (copied) group reference; it joins that group when enabled.
+        protected override void OnEnable() { base.OnEnable(); if (m_Group != null) m_Group.RegisterToggle(this); }
+        protected override void OnDestroy() { if (m_Group != null) m_Group.UnregisterToggle(this); base.OnDestroy(); }
+        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
+
+        void Set(bool value, bool notify)
+        {
+            if (m_IsOn == value) return;
+            // The last toggle of a group that may not be empty stays on.
+            if (!value && m_Group != null && !m_Group.allowSwitchOff && !m_Group.AnyTogglesOn(this)) return;
+            m_IsOn = value;
+            if (value && m_Group != null) m_Group.NotifyToggleOn(this, notify);
+            if (graphic != null) graphic.enabled = value;
+            if (notify) onValueChanged.Invoke(value);
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData != null && eventData.button != PointerEventData.InputButton.Left) return;
+            if (Usable) isOn = !isOn;
+        }
+        public virtual void OnSubmit(BaseEventData eventData) { if (Usable) isOn = !isOn; }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        readonly List<Toggle> m_Toggles = new List<Toggle>();
+        public bool allowSwitchOff { get; set; }
+        public void RegisterToggle(Toggle toggle) { if (!m_Toggles.Contains(toggle)) m_Toggles.Add(toggle); }
+        public void UnregisterToggle(Toggle toggle) => m_Toggles.Remove(toggle);
+        public void NotifyToggleOn(Toggle toggle) => NotifyToggleOn(toggle, true);
+        public void NotifyToggleOn(Toggle toggle, bool sendCallback)
+        {
+            foreach (var t in m_Toggles.ToArray())
+                if (t != toggle && t.isOn)
+                {
+                    if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false);
+                }
+        }
+        public bool AnyTogglesOn() => m_Toggles.Any(t => t.isOn);
+        internal bool AnyTogglesOn(Toggle except) => m_Toggles.Any(t => t != except && t.isOn);
+        public IEnumerable<Toggle> ActiveToggles() => m_Toggles.Where(t => t.isOn).ToList();
+        public void SetAllTogglesOff(bool sendCallback = true)
+        {
+            bool keep = allowSwitchOff;
+            allowSwitchOff = true;
+            foreach (var t in m_Toggles.ToArray()) { if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false); }
+            allowSwitchOff = keep;
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
+        float m_Min, m_Max = 1, m_Value;
+        bool m_Whole;
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public Direction direction { get; set; }
+        public float minValue { get => m_Min; set { m_Min = value; Set(m_Value, true); } }
+        public float maxValue { get => m_Max; set { m_Max = value; Set(m_Value, true); } }
+        public bool wholeNumbers { get => m_Whole; set { m_Whole = value; Set(m_Value, true); } }
+        public virtual float value { get => m_Whole ? Mathf.Round(m_Value) : m_Value; set => Set(value, true); }
+        public float normalizedValue
+        {
+            get => Mathf.Approximately(m_Min, m_Max) ? 0 : Mathf.InverseLerp(m_Min, m_Max, value);
+            set => this.value = Mathf.Lerp(m_Min, m_Max, value);
+        }
+        public void SetValueWithoutNotify(float input) => Set(input, false);
+
+        protected virtual void Set(float input, bool notify)
+        {
+            float v = Mathf.Clamp(input, Math.Min(m_Min, m_Max), Math.Max(m_Min, m_Max));
+            if (m_Whole) v = Mathf.Round(v);
+            if (m_Value == v) return;
+            m_Value = v;
+            if (notify) onValueChanged.Invoke(v);
+        }
+    }
+}
