@@ -240,9 +240,3 @@ namespace DG.Tweening
         }
     }
 }
-
-namespace DG.Tweening.Plugins.Core.PathCore
-{
-    // Stand-in for DOTween's path type; only declared because a game file imports this namespace.
-    public class Path { }
-}

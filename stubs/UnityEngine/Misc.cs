@@ -43,15 +43,3 @@ namespace UnityEngine
         public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
     }
 }
-
-namespace UnityEngine.SocialPlatforms.Impl
-{
-    // Stand-in for Unity's social platform types: only the namespace is imported by the game.
-    public class LocalUser { public string userName { get; set; } public string id { get; set; } }
-}
-
-namespace UnityEngine.XGame.UnityEventTool
-{
-    // Stand-in for an editor helper namespace that the game imports but never uses.
-    public static class UnityEventToolNamespace { }
-}
