@@ -56,7 +56,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=GameApp.MainPlayer.ID,
                     SeatNo=pos0,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -68,7 +68,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-1,
                     SeatNo=pos1,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -80,7 +80,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-2,
                     SeatNo=pos2,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -92,7 +92,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-3,
                     SeatNo=pos3,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
                 {
@@ -104,7 +104,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerId=-4,
                     SeatNo=pos4,
                     Operate=2,
-                    PlayerState=(int)CG_IN_ROOM_STATE.INGAME,
+                    PlayerState=(int)PlayerState.Playing,
                 },
             },
             PotInfos = new List<TxPotInfo>(),
@@ -123,7 +123,7 @@ public class TxTrainingPart2 : ITraining
         // blinds when the player first sees it.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.READY_BATE
+            State = (int)TexasPokerTableProgress.WAIT_FOR_START
         });
 
         // Waiting one frame lets the table panel build from the messages above before the guide is
@@ -170,12 +170,12 @@ public class TxTrainingPart2 : ITraining
         // 100 = 4900 for pos0.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.SAMLL_BLIND,
+            State = (int)TexasPokerTableProgress.PRE_FLOP,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 50,
@@ -186,7 +186,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -206,39 +206,39 @@ public class TxTrainingPart2 : ITraining
                 {
                     // The board slot is addressed with TX_INVALID_POS.SEAT instead of a real seat
                     // number. The same convention is used for every community card update below.
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos0,
                     Cards=0x1746,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos1,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos2,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos3,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos4,
                     Cards=0xFFFF,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             }
         });
@@ -251,33 +251,33 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos1,
                     Cards=0x294B,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos2,
                     Cards=0x194A,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos3,
                     Cards=0x321A,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
                 new TxPokerInfo
                 {
                     SeatNo=pos4,
                     Cards=0x2B1D,
-                    PokerState=(int)TX_POKER_STATE.SENDED,
+                    PokerState=1,
                 },
             }
         });
@@ -288,14 +288,14 @@ public class TxTrainingPart2 : ITraining
         GameApp.Client.OnRecvMessage(new F2CUpdatePlayerStateMessage
         {
             PlayerId = GameApp.MainPlayer.ID,
-            CurState = (int)CG_IN_ROOM_STATE.INGAME
+            CurState = (int)PlayerState.Playing
         });
 
         // Betting stages are written as offsets from ROUND. Here +0 is the first betting round,
         // and the offsets that follow alternate between a deal stage and a betting stage up to +6.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 0
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 0
         });
 
         // In the first betting round, each bot calls 100 in seat order, 1.5 seconds apart, until
@@ -310,7 +310,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -330,7 +330,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -349,7 +349,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -368,7 +368,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -391,7 +391,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 100,
@@ -418,7 +418,7 @@ public class TxTrainingPart2 : ITraining
         //发公共牌
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 1
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 1
         });
 
         // The board value grows with each street. Every later deal repeats the earlier board cards
@@ -429,9 +429,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x2D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             }
         });
@@ -440,7 +440,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 2,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 2,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -454,7 +454,7 @@ public class TxTrainingPart2 : ITraining
         // For a 200 bet, ChipTotal 4700 is 5000 - 100 from the first round - 200.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BET,
+            Operate = (int)TexasPokerOperation.Bet,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -476,7 +476,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -497,7 +497,7 @@ public class TxTrainingPart2 : ITraining
         // round, 4900.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -516,7 +516,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.FOLLOW_BET,
+            Operate = (int)TexasPokerOperation.Call,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 200,
@@ -535,7 +535,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -563,7 +563,7 @@ public class TxTrainingPart2 : ITraining
         //第三轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 3,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 3,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -572,9 +572,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x382D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             },
         });
@@ -583,7 +583,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 4,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 4,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -596,7 +596,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -618,7 +618,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -638,7 +638,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -652,7 +652,7 @@ public class TxTrainingPart2 : ITraining
         //第四轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 5,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 5,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -661,9 +661,9 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    SeatNo=(int)TX_INVALID_POS.SEAT,
+                    SeatNo=127,
                     Cards=0x44382D4533,
-                    PokerState=(int)TX_POKER_STATE.NONE,
+                    PokerState=0,
                 },
             },
         });
@@ -672,7 +672,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.ROUND + 6,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 6,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -685,7 +685,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.CHECK,
+            Operate = (int)TexasPokerOperation.Check,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -708,7 +708,7 @@ public class TxTrainingPart2 : ITraining
         //玩家下注
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BET,
+            Operate = (int)TexasPokerOperation.Bet,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 1100,
@@ -729,7 +729,7 @@ public class TxTrainingPart2 : ITraining
         // the result below pays only the player.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -748,7 +748,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.LOSE_BET,
+            Operate = (int)TexasPokerOperation.Fold,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -768,7 +768,7 @@ public class TxTrainingPart2 : ITraining
         // final stack before the result is distributed.
         GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage
         {
-            Operate = (int)TX_TABLE_BET_OPERATE.BIG_BLIND,
+            Operate = (int)TexasPokerOperation.Blind,
             ChipInfo = new TxPlayerChipInfo
             {
                 ChipBet = 0,
@@ -780,7 +780,7 @@ public class TxTrainingPart2 : ITraining
         //比牌结束
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = TX_TABLE_STATE.END,
+            State = (int)TexasPokerTableProgress.CLEARING,
         });
 
 
