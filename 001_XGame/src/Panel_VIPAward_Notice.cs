@@ -28,7 +28,7 @@ public class Panel_VIPAward_Notice : Panel_VIPAward_NoticeVw
 		DG.Tweening.TweenSettingsExtensions.From<DG.Tweening.Tweener>(t:val);
 		DG.Tweening.TweenSettingsExtensions.SetEase<DG.Tweening.Tweener>(t:val, ease:DG.Tweening.Ease.OutBack);
 		DG.Tweening.TweenExtensions.Play<DG.Tweening.Tweener>(t:val);
-		GameAudio.Play(cfgID:GlobalConstValue.AudioConfigID_17, channel:GameAudioChannel.Sound, delay:0.000000f, loop:1, clip:null);
+		GameAudio.Play(id:GlobalConstValue.AudioConfigID_17, channel:GameAudioChannel.Sound, delay:0.000000f, loop:1, onPlayEnd:null);
 	}
 
 	public override void Open()

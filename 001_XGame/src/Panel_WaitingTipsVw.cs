@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using J2S.Cocos;
 using XNetwork;
 
 public class Panel_WaitingTipsVw : XUIController

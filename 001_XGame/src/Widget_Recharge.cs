@@ -63,10 +63,10 @@ public class Widget_Recharge : Widget_RechargeVw
 		}
 		if(string.IsNullOrEmpty(value:info.ChipImg) == false)
 		{
-			this.ChipsIcon.sprite = GameApp.Gui.LoadSprite(name:"Common/" + info.ChipImg);
+			this.ChipsIcon.sprite = GameApp.Gui.LoadSprite(url:"Common/" + info.ChipImg);
 		}
 		// Cash is in hundredths: 499 is shown as 4.99 with the currency symbol.
-		XUIUtility.Format(text:this.RechargeBtnText, objs:new object[]{TexasUtility.AddCurrencySymbol(price:info.Cash / 100f)});
+		XUIUtility.Format(text:this.RechargeBtnText, objs:new object[]{TexasUtility.AddCurrencySymbol(value:info.Cash / 100f)});
 	}
 
 }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Design;
-using System.Runtime.Remoting.Messaging;
 using DG.Tweening;
 using DG.Tweening.Plugins.Core.PathCore;
 using Newtonsoft.Json.Serialization;

@@ -30,14 +30,14 @@ public static class XTransform
         return parent == null ? null : FindInChild(parent.transform, name);
     }
 
-    public static void ActiveGameobject(this GameObject go, bool active)
+    public static void ActiveGameobject(this GameObject gameObject, bool isEnable)
     {
-        if (go != null && go.activeSelf != active) go.SetActive(active);
+        if (gameObject != null && gameObject.activeSelf != isEnable) gameObject.SetActive(isEnable);
     }
 
-    public static void ActiveGameobject(this Component component, bool active)
+    public static void ActiveGameobject(this Component transform, bool isEnable)
     {
-        if (component != null) ActiveGameobject(component.gameObject, active);
+        if (transform != null) ActiveGameobject(transform.gameObject, isEnable);
     }
 
     public static void IsEnable(this Selectable selectable, bool enable)

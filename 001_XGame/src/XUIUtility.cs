@@ -10,17 +10,17 @@ public static class XUIUtility
 {
     static readonly ConditionalWeakTable<Text, string> s_templates = new ConditionalWeakTable<Text, string>();
 
-    public static void Format(Text label, params object[] args)
+    public static void Format(Text text, params object[] objs)
     {
-        if (label == null) return;
-        string template = s_templates.GetValue(label, l => l.text ?? string.Empty);
+        if (text == null) return;
+        string template = s_templates.GetValue(text, l => l.text ?? string.Empty);
         if (template.Length == 0)
         {
             // A label authored without a template shows the values themselves.
-            label.text = string.Join(" ", args);
+            text.text = string.Join(" ", objs);
             return;
         }
-        try { label.text = string.Format(template, args); }
-        catch (FormatException) { label.text = template; }
+        try { text.text = string.Format(template, objs); }
+        catch (FormatException) { text.text = template; }
     }
 }

@@ -14,5 +14,10 @@ namespace UniRx
                 return Disposable.Create(() => button.onClick.RemoveListener(call));
             });
         }
+
+        public static IDisposable SubscribeToText(this IObservable<string> source, UnityEngine.UI.Text text)
+        {
+            return source.Subscribe(x => text.text = x);
+        }
     }
 }
