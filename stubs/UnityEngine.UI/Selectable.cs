@@ -104,6 +104,12 @@ namespace UnityEngine.UI
     {
         readonly List<Toggle> m_Toggles = new List<Toggle>();
         public bool allowSwitchOff { get; set; }
+        protected override void Start() { base.Start(); EnsureValidState(); }
+        // A group that may not be empty starts with its first toggle on.
+        public void EnsureValidState()
+        {
+            if (!allowSwitchOff && m_Toggles.Count > 0 && !AnyTogglesOn()) m_Toggles[0].isOn = true;
+        }
         public void RegisterToggle(Toggle toggle) { if (!m_Toggles.Contains(toggle)) m_Toggles.Add(toggle); }
         public void UnregisterToggle(Toggle toggle) => m_Toggles.Remove(toggle);
         public void NotifyToggleOn(Toggle toggle) => NotifyToggleOn(toggle, true);
