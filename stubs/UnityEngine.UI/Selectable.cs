@@ -17,7 +17,7 @@ namespace UnityEngine.UI
         {
             get
             {
-                if (m_Target == null) m_Target = gameObject.GetComponents<Graphic>().FirstOrDefault() ?? gameObject.AddComponent<Image>();
+                if (m_Target == null) m_Target = (Graphic)gameObject.GetComponents<Image>().FirstOrDefault() ?? gameObject.GetComponents<Graphic>().FirstOrDefault() ?? gameObject.AddComponent<Image>();
                 return m_Target;
             }
             set => m_Target = value;
