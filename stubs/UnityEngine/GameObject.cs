@@ -60,12 +60,29 @@ namespace UnityEngine
             }
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            FillSerializedFields(c);
             components.Add(c);
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                     if (req != null && !req.IsAbstract && FindComponent(req) == null) AddComponent(req);
             EngineLoop.Refresh(this);
             return c;
+        }
+
+        // Unity's serializer gives a component's serialized fields of plain [Serializable] classes and
+        // lists an instance even when no prefab filled them in.
+        static void FillSerializedFields(Component c)
+        {
+            for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    var ft = f.FieldType;
+                    if (f.IsInitOnly || f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+                    bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>);
+                    if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
+                                 && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
         }
 
         internal Component FindComponent(Type type)
