@@ -58,19 +58,19 @@ namespace XGame.Player
             GameObject go = Find(rest.Substring(0, space));
             string value = rest.Substring(space + 1);
             Component[] cs = go.GetComponents<Component>();
-            Slider slider = cs.OfType<Slider>().FirstOrDefault();
-            Toggle toggle = cs.OfType<Toggle>().FirstOrDefault();
-            Dropdown dropdown = cs.OfType<Dropdown>().FirstOrDefault();
+            var slider = cs.OfType<Slider>().FirstOrDefault();
+            var toggle = cs.OfType<Toggle>().FirstOrDefault();
+            var dropdown = cs.OfType<Dropdown>().FirstOrDefault();
             if (slider != null) slider.value = float.Parse(value, CultureInfo.InvariantCulture);
             else if (toggle != null) toggle.isOn = value == "1" || value == "on" || bool.TryParse(value, out bool b) && b;
             else if (dropdown != null) dropdown.value = int.Parse(value);
             else throw new ArgumentException(Path(go) + " has no Slider, Toggle or Dropdown");
         }
 
-        // The component the object has; a blank prefab's copy makes it on look-up, as the game's own code sees it.
+        // Only a component the object has: GetComponent would make one on a blank prefab's copy.
         static T Get<T>(GameObject go) where T : Component
         {
-            T c = go.GetComponents<Component>().OfType<T>().FirstOrDefault() ?? go.GetComponent<T>();
+            T c = go.GetComponents<Component>().OfType<T>().FirstOrDefault();
             if (c == null) throw new ArgumentException(Path(go) + " has no " + typeof(T).Name);
             return c;
         }
@@ -132,7 +132,6 @@ namespace XGame.Player
         {
             GameObject go = t.gameObject;
             sb.Append(' ', depth * 2).Append(go.name);
-            // Only the components the object has: GetComponent would make them on a blank prefab's copy.
             foreach (Component c in go.GetComponents<Component>())
             {
                 switch (c)

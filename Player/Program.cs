@@ -1,7 +1,6 @@
 // The start: the Unity player's part and no more — the scene's root objects, 30 frames a second, the user's commands.
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -45,7 +44,7 @@ namespace XGame.Player
 
             BuildScene();
             Run();
-            GameApp.Quit();
+            EngineLoop.Reset();  // the player closing: OnDisable and OnDestroy run, GameApp closes its systems
             return 0;
         }
 
@@ -62,7 +61,7 @@ namespace XGame.Player
                 new GameObject(layer, typeof(RectTransform)).transform.SetParent(gui.transform, false);
 
             new GameObject("EventSystem").AddComponent<EventSystem>();
-            new GameObject("SDKHandler").AddComponent<SDKHandler>();
+            new GameObject(InnotechSDK.HandlerObjectName).AddComponent<SDKHandler>();
 
             // The audio player prefab that GameAudio.Play copies (a scene reference in Unity).
             var audioPlayer = new GameObject("AudioPlayer");
@@ -78,9 +77,9 @@ namespace XGame.Player
 
         static void Run()
         {
-            var clock = Stopwatch.StartNew();
+            var clock = System.Diagnostics.Stopwatch.StartNew();
             double next = 0, waitUntil = 0;
-            while (!Application.IsQuitting)
+            while (!Application.QuitRequested)
             {
                 while (clock.Elapsed.TotalSeconds >= waitUntil && lines.TryDequeue(out string line))
                 {
