@@ -96,14 +96,17 @@ namespace XGame.Player
         static GameObject Child(Transform t, string name)
         {
             for (int i = 0; i < t.childCount; i++)
-                if (t.GetChild(i).name == name) return t.GetChild(i).gameObject;
+                if (Same(t.GetChild(i).name, name)) return t.GetChild(i).gameObject;
             return null;
         }
+
+        // Some of the game's names end in a space ("MusicSlider "), which a typed command line loses.
+        static bool Same(string objectName, string name) => objectName == name || objectName.TrimEnd() == name.TrimEnd();
 
         static GameObject Search(Transform t, string name)
         {
             if (!t.gameObject.activeInHierarchy) return null;
-            if (t.name == name) return t.gameObject;
+            if (Same(t.name, name)) return t.gameObject;
             for (int i = 0; i < t.childCount; i++)
             {
                 GameObject found = Search(t.GetChild(i), name);
