@@ -7,6 +7,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class Selectable : UIBehaviour
     {
         Graphic m_Target;
@@ -16,7 +17,7 @@ namespace UnityEngine.UI
         {
             get
             {
-                if (m_Target == null) m_Target = gameObject.GetComponents<Graphic>().FirstOrDefault() ?? gameObject.AddComponent<Image>();
+                if (m_Target == null) m_Target = (Graphic)gameObject.GetComponents<Image>().FirstOrDefault() ?? gameObject.GetComponents<Graphic>().FirstOrDefault() ?? gameObject.AddComponent<Image>();
                 return m_Target;
             }
             set => m_Target = value;
@@ -104,6 +105,12 @@ namespace UnityEngine.UI
     {
         readonly List<Toggle> m_Toggles = new List<Toggle>();
         public bool allowSwitchOff { get; set; }
+        protected override void Start() { base.Start(); EnsureValidState(); }
+        // A group that may not be empty starts with its first toggle on.
+        public void EnsureValidState()
+        {
+            if (!allowSwitchOff && m_Toggles.Count > 0 && !AnyTogglesOn()) m_Toggles[0].isOn = true;
+        }
         public void RegisterToggle(Toggle toggle) { if (!m_Toggles.Contains(toggle)) m_Toggles.Add(toggle); }
         public void UnregisterToggle(Toggle toggle) => m_Toggles.Remove(toggle);
         public void NotifyToggleOn(Toggle toggle) => NotifyToggleOn(toggle, true);
