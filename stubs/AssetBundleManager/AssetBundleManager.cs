@@ -1,7 +1,9 @@
-// Stand-in for the asset-bundle loader (AssetBundleManager and its load operations): a bundle is the folder of its files on disk, downloaded or shipped.
+// Stand-in for the asset-bundle loader (AssetBundleManager and its load operations): a bundle is a downloaded signed file (its files zipped after the V3 header) or a folder of its files on disk.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using UnityEngine;
 using XAutarky;
@@ -21,25 +23,46 @@ public static class AssetBundleManager
         };
     }
 
-    // The folder of a bundle, or null when neither copy exists.
-    public static string BundleFolder(string bundleName)
+    const int SignedHeader = 40;  // "XGV3", version, HMAC-SHA256: the header AssetManagerSystem saves downloads with
+
+    // A bundle's files by name (lower-case), in name order: the downloaded signed file <root>/<bundle> if there is
+    // one, else the folder <root>/<bundle>/; null when the bundle is nowhere.
+    static SortedDictionary<string, Func<byte[]>> Files(string bundleName)
     {
         foreach (var root in Roots())
         {
-            string dir = Path.Combine(root, bundleName);
-            if (Directory.Exists(dir)) return dir;
+            string path = Path.Combine(root, bundleName);
+            var files = new SortedDictionary<string, Func<byte[]>>(StringComparer.Ordinal);
+            if (File.Exists(path))
+            {
+                byte[] data = File.ReadAllBytes(path);
+                if (data.Length < SignedHeader || data[0] != 'X' || data[1] != 'G' || data[2] != 'V' || data[3] != '3') continue;
+                using (var zip = new ZipArchive(new MemoryStream(data, SignedHeader, data.Length - SignedHeader)))
+                    foreach (var e in zip.Entries)
+                    {
+                        var ms = new MemoryStream();
+                        using (var s = e.Open()) s.CopyTo(ms);
+                        byte[] bytes = ms.ToArray();
+                        files[e.Name.ToLowerInvariant()] = () => bytes;
+                    }
+                return files;
+            }
+            if (Directory.Exists(path))
+            {
+                foreach (var f in Directory.EnumerateFiles(path, "*", SearchOption.AllDirectories))
+                    files[Path.GetFileName(f).ToLowerInvariant()] = () => File.ReadAllBytes(f);
+                return files;
+            }
         }
         return null;
     }
 
-    static string FindFile(string bundleName, string assetName)
+    static Func<byte[]> FindFile(string bundleName, string assetName)
     {
-        string dir = BundleFolder(bundleName);
-        if (dir == null) return null;
-        return Directory.EnumerateFiles(dir, "*", SearchOption.AllDirectories)
-            .Where(f => string.Equals(Path.GetFileName(f), assetName, StringComparison.OrdinalIgnoreCase)
-                     || string.Equals(Path.GetFileNameWithoutExtension(f), assetName, StringComparison.OrdinalIgnoreCase))
-            .OrderBy(f => f, StringComparer.Ordinal).FirstOrDefault();
+        var files = Files(bundleName);
+        if (files == null) return null;
+        assetName = assetName.ToLowerInvariant();
+        return files.Where(f => f.Key == assetName || Path.GetFileNameWithoutExtension(f.Key) == assetName).Select(f => f.Value).FirstOrDefault();
     }
 
     public static AssetBundleLoadOperation Initialize() { return new AssetBundleLoadOperation(); }
@@ -47,17 +70,16 @@ public static class AssetBundleManager
     // Asset names (file names without extension) of a bundle, in name order; empty when the bundle is missing.
     public static string[] GetAllAssetsNameFromBundle(string bundleName)
     {
-        string dir = BundleFolder(bundleName);
-        if (dir == null) return new string[0];
-        return Directory.EnumerateFiles(dir, "*", SearchOption.AllDirectories)
-            .Select(Path.GetFileNameWithoutExtension).Distinct().OrderBy(n => n, StringComparer.Ordinal).ToArray();
+        var files = Files(bundleName);
+        if (files == null) return new string[0];
+        return files.Keys.Select(Path.GetFileNameWithoutExtension).Distinct().ToArray();
     }
 
     public static T LoadAsset<T>(string bundleName, string assetName) where T : UnityEngine.Object
     {
-        string file = FindFile(bundleName, assetName);
+        var file = FindFile(bundleName, assetName);
         if (typeof(T) == typeof(TextAsset) || (file != null && typeof(T) == typeof(UnityEngine.Object)))
-            return file == null ? null : (T)(UnityEngine.Object)new TextAsset(File.ReadAllBytes(file)) { name = assetName };
+            return file == null ? null : (T)(UnityEngine.Object)new TextAsset(file()) { name = assetName };
         // Art has no files here: the blank asset / placeholder prefab that Resources gives for missing art.
         return Resources.Load(bundleName + "/" + assetName, typeof(T)) as T;
     }

@@ -73,8 +73,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// HTTP: a path to a file in the resource folder serves the file; a missing file in one of its
-        /// folders is 404; every other path is the gate and answers the Base64 of the gate file.
+        /// HTTP: a path to a file in the resource folder serves the file; /gate answers the Base64 of the
+        /// gate file; anything else is 404.
         /// </summary>
         public void ListenHttp(int port, string gateFile, string resFolder)
         {
@@ -91,14 +91,13 @@ namespace GameServer
                     {
                         string path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath).TrimStart('/');
                         string file = Path.GetFullPath(Path.Combine(root, path));
-                        string folder = path.Split('/')[0];
                         byte[] body;
                         if (resFolder != null && file.StartsWith(root) && File.Exists(file))
                             body = File.ReadAllBytes(file);
-                        else if (resFolder != null && folder.Length > 0 && Directory.Exists(Path.Combine(root, folder)))
-                            { ctx.Response.StatusCode = 404; body = new byte[0]; }
-                        else
+                        else if (path == "gate" && gateFile != null)
                             body = Encoding.ASCII.GetBytes(Convert.ToBase64String(File.ReadAllBytes(gateFile)));
+                        else
+                            { ctx.Response.StatusCode = 404; body = new byte[0]; }
                         Output($"http {ctx.Request.Url.PathAndQuery} -> {ctx.Response.StatusCode} ({body.Length} bytes)");
                         ctx.Response.ContentLength64 = body.Length;
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
