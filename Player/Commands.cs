@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 namespace XGame.Player
 {
-    static class Commands
+    public static class Commands
     {
         /// <summary>Runs one command line; false on quit. wait gets the seconds to keep running frames.</summary>
         public static bool Execute(string line, out double wait)

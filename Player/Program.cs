@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 namespace XGame.Player
 {
-    static class Program
+    public static class Program
     {
         const float FrameTime = 1f / 30f;
         static readonly ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
@@ -52,7 +52,7 @@ namespace XGame.Player
         /// The objects the scene holds in Unity, found by name or relied on by the code and made by no code.
         /// The GUI root comes first: GameApp's Awake initialises GameGui, which looks the layers up.
         /// </summary>
-        static void BuildScene()
+        public static void BuildScene()
         {
             var gui = new GameObject("GameGUI", typeof(RectTransform));
             gui.AddComponent<Canvas>();

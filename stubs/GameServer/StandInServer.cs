@@ -23,6 +23,8 @@ namespace GameServer
         public readonly XMessagePool Pool = new XMessagePool();
         public readonly Dictionary<string, Type> Types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
         public Action<string> Output = Console.WriteLine;
+        /// <summary>Every message received from a client, in order (key exchange and heartbeats included).</summary>
+        public readonly System.Collections.Concurrent.ConcurrentQueue<XDatagramMessage> Received = new System.Collections.Concurrent.ConcurrentQueue<XDatagramMessage>();
         readonly string pass;
         readonly JObject on;
         readonly Random random = new Random();
@@ -116,6 +118,13 @@ namespace GameServer
             Send(last, Make(type, string.IsNullOrWhiteSpace(fieldsJson) ? null : JObject.Parse(fieldsJson)));
         }
 
+        /// <summary>Sends a message to the last connected client.</summary>
+        public void Send(XDatagramMessage message)
+        {
+            if (last == null) throw new InvalidOperationException("no client connected");
+            Send(last, message);
+        }
+
         XDatagramMessage Make(string type, JObject fields)
         {
             if (!Types.TryGetValue(type, out var t))
@@ -174,6 +183,7 @@ namespace GameServer
         void OnMessage(Connection c, XDatagramMessage message)
         {
             Output($"{c.Name} recv {Describe(message)}");
+            Received.Enqueue(message);
             if (message is ReqReturnCypherMessage answer)
             {
                 if (answer.Cypher == c.Expected)
