@@ -80,6 +80,7 @@ namespace GameServer
         {
             var http = new HttpListener();
             http.Prefixes.Add($"http://127.0.0.1:{port}/");
+            http.Prefixes.Add($"http://localhost:{port}/");
             http.Start();
             string root = Path.GetFullPath(resFolder ?? ".");
             Task.Run(async () =>
