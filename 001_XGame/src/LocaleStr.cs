@@ -9,4 +9,5 @@ public static class LocaleStr
     public const int failed_to_connect_server__ID = 3003;
     public const int all_resources_are_valid__ID = 3004;
     public const int update_version_prograss__ID = 3005;
+    public const int name_not_available__ID = 3006;
 }

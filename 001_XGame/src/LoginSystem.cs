@@ -55,12 +55,22 @@ public class LoginSystem : KernelSystem
     /// <param name="nickName"></param>
     public void C2GReqCheckName(long accountId, string nickName)
     {
-        // Result arrives as G2CResCheckNameResultMessage, which is not registered in
-        // LoginSystemMessagePool.
+        // Result arrives as G2CResCheckNameResultMessage (G2CResCheckNameResult below).
         C2GReqCheckNameMessage msg = new C2GReqCheckNameMessage();
         msg.AccountId = accountId;
         msg.NickName = nickName;
         GameApp.Client.Send2Game(msg);
+    }
+
+    /// <summary>
+    /// 检查名字结果: 0 accepts the name (the player info follows); another result keeps the panel open for a new name.
+    /// </summary>
+    public void G2CResCheckNameResult(G2CResCheckNameResultMessage msg)
+    {
+        if (msg.Result == 0)
+            GameApp.Gui.CloseUI("Panel_CreateName", false);
+        else
+            Panel_SystemNotice.ShowTopTips(XLocale.Format(LocaleStr.name_not_available__ID, msg.Result));
     }
 
 	public override void Clear()

@@ -30,4 +30,13 @@ public class LoginSystemHandler
             GameApp.LoginSystem.G2CNotifyNewPlayerInputName(msg);
         }
     }
+
+    public static void G2CResCheckNameResultHandler(XDatagramMessage param)
+    {
+        G2CResCheckNameResultMessage msg = param as G2CResCheckNameResultMessage;
+        if (msg != null)
+        {
+            GameApp.LoginSystem.G2CResCheckNameResult(msg);
+        }
+    }
 }

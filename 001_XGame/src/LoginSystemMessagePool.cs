@@ -9,6 +9,7 @@ public class LoginSystemMessagePool : IMessagePool
         // Only server-to-client messages are registered here.
         pool.RegisterMessage<G2CLoginGameResultMessage>(G2CLoginGameResultMessage.OP, LoginSystemHandler.G2CLoginGameResultHandler);
         pool.RegisterMessage<G2CNotifyNewPlayerInputNameMessage>(G2CNotifyNewPlayerInputNameMessage.OP, LoginSystemHandler.G2CNotifyNewPlayerInputNameHandler);
+        pool.RegisterMessage<G2CResCheckNameResultMessage>(G2CResCheckNameResultMessage.OP, LoginSystemHandler.G2CResCheckNameResultHandler);
     }
 	#endregion
 }

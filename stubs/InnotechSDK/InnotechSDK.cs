@@ -20,9 +20,13 @@ public static class InnotechSDK
         });
     }
 
+    // Stub-only: a test sets this to make Login answer OnLoginFail with it.
+    public static string LoginFailure;
+
     // Signs in the account from XGAME_ACCOUNT (default player1) with a token made up here.
     public static void Login()
     {
+        if (LoginFailure != null) { Answer("OnLoginFail", LoginFailure); return; }
         string account = Environment.GetEnvironmentVariable("XGAME_ACCOUNT");
         if (string.IsNullOrEmpty(account)) account = "player1";
         string token = Guid.NewGuid().ToString("N");

@@ -61,6 +61,8 @@ public sealed class Harness : IDisposable
         GameApp.Inject(systems);
         typeof(GameApp).GetField("kernelSystemMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, systems);
         GameApp.MainPlayer = null;
+        InnotechSDK.LoginFailure = null;
+        InnotechSDK.PayAnswersPaid = false;
 
         XGame.Player.Program.BuildScene();
     }
@@ -135,7 +137,8 @@ public sealed class Harness : IDisposable
 
     public void Dispose()
     {
-        EngineLoop.Reset();  // OnDestroy: GameApp quits its systems and closes the connections
+        GameApp.Clear();  // as GameApp.Restart does: the static config tables emptied, the connections closed
+        EngineLoop.Reset();  // OnDestroy: GameApp quits its systems
         GameApp.MainPlayer = null;
         try { Directory.Delete(Folder, true); } catch (IOException) { }
     }
