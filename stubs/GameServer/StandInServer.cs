@@ -125,11 +125,19 @@ namespace GameServer
             Send(last, message);
         }
 
-        XDatagramMessage Make(string type, JObject fields)
+        /// <summary>A script's string value "$Field" takes that field of the received message (e.g. the name the user typed).</summary>
+        XDatagramMessage Make(string type, JObject fields, XDatagramMessage received = null)
         {
             if (!Types.TryGetValue(type, out var t))
                 throw new ArgumentException("unknown message type " + type);
             var message = (XDatagramMessage)Activator.CreateInstance(t);
+            if (fields != null && received != null)
+            {
+                fields = (JObject)fields.DeepClone();
+                var from = JObject.FromObject(received);
+                foreach (var v in fields.Descendants().OfType<JValue>().Where(v => v.Value is string s && s.StartsWith("$")).ToList())
+                    if (from[((string)v.Value).Substring(1)] is JToken value) v.Replace(value.DeepClone());
+            }
             if (fields != null)
                 JsonConvert.PopulateObject(fields.ToString(), message);
             return message;
@@ -199,7 +207,7 @@ namespace GameServer
                 Send(c, new HeartServerMessage { ServerTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
             var actions = on[message.GetType().Name] ?? on[message.MessageId.ToString()];
             foreach (var action in actions ?? new JArray())
-                Send(c, Make((string)action["send"], action["fields"] as JObject));
+                Send(c, Make((string)action["send"], action["fields"] as JObject, message));
         }
 
         /// <summary>The counterpart of the game's SymmetricEncryptionUtil.Decode: AES-128-CBC, no padding,

@@ -44,6 +44,17 @@ public class LoginTests
     }
 
     [Fact]
+    public void DebugBuildStartsWithTheSplashThenTheSameLogin()
+    {
+        using (var h = new Harness(debug: true))
+        {
+            Assert.True(h.RunUntil(() => h.Panel<Panel_Splash>() != null, 5));
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_Splash>() == null));
+            h.WaitFor<C2GLoginGameMessage>(20);
+        }
+    }
+
+    [Fact]
     public void NewPlayerChoosesAName()
     {
         using (var h = new Harness(account: "newbie"))
