@@ -61,6 +61,9 @@ public sealed class Harness : IDisposable
         GameApp.Inject(systems);
         typeof(GameApp).GetField("kernelSystemMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, systems);
         GameApp.MainPlayer = null;
+        // Empty tables, as a new process has: ConfigSystem.Read adds to the D_* classes' static rows.
+        foreach (var t in typeof(D_Global).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(XDatagramBean)) && t.Name.StartsWith("D_")))
+            t.GetMethod("Clear", BindingFlags.Public | BindingFlags.Static)?.Invoke(null, null);
 
         XGame.Player.Program.BuildScene();
     }
