@@ -26,7 +26,8 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) => default;
         public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) => default;
+        // A Java object asked for is a stand-in bridge object too (it takes every call and does nothing).
+        public T CallStatic<T>(string methodName, params object[] args) => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(methodName) : default;
         public T Get<T>(string fieldName) => default;
         public void Set<T>(string fieldName, T value) { }
         public T GetStatic<T>(string fieldName) => default;

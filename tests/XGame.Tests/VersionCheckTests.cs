@@ -61,7 +61,7 @@ public class VersionCheckTests
     }
 
     [Fact]
-    public void AnUnreachableGateAndABadSignatureStopTheStart()
+    public void AnUnreachableGateAForcedUpdateAndABadSignatureStopTheStart()
     {
         const string Notice = "GameGUI/TopLayer/Panel_SystemNotice/Panel/BG/PanelNoticeText";
         using (var h = new Harness())
@@ -71,6 +71,12 @@ public class VersionCheckTests
             Assert.Equal("Cannot connect to the server. Please try again later.", h.Text(Notice));
             Assert.NotNull(h.Find("GameGUI/TopLayer/Panel_SystemNotice/Panel/OkButton"));
             Assert.NotNull(h.Find("GameGUI/TopLayer/Panel_SystemNotice/Panel/CancelButton"));
+        }
+
+        using (var h = new Harness(gate: "{\"version\": \"9.0.0\", \"apkurl\": \"http://127.0.0.1/game.apk\"}"))
+        {
+            Assert.True(h.RunUntil(() => h.Panel<Panel_SystemNotice>() != null, 15), "no notice");  // the forced update
+            Assert.Equal("A new version is downloading. Please install it when it is done.", h.Text(Notice));
         }
 
         string res = Copy(ExampleRes());
