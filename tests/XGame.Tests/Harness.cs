@@ -63,6 +63,9 @@ public sealed class Harness : IDisposable
         GameApp.MainPlayer = null;
         InnotechSDK.LoginFailure = null;
         InnotechSDK.PayAnswersPaid = false;
+        // Empty tables, as a new process has: ConfigSystem.Read adds to the D_* classes' static rows.
+        foreach (var t in typeof(D_Global).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(XDatagramBean)) && t.Name.StartsWith("D_")))
+            t.GetMethod("Clear", BindingFlags.Public | BindingFlags.Static)?.Invoke(null, null);
 
         XGame.Player.Program.BuildScene();
     }
