@@ -64,8 +64,8 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
             var btn = BuyBtnList[i];
             var ticket = tickets[i];
 
-            // A listener is added on every UpdateData, so each panel-info reply stacks one more
-            // BuyTimes call on the same button.
+            // Each panel-info reply replaces the button's BuyTimes listener (one click, one payment).
+            btn.onClick.RemoveAllListeners();
             btn.onClick.AddListener(() =>
             {
                 BuyTimes(ticket);

@@ -82,8 +82,16 @@ namespace UnityEngine
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
+                    // A blank prefab's references (objects and components) are children of the field's name, as a prefab wires them.
+                    else if (c.gameObject.IsPlaceholder && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
+                    {
+                        fillDepth++;
+                        try { var child = c.transform.Find(f.Name).gameObject; f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft)); }
+                        finally { fillDepth--; }
+                    }
                 }
         }
+        [ThreadStatic] static int fillDepth;
 
         internal Component FindComponent(Type type)
         {

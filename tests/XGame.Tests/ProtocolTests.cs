@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
+[Collection("Game")]  // ConfigTableIsReadFromTypeNameAndRows swaps D_Global's rows, which a running game reads
 public class ProtocolTests
 {
     static XMessagePool Pool()

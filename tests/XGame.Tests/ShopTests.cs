@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Jobs 35 and 36: the chip shop and the slot machine; payments through the stand-in kit, which answers unpaid.</summary>
+[Collection("Game")]
+public class ShopTests
+{
+    static void Attribute(Harness h, PlayerAttributeType type, long value) =>
+        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)type, AttributeValue = value } } });
+
+    // The kit's lines ("InnotechSDK.Pay PRODUCT ...") written while the action runs.
+    static string[] Payments(Action action)
+    {
+        var sw = new StringWriter(); var old = Console.Out; Console.SetOut(sw);
+        try { action(); } finally { Console.SetOut(old); }
+        return sw.ToString().Split('\n').Where(l => l.StartsWith("InnotechSDK.Pay ")).ToArray();
+    }
+
+    static Harness SlotMachine(long spins)
+    {
+        var h = new Harness();
+        h.LoginToLobby();
+        Attribute(h, PlayerAttributeType.BLASTER_TICKET, spins);
+        h.Do("click SlotsBtn");
+        h.WaitFor<C2GReqBlasterPanelToGameMessage>();
+        var panel = h.Panel<Panel_SlotMachine>();
+        for (int i = 0; i < 3; i++)  // the prefab's buy buttons
+            panel.BuyBtnList.Add(panel.transform.Find("BuyBtn" + i).gameObject.AddComponent<Button>());
+        var info = new G2CResBlasterPanelResultToClientMessage
+        {
+            BlasterTop = new BlasterTop { CurPot = 5000, LastWinnerName = "Ann", LastPot = 700 },
+            BlasterTicket = { new BlasterTicket { ItemId = 1, TicketsNum = 5, Cash = 99, ProductId = "t5" }, new BlasterTicket { ItemId = 2, TicketsNum = 20, Cash = 299, ProductId = "t20" } },
+        };
+        h.Send(info);
+        h.Send(info);  // a second 3591 (the panel asks on every open)
+        h.RunUntil(() => h.Text("Panel_SlotMachine/HeadBg/PlayerName") == "Ann");
+        h.Run(0.3);
+        return h;
+    }
+
+    static void PullLever(Harness h)
+    {
+        var ball = h.Find("Panel_SlotMachine/Joystick/Ball");
+        var data = new PointerEventData(EventSystem.current) { position = new Vector2(0, -100) };
+        ExecuteEvents.Execute(ball, data, ExecuteEvents.beginDragHandler);
+        h.Run(0.1);
+    }
+
+    [Fact]
+    public void SlotMachineSpinsAndCountsTheAward()
+    {
+        using (var h = SlotMachine(2))
+        {
+            Assert.Equal("5,000", h.Text("Panel_SlotMachine/TotalPrizePool"));
+            Assert.Equal("700", h.Text("Panel_SlotMachine/HeadBg/PlayerBonus"));
+            Assert.Equal("2", h.Text("Panel_SlotMachine/Bg/Times"));
+            Assert.Equal("$2.99", h.Text("Panel_SlotMachine/BuyBtn1/Money"));
+            PullLever(h);
+            h.WaitFor<C2GBlasterToGameMessage>();
+            h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 1, Third = 1, Award = 1000 } });
+            h.Run(0.5);
+            h.Do("click AwardBtn");
+            Assert.NotNull(h.Panel<Panel_AwardTable>());
+        }
+    }
+
+    [Fact]
+    public void NoSpinsLeftBuysTicketsOnceAndUnpaidCreditsNothing()
+    {
+        using (var h = SlotMachine(0))
+        {
+            var paid = Payments(() => PullLever(h));
+            Assert.Equal(new[] { "InnotechSDK.Pay t5 0.99 (unpaid)" }, paid);
+            Assert.Empty(h.Received<C2GBlasterToGameMessage>());
+            Assert.Equal("0", h.Text("Panel_SlotMachine/Bg/Times"));
+        }
+    }
+}
