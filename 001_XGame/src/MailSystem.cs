@@ -47,6 +47,7 @@ public class MailSystem : KernelSystem
 
     private void UpdateMailPanel()
     {
+        GameApp.RedSystem.MailTotalNum.Value = Mails.Count;
         Panel_Mail panel;
         if (GameApp.Gui.IsOpenUI<Panel_Mail>("Panel_Mail", out panel))
         {
