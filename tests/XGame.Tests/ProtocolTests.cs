@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-[Xunit.Collection("Game")]  // D_Global is a static table the game reads too
+[Collection("Game")]  // D_Global is a static table the game reads too
 public class ProtocolTests
 {
     static XMessagePool Pool()
