@@ -8,6 +8,10 @@ public class Panel_TraniningCamp : Panel_TraniningCampVw
     protected override void Awake()
     {
         base.Awake();
+        CloseBtn.onClick.AddListener(Close);
+        LearnPart1.onClick.AddListener(() => LearnPart(1));
+        LearnPart2.onClick.AddListener(() => LearnPart(2));
+        LearnPart3.onClick.AddListener(() => LearnPart(3));
     }
 
 
