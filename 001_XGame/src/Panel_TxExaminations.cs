@@ -222,7 +222,7 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 		{
 			GameApp.TrainingSystem.C2GReqReceiveTrainingReward(3);
 			JArray value = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
-			QuestionText.text = XLocale.Format(1351, (int)value[1]);
+			QuestionText.text = XLocale.Format(1351, (int)value[2]);
 		}
 		else
 		{

@@ -107,7 +107,7 @@ public class TxTrainingPart1 : ITraining
             Type           = (int)TexasPokerModel.Normal,
             Turn           = 0,
             TurnInterval   = 10,
-            Stage          = (int)TexasPokerTableProgress.PRE_FLOP,
+            Stage          = 23,
             BigBlind       = 100,
             SeatInfos      = seatInfos,
             PotInfos       = new List<TxPotInfo>(),

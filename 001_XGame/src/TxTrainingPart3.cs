@@ -35,7 +35,7 @@ public class TxTrainingPart3 : ITraining
             Type = (int)TexasPokerModel.Normal,
             Turn = 0,
             TurnInterval = 10,
-            Stage = (int)TexasPokerTableProgress.PRE_FLOP,
+            Stage = 23,
             BigBlind = 100,
             SeatInfos = new List<SeatInfo>()
             {

@@ -1,0 +1,121 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class TrainingTests
+{
+    const string Quiz = "GameGUI/PopUpLayer/Panel_TxExaminations/BG/", Guide = "GameGUI/TopLayer/Panel_TxGuide";
+
+    // The lobby for a player whose training stage (bit n: TrainingType n passed) the server reports.
+    static Harness Lobby(int stage)
+    {
+        var h = new Harness(account: "bob");
+        h.WaitFor<C2GLoginGameMessage>(20);
+        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
+        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1", TraniningStage = stage } });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null));
+        h.Run(0.2);
+        return h;
+    }
+
+    static void Answer(Harness h, int pick)
+    {
+        h.Do("set " + Quiz + "ToggleGroup/Toggle" + pick + " 1");
+        h.Do("click " + Quiz + "OkBtn");
+    }
+
+    // Taps the guide until its text is the given one (or the quiz panel opens, when text is null).
+    static void TapUntil(Harness h, string text)
+    {
+        Assert.True(h.RunUntil(() =>
+        {
+            if (text == null ? h.Panel<Panel_TxExaminations>() != null : h.Panel<Panel_TxGuide>() != null && h.Text(Guide + "/ShowGirlChatBG/ShowGirlChatText") == text) return true;
+            if (h.Panel<Panel_TxGuide>() != null) h.Do("click " + Guide);
+            return false;
+        }, 20), "the guide never reached: " + text);
+    }
+
+    [Fact]
+    public void FirstLoginQuizPassed()
+    {
+        using (var h = Lobby(0))
+        {
+            Assert.Equal("Welcome! Answer three questions about Texas Hold'em.", h.Text(Quiz + "QuestionText"));
+            h.Do("click " + Quiz + "OkBtn");
+            Assert.Equal("How many hole cards does each player get?", h.Text(Quiz + "QuestionText"));
+            Assert.Equal("2", h.Text(Quiz + "ToggleGroup/Toggle1/Label"));
+            foreach (int pick in new[] { 1, 2, 0 }) Answer(h, pick);
+            Assert.Equal("Well done! You know the basics of Texas Hold'em.", h.Text(Quiz + "QuestionText"));
+            Assert.Equal(0, h.WaitFor<C2GReqReceiveTrainingRewardMessage>().Stage);
+            h.Do("click " + Quiz + "OkBtn");
+            Assert.Null(h.Panel<Panel_TxExaminations>());
+            Assert.False(GameApp.TrainingSystem.IsTraining);
+        }
+    }
+
+    [Fact]
+    public void FirstLoginQuizFailedLeadsIntoPart1()
+    {
+        using (var h = Lobby(0))
+        {
+            h.Do("click " + Quiz + "OkBtn");
+            Answer(h, 0);
+            Assert.Equal("Not quite. Let's learn the basics in the training camp.", h.Text(Quiz + "QuestionText"));
+            Assert.Equal(0, h.WaitFor<C2GReqReceiveTrainingRewardMessage>().Stage);
+            h.Do("click " + Quiz + "OkBtn");
+            TapUntil(h, "Welcome to the training camp! This is a Texas Hold'em table. Tap to go on.");
+            Assert.NotNull(h.Panel<Panel_TexasTable>());
+        }
+    }
+
+    [Fact]
+    public void CampShowsMarksAndRewards()
+    {
+        using (var h = Lobby(1 | 2))  // quiz and part 1 passed
+        {
+            Assert.Null(h.Panel<Panel_TxExaminations>());
+            h.Do("click TrainingBtn");
+            h.Run(0.1);
+            const string Camp = "GameGUI/PopUpLayer/Panel_TraniningCamp/BG/";
+            Assert.Equal(new[] { "Learned", "Learn", "Learn" }, new[] { 1, 2, 3 }.Select(i => h.Text(Camp + "Part" + i + "/LearnPart" + i + "/LearnPart" + i + "Text")));
+            Assert.True(h.Find(Camp + "Part1/GetPart1Reward").activeSelf);
+            Assert.False(h.Find(Camp + "Part1/Reward1Num").activeSelf);
+            Assert.Equal(new[] { "2000", "3000" }, new[] { 2, 3 }.Select(i => h.Text(Camp + "Part" + i + "/Reward" + i + "Num")));
+            h.Send(new G2CSendReceiveTrainingRewardResultMessage { ReceivedStages = 1 | 2 | 4 });
+            Assert.True(h.RunUntil(() => GameApp.MainPlayer.HasPassTraining(TrainingType.Part2)));
+            h.Do("click GameGUI/PopUpLayer/Panel_TraniningCamp/CloseBtn");
+            Assert.Null(h.Panel<Panel_TraniningCamp>());
+        }
+    }
+
+    [Fact]
+    public void PartsPlayThroughToTheirRewardsAndTheLobby()
+    {
+        using (var h = Lobby(1))
+        {
+            h.Do("click TrainingBtn");
+            h.Do("click LearnPart1");
+            Assert.Null(h.Panel<Panel_TraniningCamp>());
+            TapUntil(h, "Welcome to the training camp! This is a Texas Hold'em table. Tap to go on.");
+            Assert.Equal(0f, Time.timeScale);  // a paused step
+            h.Do("click " + Guide);
+            Assert.Equal(1f, Time.timeScale);
+            TapUntil(h, null);
+            Assert.Equal("Part passed! You earned 1000 chips.", h.Text(Quiz + "QuestionText"));
+            h.Do("click " + Quiz + "OkBtn");
+            TapUntil(h, "This chart shows every hand, strongest first. Tap to close it.");
+            Assert.NotNull(h.Panel<Panel_TxCombination>());
+            TapUntil(h, null);
+            Assert.Null(h.Panel<Panel_TxCombination>());
+            Assert.Equal("Part passed! You earned 2000 chips.", h.Text(Quiz + "QuestionText"));
+            h.Do("click " + Quiz + "OkBtn");
+            TapUntil(h, null);
+            Assert.Equal("Part passed! You earned 3000 chips.", h.Text(Quiz + "QuestionText"));
+            Assert.Equal(new[] { 1, 2, 3 }, h.Received<C2GReqReceiveTrainingRewardMessage>().Select(m => m.Stage));
+            h.Do("click " + Quiz + "OkBtn");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() == null && h.Panel<Panel_MainMenu>() != null));
+            Assert.False(GameApp.TrainingSystem.IsTraining);
+        }
+    }
+}
