@@ -137,7 +137,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         {
             // Each award is a JSON array: the first entry holds chips at index 1, and an optional
             // second entry holds gold bricks.
-            jar = JsonConvert.DeserializeObject<JArray>(list.FirstAward);
+            jar = JsonConvert.DeserializeObject<JArray>(list.FirstTurnAward);
             if (jar != null)
             {
                 Round1Rewards.text = TexasUtility.ToChipString((long)jar[0][1], true);

@@ -13,6 +13,7 @@ public class Panel_LoseMatch : Panel_LoseMatchVw
     {
         base.Awake();
         OKBtn.onClick.AddListener(OnClickPlayAgain);
+        CloseBtn.onClick.AddListener(() => GameApp.Gui.CloseUI(this));
         GoldBricks = GoldBrickGrid.GetComponentsInChildren<Image>();
     }
 

@@ -77,9 +77,8 @@ public class Panel_SelectTable : Panel_SelectTableVw
                 break;
             }
         }
-        // The stage backgrounds split the slider into fifths. At a value of 1.0 the index is 5,
-        // which needs a sixth entry in StageBGs.
-        NowStage.SetParent(StageBGs[Mathf.FloorToInt(arg0 / 0.2f)].transform);
+        // The stage backgrounds split the slider into fifths; the top value stays in the last one.
+        NowStage.SetParent(StageBGs[Mathf.Min(Mathf.FloorToInt(arg0 / 0.2f), StageBGs.Length - 1)].transform);
         NowStage.localPosition = Vector3.zero;
         SelectStageText.text = XLocale.Lan(mNowTableList[mNowIndex].Lan);
         // The small blind is shown as half the big blind, using integer division.

@@ -29,6 +29,7 @@ namespace GameServer
         readonly JObject on;
         readonly Random random = new Random();
         Connection last;
+        readonly Dictionary<string, Connection> lastOf = new Dictionary<string, Connection>();  // by label: game, room
         int count;
 
         class Connection
@@ -68,7 +69,7 @@ namespace GameServer
                 while (true)
                 {
                     var tcp = await listener.AcceptTcpClientAsync();
-                    _ = Task.Run(() => Serve(tcp, label + "#" + ++count));
+                    _ = Task.Run(() => Serve(tcp, label, label + "#" + ++count));
                 }
             });
             return ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -115,14 +116,22 @@ namespace GameServer
         public void Send(string type, string fieldsJson)
         {
             if (last == null) { Output("no client connected"); return; }
-            Send(last, Make(type, string.IsNullOrWhiteSpace(fieldsJson) ? null : JObject.Parse(fieldsJson)));
+            var m = Make(type, string.IsNullOrWhiteSpace(fieldsJson) ? null : JObject.Parse(fieldsJson));
+            Send(To(m), m);
         }
 
-        /// <summary>Sends a message to the last connected client.</summary>
+        /// <summary>Sends a message to the last connected client; a room message (F2C...) over the last room connection.</summary>
         public void Send(XDatagramMessage message)
         {
-            if (last == null) throw new InvalidOperationException("no client connected");
-            Send(last, message);
+            var c = To(message);
+            if (c == null) throw new InvalidOperationException("no client connected");
+            Send(c, message);
+        }
+
+        Connection To(XDatagramMessage m)
+        {
+            lock (lastOf)
+                return lastOf.TryGetValue(m.GetType().Name.StartsWith("F2C") ? "room" : "game", out var c) ? c : last;
         }
 
         XDatagramMessage Make(string type, JObject fields)
@@ -145,10 +154,11 @@ namespace GameServer
 
         static string Describe(XDatagramMessage m) => $"{m.GetType().Name}({m.MessageId}) {JsonConvert.SerializeObject(m)}";
 
-        async Task Serve(TcpClient tcp, string name)
+        async Task Serve(TcpClient tcp, string label, string name)
         {
             var c = new Connection { Name = name, Tcp = tcp, Expected = random.Next(1, int.MaxValue) };
             last = c;
+            lock (lastOf) lastOf[label] = c;
             Output(name + " connected");
             var received = new MemoryStream();
             var chunk = new byte[8192];

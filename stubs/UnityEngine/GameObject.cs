@@ -70,7 +70,7 @@ namespace UnityEngine
         }
 
         // Unity's serializer gives a component's serialized fields of plain [Serializable] classes and
-        // lists an instance even when no prefab filled them in.
+        // lists an instance even when no prefab filled them in; on blank art, a prefab field gets a blank prefab.
         static void FillSerializedFields(Component c)
         {
             for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
@@ -78,6 +78,8 @@ namespace UnityEngine
                 {
                     var ft = f.FieldType;
                     if (f.IsInitOnly || f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+                    if (ft == typeof(GameObject) && c.gameObject.IsPlaceholder)  // a prefab the missing art would name: a blank one
+                        f.SetValue(c, new GameObject(f.Name.StartsWith("c") ? f.Name.Substring(1) : f.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
                     bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>);
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))

@@ -25,7 +25,7 @@ public sealed class Harness : IDisposable
     public readonly StandInServer Server;
     public readonly ConcurrentQueue<string> Log = new ConcurrentQueue<string>();
     public readonly string Folder;  // this test's temp folder: persistent data, gate file, resources
-    public readonly int GamePort, HttpPort;
+    public readonly int GamePort, HttpPort, RoomPort;
 
     /// <param name="gate">Extra gate fields (JSON) over ip, port, pass and resourceAddr.</param>
     /// <param name="res">The resource folder the stand-in serves; null: one with an empty resVersions.properties.</param>
@@ -37,6 +37,7 @@ public sealed class Harness : IDisposable
         Directory.CreateDirectory(Folder);
         Server = new StandInServer(Pass, script == null ? null : JObject.Parse(script)) { Output = Log.Enqueue };
         GamePort = Server.ListenTcp(0, "game");
+        RoomPort = Server.ListenTcp(0, "room");
         HttpPort = FreePort();
         var gateJson = new JObject { ["ip"] = "127.0.0.1", ["port"] = GamePort, ["pass"] = Pass, ["resourceAddr"] = $"http://127.0.0.1:{HttpPort}/" };
         if (gate != null) gateJson.Merge(JObject.Parse(gate));
@@ -61,6 +62,9 @@ public sealed class Harness : IDisposable
         GameApp.Inject(systems);
         typeof(GameApp).GetField("kernelSystemMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, systems);
         GameApp.MainPlayer = null;
+        // Config tables are static and their Read refuses repeated keys: empty them as a new process has them.
+        foreach (var t in typeof(GameApp).Assembly.GetTypes().Where(t => t.Name.StartsWith("D_")))
+            t.GetMethod("Clear", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null)?.Invoke(null, null);
 
         XGame.Player.Program.BuildScene();
     }
@@ -131,6 +135,13 @@ public sealed class Harness : IDisposable
         Send(new G2CLoginGameResultMessage { ErrorId = 0 });
         Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = playerId, PlayerName = name, Level = 1, HeadIcon = "1" } });
         Assert.True(RunUntil(() => Panel<Panel_MainMenu>() != null), "Panel_MainMenu did not open\n" + string.Join("\n", Log));
+    }
+
+    /// <summary>The find result (773) with this stand-in's room as FightServerToken: the client connects to the room and joins (774).</summary>
+    public C2FJoinTableToFightMessage JoinRoom(string tableToken = "t1")
+    {
+        Send(new G2CFindUsableTableResultMessage { FightServerToken = $"{{\"ip\":\"127.0.0.1\",\"port\":{RoomPort},\"pass\":\"{Pass}\"}}", TableToken = tableToken });
+        return WaitFor<C2FJoinTableToFightMessage>();
     }
 
     public void Dispose()
