@@ -82,7 +82,10 @@ namespace UnityEngine
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
-                    // A blank prefab's references (objects and components) are children of the field's name, as a prefab wires them.
+                    // A blank prefab's reference named like a prefab (cWidget_X) is a blank prefab (Widget_X).
+                    else if (c.gameObject.IsPlaceholder && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
+                        f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
+                    // Its other references (objects and components) are children of the field's name, as a prefab wires them.
                     else if (c.gameObject.IsPlaceholder && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
                     {
                         fillDepth++;
