@@ -36,6 +36,7 @@ public class Panel_Dailytask : Panel_DailytaskVw
 
     private void SetTaskCell()
     {
+        Content.transform.DestroyChildren();  // a reused panel's Open would add the rows again
         var list = GameApp.DailytaskSystem.DailyTaskDic.Values.ToList();
 
         list.Sort(Sort);

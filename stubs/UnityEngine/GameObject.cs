@@ -70,7 +70,7 @@ namespace UnityEngine
         }
 
         // Unity's serializer gives a component's serialized fields of plain [Serializable] classes and
-        // lists an instance even when no prefab filled them in.
+        // lists an instance even when no prefab filled them in; on a blank prefab, a GameObject field is a blank prefab.
         static void FillSerializedFields(Component c)
         {
             for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
@@ -82,6 +82,8 @@ namespace UnityEngine
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (ft == typeof(GameObject) && c.gameObject.IsPlaceholder)  // a blank prefab's reference to another prefab
+                        f.SetValue(c, new GameObject(f.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
                 }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
+[Collection("Game")]  // it reads into the static config tables the game uses
 public class ProtocolTests
 {
     static XMessagePool Pool()

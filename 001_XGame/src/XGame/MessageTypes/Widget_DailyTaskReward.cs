@@ -52,9 +52,8 @@ public class Widget_DailyTaskReward : MonoBehaviour
         GettedImg.SetActive(vo.RewardState== DailyTaskRewardVo.ERewardState.Getted);
         CheckImg.SetActive(vo.RewardState == DailyTaskRewardVo.ERewardState.CanGet);
 
-        // UpdateData runs on every refresh, so while the stage stays claimable the same handler
-        // may be added more than once and one click can send several claim requests; removal takes
-        // off one copy at a time.
+        // UpdateData runs on every refresh: the handler is taken off first so it is on at most once.
+        XEventTrigger.GetListener(gameObject).onClick -= ClickReward;
         if (vo.RewardState == DailyTaskRewardVo.ERewardState.CanGet)
         {
             XEventTrigger.GetListener(gameObject).onClick += ClickReward;
