@@ -70,7 +70,7 @@ namespace UnityEngine
         }
 
         // Unity's serializer gives a component's serialized fields of plain [Serializable] classes and
-        // lists an instance even when no prefab filled them in; on a blank prefab, a GameObject field is a blank prefab.
+        // lists an instance even when no prefab filled them in; on a blank prefab, a GameObject (or game script) field is a blank prefab.
         static void FillSerializedFields(Component c)
         {
             for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
@@ -82,8 +82,11 @@ namespace UnityEngine
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
-                    else if (ft == typeof(GameObject) && c.gameObject.IsPlaceholder)  // a blank prefab's reference to another prefab
-                        f.SetValue(c, new GameObject(f.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
+                    else if (c.gameObject.IsPlaceholder && (ft == typeof(GameObject) || ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft)))
+                    {   // a blank prefab's reference to another prefab (or to a game script on one)
+                        var prefab = new GameObject(f.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
+                        f.SetValue(c, ft == typeof(GameObject) ? (object)prefab : prefab.AddComponent(ft));
+                    }
                 }
         }
 
