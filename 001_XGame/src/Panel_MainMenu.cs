@@ -26,6 +26,7 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
         TrainingBtn.onClick.AddListener(ClickTrainingBtn);
         SettingBtn.onClick.AddListener(ClickSettingBtn);
         Facebook.onClick.AddListener(ClickFacebookBtn);
+        GetChipsBtn.onClick.AddListener(ClickGetChipsBtn);
        
         XEventTrigger.GetListener(RoleIcon.gameObject).onClick = OpenMyPlayerInfoPanel;
     }

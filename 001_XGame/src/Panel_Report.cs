@@ -38,11 +38,11 @@ public class Panel_Report : Panel_ReportVw
         }
         if (Trafficking.isOn)
         {
-            reportReason |= eReportReason.ABUSE;
+            reportReason |= eReportReason.ILLEGAL_TRADE;
         }
         if (Profanity.isOn)
         {
-            reportReason |= eReportReason.ILLEGAL_TRADE;
+            reportReason |= eReportReason.ABUSE;
         }
 
         // At least one reason must be ticked; otherwise a tip is shown and the panel stays open.

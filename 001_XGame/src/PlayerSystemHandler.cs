@@ -64,8 +64,8 @@ public class PlayerSystemHandler
 
     public static void G2CNoticeReportPlayerSuccessHandler(XDatagramMessage param)
     {
-        // The report result is cast but not passed on.
         var obj = param as G2CNoticeReportPlayerSuccessMessage;
+        if (obj != null) GameApp.PlayerSystem.G2CNoticeReportPlayerSuccess(obj);
     }
 
     public static void G2CResRenameCardPriceHandler(XDatagramMessage param)

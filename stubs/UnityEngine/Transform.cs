@@ -18,7 +18,8 @@ namespace UnityEngine
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
+        // On a blank placeholder, a child asked for by index is made (blank, named by its index) like one asked for by path.
+        public Transform GetChild(int index) { while (gameObject.IsPlaceholder && index >= children.Count) Find(children.Count.ToString()); return children[index]; }
         public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
         public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
 

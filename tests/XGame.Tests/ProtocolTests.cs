@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
+[Collection("Game")]  // clears the static config tables the game tests read
 public class ProtocolTests
 {
     static XMessagePool Pool()
@@ -85,5 +86,6 @@ public class ProtocolTests
         Assert.Equal("2,100|2,200", D_Global.Find(14).StringVal);
         Assert.Equal(3, D_Global.Find(16).IntVal);
         Assert.Null(D_Global.Find(1));
+        D_Global.Clear();  // the game tests read the table again
     }
 }
