@@ -27,6 +27,11 @@ public class LobbyTests
         h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips);
     }
 
+    static bool Shown(Harness h, string path)
+    {
+        try { return h.Find(path).activeInHierarchy; } catch (ArgumentException) { return false; }
+    }
+
     static string Sprite(Harness h, string path) => h.Find(path).GetComponent<Image>().sprite?.name;
 
     const string Menu = "GameGUI/FixedLayer/Panel_MainMenu/";
@@ -75,5 +80,143 @@ public class LobbyTests
         }))
             Assert.True(h.RunUntil(() => Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon") != null
                 && h.Find(Menu + "TitleBG/RoleIconBG/RoleIcon").GetComponent<Image>().sprite.texture.name == "head.png"));
+    }
+
+    const string Info = "GameGUI/PopUpLayer/Panel_PlayerInfo/";
+
+    // Opens my Panel_PlayerInfo from the lobby head and answers its base-info request.
+    static void OpenMyInfo(Harness h)
+    {
+        h.Do("click " + Menu + "TitleBG/RoleIconBG/RoleIcon");
+        Assert.True(h.RunUntil(() => h.Panel<Panel_PlayerInfo>() != null));
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { PlayerName = "Bob", HeadIcon = "1", Level = 1, Country = "CN", LikeNum = 7 },
+            ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = 1 } });
+        Assert.True(h.RunUntil(() => h.Text(Info + "Bg/Image/PraiseText") == "7"));
+    }
+
+    [Fact]
+    public void PlayerInfoTabsAskTheServerAndHearNameChangesWhenOpenedAgain()
+    {
+        using (var h = Lobby())
+        {
+            OpenMyInfo(h);
+            Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
+            h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000 } });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Info")));
+            h.Do("set " + Info + "ToggleGroup/1 on");
+            h.WaitFor<C2GReqPlayerAnalysisInfoMessage>();
+            h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40 } });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Analyze")));
+            h.Do("set " + Info + "ToggleGroup/2 on");
+            Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Championships"));
+            h.Do("set " + Info + "ToggleGroup/3 on");
+            Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Vip"));
+            h.Do("click " + Info + "CloseBtn");
+            h.Run(0.5);
+            OpenMyInfo(h);
+            h.Send(new G2CSendChangeNameResultMessage { CurName = "Robert" });
+            Assert.True(h.RunUntil(() => h.Text(Info + "Bg/PlayerName") == "Robert"));
+            Assert.Equal("Robert", h.Text(Menu + "TitleBG/RoleIconBG/RoleName"));
+        }
+    }
+
+    const string Head = "GameGUI/PopUpLayer/Panel_ChangeHead/";
+
+    [Fact]
+    public void ChangeAvatarUsesOneBuysOneAndATooDearOneOpensTheShop()
+    {
+        using (var h = Lobby())
+        {
+            OpenMyInfo(h);
+            h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
+            h.WaitFor<C2GReqMyHeadIconsMessage>();
+            h.Send(new G2CResMyHeadIconsMessage { HeadIconList = { 1, 3 } });
+            Assert.True(h.RunUntil(() => h.Text(Head + "UseBtn/UseBtnText") == XLocale.Lan(1180)));  // head 2 costs 10,000 of 5,000 chips
+            h.Do("click " + Head + "UseBtn");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_Recharge>() != null));
+            GameApp.Gui.CloseUI("Panel_Recharge");
+            foreach (int id in new[] { 3, 4 })  // owned: used; 500 chips: bought
+            {
+                h.Do("click " + Head + "RightBtn");
+                h.Run(1);
+                h.Do("click " + Head + "UseBtn");
+                Assert.True(h.RunUntil(() => h.Received<C2GReqUnlockOrUseHeadIconMessage>().LastOrDefault()?.HeadIconId == id));
+                h.Send(new G2CReqsUnlockOrUseHeadIconSuccessMessage { HeadIconId = id });
+                Assert.True(h.RunUntil(() => Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon") == "avatar_l_" + id));
+                Assert.Equal("avatar_l_" + id, Sprite(h, Info + "Bg/HeadBg/HeadIcon"));
+            }
+            Assert.Equal(new[] { 1, 3, 4 }, GameApp.PlayerSystem.OwnedHeadList);
+        }
+    }
+
+    const string Rename = "GameGUI/PopUpLayer/Panel_CHangeName/";
+
+    static void OpenRename(Harness h)
+    {
+        OpenMyInfo(h);
+        h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeNameBtn");
+        Assert.True(h.RunUntil(() => h.Panel<Panel_CHangeName>() != null));
+    }
+
+    [Fact]
+    public void RenameSendsTheNewNameAndShowsIt()
+    {
+        using (var h = Lobby((i, _) => i.CanChangeName = 1))
+        {
+            OpenRename(h);
+            h.Do("type " + Rename + "TextInput  Robert");
+            Assert.Equal("5", h.Text(Rename + "RemainLength"));
+            h.Do("click " + Rename + "SendBtn");
+            Assert.Equal("Robert", h.WaitFor<C2GChangeNameMessage>().NewName);
+            h.Send(new G2CSendChangeNameResultMessage { CurName = "Robert" });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CHangeName>() == null && h.Text(Menu + "TitleBG/RoleIconBG/RoleName") == "Robert"));
+            Assert.Equal("Robert", h.Text(Info + "Bg/PlayerName"));
+        }
+    }
+
+    [Fact]
+    public void RenameRefusesAnEmptyNameAndWithoutFreeRenamesGoesToPay()
+    {
+        using (var h = Lobby((i, _) => i.CanChangeName = 0))
+        {
+            OpenRename(h);
+            h.WaitFor<C2GReqRenameCardInfoMessage>();
+            h.Do("type " + Rename + "TextInput  ");
+            h.Do("click " + Rename + "SendBtn");
+            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")), "no tip for an empty name");
+            h.Send(new G2CResRenameCardPriceMessage { ItemId = 7, ProductId = "rename_card", Cash = 499 });
+            Assert.True(h.RunUntil(() => h.Text(Rename + "SendBtn/BtnText").Contains("4.99")));
+            h.Do("type " + Rename + "TextInput Robert");
+            h.Do("click " + Rename + "SendBtn");
+            h.Run(1);
+            Assert.Empty(h.Received<C2GChangeNameMessage>());  // pay answered unpaid: nothing renamed
+            Assert.NotNull(h.Panel<Panel_CHangeName>());
+        }
+    }
+
+    [Fact]
+    public void ReportSendsTheTickedReasonsByName()
+    {
+        using (var h = Lobby())
+        {
+            GameApp.PlayerSystem.OpenPlayerInfoPanel(2002);  // as a friend's, a seat's or a rank row's head does
+            h.WaitFor<C2GReqPlayerBaseInfoMessage>();
+            h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 2002, BaseInfo = new PlayerBaseInfo { PlayerName = "Eve", HeadIcon = "1", Level = 1 },
+                ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo() });
+            const string Report = "GameGUI/PopUpLayer/Panel_Report/", Other = Info + "LeftContent/Widget_PlayerInfo_Other/ReportBtn";
+            Assert.True(h.RunUntil(() => Shown(h, Other)));
+            h.Do("click " + Other);
+            h.Do("click " + Report + "ReportBtn");  // nothing ticked: a tip, the panel stays
+            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")));
+            Assert.NotNull(h.Panel<Panel_Report>());
+            h.Do("set " + Report + "Bg/Trafficking on");
+            h.Do("set " + Report + "Bg/YellowHead on");
+            h.Do("click " + Report + "ReportBtn");
+            var sent = h.WaitFor<C2GReqReportPlayerMessage>();
+            Assert.Equal((2002L, 1 | 8), (sent.Reported, sent.ReportReason));  // pornographic 1, illegal trade 8
+            Assert.False(h.Find(Other).GetComponent<Button>().interactable);
+            h.Send(new G2CNoticeReportPlayerSuccessMessage { Reported = 2002 });
+            h.Run(0.5);
+        }
     }
 }
