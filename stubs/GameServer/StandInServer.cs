@@ -58,6 +58,9 @@ namespace GameServer
             }
         }
 
+        /// <summary>Closes the last client's connection, as a server that stops does.</summary>
+        public void Drop() => last?.Tcp.Close();
+
         /// <summary>Listens for game or room connections; port 0 picks a free port. Returns the port.</summary>
         public int ListenTcp(int port, string label)
         {

@@ -219,4 +219,61 @@ public class LobbyTests
             h.Run(0.5);
         }
     }
+
+    const string Notice = "GameGUI/TopLayer/Panel_SystemNotice/";
+
+    static NoticeInfo Note(int id, int type, string text = null) => new NoticeInfo { NoticeId = id, NoticeType = type, CustomContent = text, Params = new System.Collections.Generic.List<string>() };
+
+    [Fact]
+    public void ServerNoticesShowAsTopTipScrollAndDialog()
+    {
+        using (var h = Lobby())
+        {
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(100, (int)SystemNoticeTpye.L_SYSTEM_INFO, "Welcome") });
+            Assert.True(h.RunUntil(() => Shown(h, Notice + "TopTipsBG") && h.Text(Notice + "TopTipsBG/TopTips") == "Welcome"));
+            h.Send(new F2CsendNoticeMessage { NoticeInfo = Note(101, 2, "Table closing") });
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "Table closing"));
+            h.Do("click " + Notice + "Panel/OkButton");
+            Assert.True(h.RunUntil(() => !Panel_SystemNotice.IsShowingNotice));
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(99999, 2) });  // an unknown id with no text: shown as its id
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+        }
+    }
+
+    [Fact]
+    public void DroppedConnectionAsksToRestartAndRestartsToTheVersionCheck()
+    {
+        using (var h = Lobby())
+        {
+            h.Server.Drop();
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice), "no notice for the dropped connection");
+            h.Do("click " + Notice + "Panel/OkButton");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
+        }
+    }
+
+    [Fact]
+    public void EscapeInTheLobbyAsksToQuit()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("key Escape");
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+            Assert.Equal(XLocale.Lan(17), h.Text(Notice + "Panel/BG/PanelNoticeText"));
+        }
+    }
+
+    [Fact]
+    public void AGmPlayerGetsTheDebugConsoleAndItsLinesGoOutAsGmCommands()
+    {
+        using (var h = Lobby((i, _) => i.GmLevel = 1))
+        {
+            var console = GameApp.Instance.GetComponent<DebugConsole>();
+            Assert.Contains("&additem -5 10000", console.TextList);
+            console.Submit("&additem -5 500");
+            Assert.Equal("&additem -5 500", h.WaitFor<XGame.MessageTypes.C2GExecuteGMCommandMessage>().Command);
+        }
+        using (var h = Lobby())
+            Assert.Null(GameApp.Instance.GetComponent<DebugConsole>());
+    }
 }
