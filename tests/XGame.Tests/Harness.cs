@@ -30,7 +30,7 @@ public sealed class Harness : IDisposable
     /// <param name="gate">Extra gate fields (JSON) over ip, port, pass and resourceAddr.</param>
     /// <param name="res">The resource folder the stand-in serves; null: one with an empty resVersions.properties.</param>
     /// <param name="script">The stand-in's script ({"on": {...}}), or null.</param>
-    public Harness(string account = "bob", bool debug = false, string gate = null, string res = null, string script = null, string data = null)
+    public Harness(string account = "bob", bool debug = false, string gate = null, string res = null, string script = null, string data = null, string persistent = null)
     {
         EngineLoop.Reset();
         Folder = Path.Combine(Path.GetTempPath(), "xgame-test-" + Guid.NewGuid().ToString("N"));
@@ -53,7 +53,7 @@ public sealed class Harness : IDisposable
         Environment.SetEnvironmentVariable("XGAME_GATE_PORT", HttpPort.ToString());
         Environment.SetEnvironmentVariable("XGAME_ACCOUNT", account);
         Environment.SetEnvironmentVariable("XGAME_DATA", data);
-        Environment.SetEnvironmentVariable("XGAME_PERSISTENT", Path.Combine(Folder, "persistent"));
+        Environment.SetEnvironmentVariable("XGAME_PERSISTENT", persistent ?? Path.Combine(Folder, "persistent"));
         Environment.SetEnvironmentVariable("XGAME_DEBUG", debug ? "1" : null);
 
         // Fresh systems, as a new process has: GameApp's are static, and Init on used ones would subscribe twice.

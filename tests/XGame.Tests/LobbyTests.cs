@@ -8,9 +8,9 @@ using Xunit;
 public class LobbyTests
 {
     // The lobby for a player with this info (defaults: Bob, id 1001, level 1, head 1), with chips.
-    static Harness Lobby(Action<MyPlayerInfo, Harness> info = null, long chips = 5000)
+    static Harness Lobby(Action<MyPlayerInfo, Harness> info = null, long chips = 5000, string persistent = null)
     {
-        var h = new Harness(account: "bob");
+        var h = new Harness(account: "bob", persistent: persistent);
         h.WaitFor<C2GLoginGameMessage>(20);
         h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
         var my = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1" };
@@ -275,5 +275,34 @@ public class LobbyTests
         }
         using (var h = Lobby())
             Assert.Null(GameApp.Instance.GetComponent<DebugConsole>());
+    }
+
+    const string Setting = "GameGUI/PopUpLayer/Panel_Setting/Diban/";
+
+    [Fact]
+    public void SettingsKeepTheVolumesAndChangeAccountRestarts()
+    {
+        string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xgame-test-prefs-" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            using (var h = Lobby(persistent: prefs))
+            {
+                h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
+                h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
+                GameApp.Gui.CloseUI("Panel_Setting");  // the panel's close
+            }
+            using (var h = Lobby(persistent: prefs))
+            {
+                GameAudio.LoadSetting();  // GameAudio's volumes are static: read them again as a new process does
+                h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
+                Assert.Equal((0, 5), (GameAudio.GetVolume(GameAudioChannel.Music), GameAudio.GetVolume(GameAudioChannel.Sound)));
+                Assert.Equal(0f, h.Find(Setting + "Music/MusicSlider ").GetComponent<Slider>().value);
+                h.Do("click " + Setting + "Push/ChangeAccountBtn");
+                Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+                h.Do("click " + Notice + "Panel/OkButton");
+                Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
+            }
+        }
+        finally { try { System.IO.Directory.Delete(prefs, true); } catch (System.IO.IOException) { } }
     }
 }
