@@ -1,0 +1,308 @@
+using System;
+using System.Linq;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Lobby and account jobs (JOBS.md 6–14), run as the Player runs them.</summary>
+[Collection("Game")]
+public class LobbyTests
+{
+    // The lobby for a player with this info (defaults: Bob, id 1001, level 1, head 1), with chips.
+    static Harness Lobby(Action<MyPlayerInfo, Harness> info = null, long chips = 5000, string persistent = null)
+    {
+        var h = new Harness(account: "bob", persistent: persistent);
+        h.WaitFor<C2GLoginGameMessage>(20);
+        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
+        var my = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1" };
+        info?.Invoke(my, h);
+        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = my });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null), "no lobby\n" + string.Join("\n", h.Log));
+        SetChips(h, chips);
+        return h;
+    }
+
+    static void SetChips(Harness h, long chips)
+    {
+        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
+        h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips);
+    }
+
+    static bool Shown(Harness h, string path)
+    {
+        try { return h.Find(path).activeInHierarchy; } catch (ArgumentException) { return false; }
+    }
+
+    static string Sprite(Harness h, string path) => h.Find(path).GetComponent<Image>().sprite?.name;
+
+    const string Menu = "GameGUI/FixedLayer/Panel_MainMenu/";
+
+    [Fact]
+    public void LobbyShowsThePlayerAndItsButtonsOpenTheirScreens()
+    {
+        using (var h = Lobby((i, _) => { i.Level = 3; i.VipLevel = 2; i.HeadIcon = "2"; }, chips: 12345))
+        {
+            Assert.Equal("Bob", h.Text(Menu + "TitleBG/RoleIconBG/RoleName"));
+            Assert.Equal("3", h.Text(Menu + "TitleBG/LvObj/LvBarBG/LvNum"));
+            Assert.Equal("12,345", h.Text(Menu + "TitleBG/MyChipsObj/MyChipsText"));
+            Assert.Equal("uicon_vip_m_2", Sprite(h, Menu + "TitleBG/VIPObj/VIPBarBtn/VIPIcon"));
+            Assert.Equal("avatar_l_2", Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon"));
+            foreach (var (button, panel) in new[] { ("BottomBG/FriendBtn", "Panel_Friend"), ("BottomBG/RankBtn", "Panel_Rank"),
+                ("BottomBG/EmailBtn", "Panel_Mail"), ("BottomBG/RewardBtn", "Panel_Rewards"), ("BottomBG/TaskBtn", "Panel_Dailytask"),
+                ("TitleBG/VIPObj/VIPBarBtn", "Panel_VIP"), ("TitleBG/MyChipsObj/BuyChipsBtn", "Panel_Recharge"),
+                ("TitleBG/MyChipsObj/SettingBtn", "Panel_Setting"), ("TitleBG/MyChipsObj/TrainingBtn", "Panel_TraniningCamp"),
+                ("ContentBG/PlayContent/Viewport/Content/PokerTableBtn", "Panel_SelectTable"),
+                ("ContentBG/PlayContent/Viewport/Content/DushBtn", "Panel_DushPoker"),
+                ("ContentBG/PlayContent/Viewport/Content/KnockoutMatchBtn", "Panel_SelectKnockout"),
+                ("ContentBG/PlayContent/Viewport/Content/ChampionMatchBtn", "Panel_ChampionTable"),
+                ("ContentBG/PlayContent/Viewport/Content/SlotsBtn", "Panel_SlotMachine") })
+            {
+                h.Do("click " + Menu + button);
+                h.Run(0.2);
+                Assert.True(GameApp.Gui.IsOpenUI(panel), button + " did not open " + panel);
+                GameApp.Gui.CloseUI(panel, false);
+            }
+            h.Do("click " + Menu + "ContentBG/PlayContent/Viewport/Content/AutoMatchBtn");
+            h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            h.Do("click " + Menu + "ContentBG/FreeChipsBG/GetChipsBtn");
+            h.WaitFor<C2GReqReceiveOnlineRewardMessage>();
+            h.Do("click " + Menu + "TitleBG/RoleIconBG/RoleIcon");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_PlayerInfo>() != null));
+        }
+    }
+
+    [Fact]
+    public void LobbyAvatarFromAUrlIsDownloaded()
+    {
+        using (var h = Lobby((i, g) =>
+        {
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(g.Folder, "res", "head.png"), new byte[] { 1, 2, 3 });
+            i.HeadIcon = $"http://127.0.0.1:{g.HttpPort}/head.png";
+        }))
+            Assert.True(h.RunUntil(() => Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon") != null
+                && h.Find(Menu + "TitleBG/RoleIconBG/RoleIcon").GetComponent<Image>().sprite.texture.name == "head.png"));
+    }
+
+    const string Info = "GameGUI/PopUpLayer/Panel_PlayerInfo/";
+
+    // Opens my Panel_PlayerInfo from the lobby head and answers its base-info request.
+    static void OpenMyInfo(Harness h)
+    {
+        h.Do("click " + Menu + "TitleBG/RoleIconBG/RoleIcon");
+        Assert.True(h.RunUntil(() => h.Panel<Panel_PlayerInfo>() != null));
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { PlayerName = "Bob", HeadIcon = "1", Level = 1, Country = "CN", LikeNum = 7 },
+            ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = 1 } });
+        Assert.True(h.RunUntil(() => h.Text(Info + "Bg/Image/PraiseText") == "7"));
+    }
+
+    [Fact]
+    public void PlayerInfoTabsAskTheServerAndHearNameChangesWhenOpenedAgain()
+    {
+        using (var h = Lobby())
+        {
+            OpenMyInfo(h);
+            Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
+            h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000 } });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Info")));
+            h.Do("set " + Info + "ToggleGroup/1 on");
+            h.WaitFor<C2GReqPlayerAnalysisInfoMessage>();
+            h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40 } });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Analyze")));
+            h.Do("set " + Info + "ToggleGroup/2 on");
+            Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Championships"));
+            h.Do("set " + Info + "ToggleGroup/3 on");
+            Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Vip"));
+            h.Do("click " + Info + "CloseBtn");
+            h.Run(0.5);
+            OpenMyInfo(h);
+            h.Send(new G2CSendChangeNameResultMessage { CurName = "Robert" });
+            Assert.True(h.RunUntil(() => h.Text(Info + "Bg/PlayerName") == "Robert"));
+            Assert.Equal("Robert", h.Text(Menu + "TitleBG/RoleIconBG/RoleName"));
+        }
+    }
+
+    const string Head = "GameGUI/PopUpLayer/Panel_ChangeHead/";
+
+    [Fact]
+    public void ChangeAvatarUsesOneBuysOneAndATooDearOneOpensTheShop()
+    {
+        using (var h = Lobby())
+        {
+            OpenMyInfo(h);
+            h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
+            h.WaitFor<C2GReqMyHeadIconsMessage>();
+            h.Send(new G2CResMyHeadIconsMessage { HeadIconList = { 1, 3 } });
+            Assert.True(h.RunUntil(() => h.Text(Head + "UseBtn/UseBtnText") == XLocale.Lan(1180)));  // head 2 costs 10,000 of 5,000 chips
+            h.Do("click " + Head + "UseBtn");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_Recharge>() != null));
+            GameApp.Gui.CloseUI("Panel_Recharge");
+            foreach (int id in new[] { 3, 4 })  // owned: used; 500 chips: bought
+            {
+                h.Do("click " + Head + "RightBtn");
+                h.Run(1);
+                h.Do("click " + Head + "UseBtn");
+                Assert.True(h.RunUntil(() => h.Received<C2GReqUnlockOrUseHeadIconMessage>().LastOrDefault()?.HeadIconId == id));
+                h.Send(new G2CReqsUnlockOrUseHeadIconSuccessMessage { HeadIconId = id });
+                Assert.True(h.RunUntil(() => Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon") == "avatar_l_" + id));
+                Assert.Equal("avatar_l_" + id, Sprite(h, Info + "Bg/HeadBg/HeadIcon"));
+            }
+            Assert.Equal(new[] { 1, 3, 4 }, GameApp.PlayerSystem.OwnedHeadList);
+        }
+    }
+
+    const string Rename = "GameGUI/PopUpLayer/Panel_CHangeName/";
+
+    static void OpenRename(Harness h)
+    {
+        OpenMyInfo(h);
+        h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeNameBtn");
+        Assert.True(h.RunUntil(() => h.Panel<Panel_CHangeName>() != null));
+    }
+
+    [Fact]
+    public void RenameSendsTheNewNameAndShowsIt()
+    {
+        using (var h = Lobby((i, _) => i.CanChangeName = 1))
+        {
+            OpenRename(h);
+            h.Do("type " + Rename + "TextInput  Robert");
+            Assert.Equal("5", h.Text(Rename + "RemainLength"));
+            h.Do("click " + Rename + "SendBtn");
+            Assert.Equal("Robert", h.WaitFor<C2GChangeNameMessage>().NewName);
+            h.Send(new G2CSendChangeNameResultMessage { CurName = "Robert" });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CHangeName>() == null && h.Text(Menu + "TitleBG/RoleIconBG/RoleName") == "Robert"));
+            Assert.Equal("Robert", h.Text(Info + "Bg/PlayerName"));
+        }
+    }
+
+    [Fact]
+    public void RenameRefusesAnEmptyNameAndWithoutFreeRenamesGoesToPay()
+    {
+        using (var h = Lobby((i, _) => i.CanChangeName = 0))
+        {
+            OpenRename(h);
+            h.WaitFor<C2GReqRenameCardInfoMessage>();
+            h.Do("type " + Rename + "TextInput  ");
+            h.Do("click " + Rename + "SendBtn");
+            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")), "no tip for an empty name");
+            h.Send(new G2CResRenameCardPriceMessage { ItemId = 7, ProductId = "rename_card", Cash = 499 });
+            Assert.True(h.RunUntil(() => h.Text(Rename + "SendBtn/BtnText").Contains("4.99")));
+            h.Do("type " + Rename + "TextInput Robert");
+            h.Do("click " + Rename + "SendBtn");
+            h.Run(1);
+            Assert.Empty(h.Received<C2GChangeNameMessage>());  // pay answered unpaid: nothing renamed
+            Assert.NotNull(h.Panel<Panel_CHangeName>());
+        }
+    }
+
+    [Fact]
+    public void ReportSendsTheTickedReasonsByName()
+    {
+        using (var h = Lobby())
+        {
+            GameApp.PlayerSystem.OpenPlayerInfoPanel(2002);  // as a friend's, a seat's or a rank row's head does
+            h.WaitFor<C2GReqPlayerBaseInfoMessage>();
+            h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 2002, BaseInfo = new PlayerBaseInfo { PlayerName = "Eve", HeadIcon = "1", Level = 1 },
+                ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo() });
+            const string Report = "GameGUI/PopUpLayer/Panel_Report/", Other = Info + "LeftContent/Widget_PlayerInfo_Other/ReportBtn";
+            Assert.True(h.RunUntil(() => Shown(h, Other)));
+            h.Do("click " + Other);
+            h.Do("click " + Report + "ReportBtn");  // nothing ticked: a tip, the panel stays
+            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")));
+            Assert.NotNull(h.Panel<Panel_Report>());
+            h.Do("set " + Report + "Bg/Trafficking on");
+            h.Do("set " + Report + "Bg/YellowHead on");
+            h.Do("click " + Report + "ReportBtn");
+            var sent = h.WaitFor<C2GReqReportPlayerMessage>();
+            Assert.Equal((2002L, 1 | 8), (sent.Reported, sent.ReportReason));  // pornographic 1, illegal trade 8
+            Assert.False(h.Find(Other).GetComponent<Button>().interactable);
+            h.Send(new G2CNoticeReportPlayerSuccessMessage { Reported = 2002 });
+            h.Run(0.5);
+        }
+    }
+
+    const string Notice = "GameGUI/TopLayer/Panel_SystemNotice/";
+
+    static NoticeInfo Note(int id, int type, string text = null) => new NoticeInfo { NoticeId = id, NoticeType = type, CustomContent = text, Params = new System.Collections.Generic.List<string>() };
+
+    [Fact]
+    public void ServerNoticesShowAsTopTipScrollAndDialog()
+    {
+        using (var h = Lobby())
+        {
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(100, (int)SystemNoticeTpye.L_SYSTEM_INFO, "Welcome") });
+            Assert.True(h.RunUntil(() => Shown(h, Notice + "TopTipsBG") && h.Text(Notice + "TopTipsBG/TopTips") == "Welcome"));
+            h.Send(new F2CsendNoticeMessage { NoticeInfo = Note(101, 2, "Table closing") });
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "Table closing"));
+            h.Do("click " + Notice + "Panel/OkButton");
+            Assert.True(h.RunUntil(() => !Panel_SystemNotice.IsShowingNotice));
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(99999, 2) });  // an unknown id with no text: shown as its id
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+        }
+    }
+
+    [Fact]
+    public void DroppedConnectionAsksToRestartAndRestartsToTheVersionCheck()
+    {
+        using (var h = Lobby())
+        {
+            h.Server.Drop();
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice), "no notice for the dropped connection");
+            h.Do("click " + Notice + "Panel/OkButton");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
+        }
+    }
+
+    [Fact]
+    public void EscapeInTheLobbyAsksToQuit()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("key Escape");
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+            Assert.Equal(XLocale.Lan(17), h.Text(Notice + "Panel/BG/PanelNoticeText"));
+        }
+    }
+
+    [Fact]
+    public void AGmPlayerGetsTheDebugConsoleAndItsLinesGoOutAsGmCommands()
+    {
+        using (var h = Lobby((i, _) => i.GmLevel = 1))
+        {
+            var console = GameApp.Instance.GetComponent<DebugConsole>();
+            Assert.Contains("&additem -5 10000", console.TextList);
+            console.Submit("&additem -5 500");
+            Assert.Equal("&additem -5 500", h.WaitFor<XGame.MessageTypes.C2GExecuteGMCommandMessage>().Command);
+        }
+        using (var h = Lobby())
+            Assert.Null(GameApp.Instance.GetComponent<DebugConsole>());
+    }
+
+    const string Setting = "GameGUI/PopUpLayer/Panel_Setting/Diban/";
+
+    [Fact]
+    public void SettingsKeepTheVolumesAndChangeAccountRestarts()
+    {
+        string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xgame-test-prefs-" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            using (var h = Lobby(persistent: prefs))
+            {
+                h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
+                h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
+                GameApp.Gui.CloseUI("Panel_Setting");  // the panel's close
+            }
+            using (var h = Lobby(persistent: prefs))
+            {
+                GameAudio.LoadSetting();  // GameAudio's volumes are static: read them again as a new process does
+                h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
+                Assert.Equal((0, 5), (GameAudio.GetVolume(GameAudioChannel.Music), GameAudio.GetVolume(GameAudioChannel.Sound)));
+                Assert.Equal(0f, h.Find(Setting + "Music/MusicSlider ").GetComponent<Slider>().value);
+                h.Do("click " + Setting + "Push/ChangeAccountBtn");
+                Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+                h.Do("click " + Notice + "Panel/OkButton");
+                Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
+            }
+        }
+        finally { try { System.IO.Directory.Delete(prefs, true); } catch (System.IO.IOException) { } }
+    }
+}
