@@ -23,17 +23,17 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
     /// <summary>
     /// 各功能界面
     /// </summary>
-    [XUIPrefab("Panel_PlayerInfo_Info")] public Panel_PlayerInfo_Info InfoPanel;
-    [XUIPrefab("Panel_PlayerInfo_Analyze")] public Panel_PlayerInfo_Analyze AnalyzePanel;
-    [XUIPrefab("Panel_PlayerInfo_Championships")] public Panel_PlayerInfo_Championships ChampionshipsPanel;
-    [XUIPrefab("Panel_PlayerInfo_Vip")] public Panel_PlayerInfo_Vip VipPanel;
+    public Panel_PlayerInfo_Info InfoPanel;
+    public Panel_PlayerInfo_Analyze AnalyzePanel;
+    public Panel_PlayerInfo_Championships ChampionshipsPanel;
+    public Panel_PlayerInfo_Vip VipPanel;
 
     /// <summary>
     /// 各玩家类型操作界面
     /// </summary>
-    [XUIPrefab("Widget_PlayerInfo_Self")] public Widget_PlayerInfo_Self SelfWidget;
-    [XUIPrefab("Widget_PlayerInfo_Friend")] public Widget_PlayerInfo_Friend FriendWidget;
-    [XUIPrefab("Widget_PlayerInfo_Other")] public Widget_PlayerInfo_Other OtherWidget;
+    public Widget_PlayerInfo_Self SelfWidget;
+    public Widget_PlayerInfo_Friend FriendWidget;
+    public Widget_PlayerInfo_Other OtherWidget;
 
     private Dictionary<EPanelType, Toggle> toggleDic = new Dictionary<EPanelType, Toggle>();
     private GameObject curShowPanel;

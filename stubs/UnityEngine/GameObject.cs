@@ -82,9 +82,11 @@ namespace UnityEngine
                     if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
-                    // A blank prefab's reference named like a prefab (cWidget_X) is a blank prefab (Widget_X).
+                    // A blank prefab's reference to another prefab: named like one (cWidget_X), or a game script (on its own prefab).
                     else if (c.gameObject.IsPlaceholder && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
                         f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
+                    else if (c.gameObject.IsPlaceholder && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
+                        f.SetValue(c, new GameObject(ft.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true }.AddComponent(ft));
                     // Its other references (objects and components) are children of the field's name, as a prefab wires them.
                     else if (c.gameObject.IsPlaceholder && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
                     {
