@@ -279,8 +279,15 @@ public class LobbyTests
 
     const string Setting = "GameGUI/PopUpLayer/Panel_Setting/Diban/";
 
+    // Clicks the language list's cell that shows this name (the cells are copies of one widget).
+    static void ChooseLanguage(Harness h, string name)
+    {
+        var cell = h.Panel<Panel_ChangeLanguage>().GetComponentsInChildren<Text>().Single(t => t.text == name).transform.parent.gameObject;
+        UnityEngine.EventSystems.ExecuteEvents.Execute(cell, new UnityEngine.EventSystems.PointerEventData(null), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+    }
+
     [Fact]
-    public void SettingsKeepTheVolumesAndChangeAccountRestarts()
+    public void SettingsKeepTheVolumesAndTheLanguageAndChangeAccountRestarts()
     {
         string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xgame-test-prefs-" + Guid.NewGuid().ToString("N"));
         try
@@ -289,6 +296,13 @@ public class LobbyTests
             {
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
                 h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
+                h.Do("click " + Setting + "Language/ChangeLanBtn");
+                ChooseLanguage(h, "简体中文");  // texts reload, OnLocalization goes to every open panel
+                Assert.Null(h.Panel<Panel_ChangeLanguage>());
+                Assert.Equal("简体中文", h.Text(Setting + "Language/ChangeLanBtn/CurLanguageText"));
+                Assert.EndsWith("后可领0筹码", h.Text(Menu + "ContentBG/FreeChipsBG/ChipsInfo"));
+                h.Do("key Escape");
+                Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "确定退出游戏吗？"));
                 GameApp.Gui.CloseUI("Panel_Setting");  // the panel's close
             }
             using (var h = Lobby(persistent: prefs))
@@ -297,8 +311,10 @@ public class LobbyTests
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
                 Assert.Equal((0, 5), (GameAudio.GetVolume(GameAudioChannel.Music), GameAudio.GetVolume(GameAudioChannel.Sound)));
                 Assert.Equal(0f, h.Find(Setting + "Music/MusicSlider ").GetComponent<Slider>().value);
+                Assert.Equal("简体中文", h.Text(Setting + "Language/ChangeLanBtn/CurLanguageText"));
+                Assert.EndsWith("后可领0筹码", h.Text(Menu + "ContentBG/FreeChipsBG/ChipsInfo"));
                 h.Do("click " + Setting + "Push/ChangeAccountBtn");
-                Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+                Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "确定切换账号吗？游戏将重新启动。"));
                 h.Do("click " + Notice + "Panel/OkButton");
                 Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
             }
