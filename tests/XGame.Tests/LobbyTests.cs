@@ -90,7 +90,7 @@ public class LobbyTests
         h.Do("click " + Menu + "TitleBG/RoleIconBG/RoleIcon");
         Assert.True(h.RunUntil(() => h.Panel<Panel_PlayerInfo>() != null));
         h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { PlayerName = "Bob", HeadIcon = "1", Level = 1, Country = "CN", LikeNum = 7 },
-            ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = 1 } });
+            ChampionInfo = new PlayerChampionInfo { RemainTime = 600 }, VipInfo = new PlayerVipInfo { VipLevel = 1 } });
         Assert.True(h.RunUntil(() => h.Text(Info + "Bg/Image/PraiseText") == "7"));
     }
 
@@ -107,8 +107,16 @@ public class LobbyTests
             h.WaitFor<C2GReqPlayerAnalysisInfoMessage>();
             h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40 } });
             Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Analyze")));
+            h.Do("click " + Info + "RightContent/Panel_PlayerInfo_Analyze/HelpBtn");
+            Assert.NotNull(h.Panel<Panel_Analyze_Explain>());
+            h.Do("click GameGUI/PopUpLayer/Panel_Analyze_Explain/CloseBtn");
+            Assert.Null(h.Panel<Panel_Analyze_Explain>());
             h.Do("set " + Info + "ToggleGroup/2 on");
-            Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Championships"));
+            h.Do("set " + Info + "RightContent/Panel_PlayerInfo_Championships/BraceletTimes/ShowBraceletToggle on");  // show the watch (600 s left)
+            Assert.Equal(1, h.WaitFor<C2GReqUpdateShowWatchMessage>().Show);
+            h.Send(new G2CSendShowWatchResultMessage { Show = 1 });  // reaches PlayerSystem.G2CSendShowWatchResult, which does nothing
+            h.Run(0.3);
+            Assert.True(Shown(h, Info + "Bg/HeadBg/Watch") && Shown(h, Menu + "TitleBG/RoleIconBG/Watch"));
             h.Do("set " + Info + "ToggleGroup/3 on");
             Assert.True(Shown(h, Info + "RightContent/Panel_PlayerInfo_Vip"));
             h.Do("click " + Info + "CloseBtn");
@@ -131,7 +139,7 @@ public class LobbyTests
             h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
             h.WaitFor<C2GReqMyHeadIconsMessage>();
             h.Send(new G2CResMyHeadIconsMessage { HeadIconList = { 1, 3 } });
-            Assert.True(h.RunUntil(() => h.Text(Head + "UseBtn/UseBtnText") == XLocale.Lan(1180)));  // head 2 costs 10,000 of 5,000 chips
+            Assert.True(h.RunUntil(() => h.Text(Head + "UseBtn/UseBtnText") == "Get chips"));  // head 2 costs 10,000 of 5,000 chips
             h.Do("click " + Head + "UseBtn");
             Assert.True(h.RunUntil(() => h.Panel<Panel_Recharge>() != null));
             GameApp.Gui.CloseUI("Panel_Recharge");
@@ -146,6 +154,11 @@ public class LobbyTests
                 Assert.Equal("avatar_l_" + id, Sprite(h, Info + "Bg/HeadBg/HeadIcon"));
             }
             Assert.Equal(new[] { 1, 3, 4 }, GameApp.PlayerSystem.OwnedHeadList);
+            h.Do("click " + Head + "CloseBtn");  // opened again, it still hears the chips change
+            h.Run(0.2);
+            h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
+            SetChips(h, 7777);
+            Assert.Equal("7,777", h.Text(Head + "Text/Image/ChipsText"));
         }
     }
 
@@ -183,7 +196,7 @@ public class LobbyTests
             h.WaitFor<C2GReqRenameCardInfoMessage>();
             h.Do("type " + Rename + "TextInput  ");
             h.Do("click " + Rename + "SendBtn");
-            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")), "no tip for an empty name");
+            Assert.True(h.RunUntil(() => Shown(h, Notice + "TopTipsBG") && h.Text(Notice + "TopTipsBG/TopTips") == "Please enter a name."));
             h.Send(new G2CResRenameCardPriceMessage { ItemId = 7, ProductId = "rename_card", Cash = 499 });
             Assert.True(h.RunUntil(() => h.Text(Rename + "SendBtn/BtnText").Contains("4.99")));
             h.Do("type " + Rename + "TextInput Robert");
@@ -207,7 +220,7 @@ public class LobbyTests
             Assert.True(h.RunUntil(() => Shown(h, Other)));
             h.Do("click " + Other);
             h.Do("click " + Report + "ReportBtn");  // nothing ticked: a tip, the panel stays
-            Assert.True(h.RunUntil(() => Shown(h, "GameGUI/TopLayer/Panel_SystemNotice")));
+            Assert.True(h.RunUntil(() => Shown(h, Notice + "TopTipsBG") && h.Text(Notice + "TopTipsBG/TopTips") == "Please choose a reason."));
             Assert.NotNull(h.Panel<Panel_Report>());
             h.Do("set " + Report + "Bg/Trafficking on");
             h.Do("set " + Report + "Bg/YellowHead on");
@@ -225,7 +238,7 @@ public class LobbyTests
     static NoticeInfo Note(int id, int type, string text = null) => new NoticeInfo { NoticeId = id, NoticeType = type, CustomContent = text, Params = new System.Collections.Generic.List<string>() };
 
     [Fact]
-    public void ServerNoticesShowAsTopTipScrollAndDialog()
+    public void ServerNoticesShowAsTopTipOrDialogAndMaintenanceRestarts()
     {
         using (var h = Lobby())
         {
@@ -236,7 +249,12 @@ public class LobbyTests
             h.Do("click " + Notice + "Panel/OkButton");
             Assert.True(h.RunUntil(() => !Panel_SystemNotice.IsShowingNotice));
             h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(99999, 2) });  // an unknown id with no text: shown as its id
-            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "#99999"));
+            h.Do("click " + Notice + "Panel/OkButton");
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(6, 2) });  // maintenance: its own text, and OK restarts
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText").StartsWith("The server is under maintenance")));
+            h.Do("click " + Notice + "Panel/OkButton");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
         }
     }
 
@@ -259,7 +277,7 @@ public class LobbyTests
         {
             h.Do("key Escape");
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
-            Assert.Equal(XLocale.Lan(17), h.Text(Notice + "Panel/BG/PanelNoticeText"));
+            Assert.Equal("Do you want to quit the game?", h.Text(Notice + "Panel/BG/PanelNoticeText"));
         }
     }
 
