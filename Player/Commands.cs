@@ -42,11 +42,14 @@ namespace XGame.Player
             ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
         }
 
-        // type PATH TEXT: PATH has no spaces; the text is the rest of the line.
+        // type PATH TEXT: PATH has no spaces; the text is the rest of the line. On the debug console's object: a line typed into it.
         static void Type(string rest)
         {
             string[] pt = rest.Split(new[] { ' ' }, 2);
-            var field = Get<InputField>(Find(pt[0]));
+            GameObject go = Find(pt[0]);
+            var console = go.GetComponents<Component>().OfType<DebugConsole>().FirstOrDefault();
+            if (console != null) { console.Submit(pt.Length > 1 ? pt[1] : ""); return; }
+            var field = Get<InputField>(go);
             field.text = pt.Length > 1 ? pt[1] : "";
             field.onEndEdit.Invoke(field.text);
         }
@@ -93,10 +96,13 @@ namespace XGame.Player
             return go;
         }
 
+        // "Cell[1]": the second child named Cell (list cells share a name); "[1]": the second child.
         static GameObject Child(Transform t, string name)
         {
+            int b = name.EndsWith("]") ? name.LastIndexOf('[') : -1, n = 0;
+            if (b >= 0 && int.TryParse(name.Substring(b + 1, name.Length - b - 2), out n)) name = name.Substring(0, b);
             for (int i = 0; i < t.childCount; i++)
-                if (Same(t.GetChild(i).name, name)) return t.GetChild(i).gameObject;
+                if ((name.Length == 0 || Same(t.GetChild(i).name, name)) && n-- == 0) return t.GetChild(i).gameObject;
             return null;
         }
 

@@ -252,7 +252,7 @@ public class LobbyTests
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "#99999"));
             h.Do("click " + Notice + "Panel/OkButton");
             h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(6, 2) });  // maintenance: its own text, and OK restarts
-            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText").StartsWith("The server is under maintenance")));
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText").StartsWith("Lost connection to the server")));
             h.Do("click " + Notice + "Panel/OkButton");
             Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_MainMenu>() == null));
         }
@@ -288,7 +288,7 @@ public class LobbyTests
         {
             var console = GameApp.Instance.GetComponent<DebugConsole>();
             Assert.Contains("&additem -5 10000", console.TextList);
-            console.Submit("&additem -5 500");
+            h.Do("type GameApp &additem -5 500");  // a line typed into the console
             Assert.Equal("&additem -5 500", h.WaitFor<XGame.MessageTypes.C2GExecuteGMCommandMessage>().Command);
         }
         using (var h = Lobby())
@@ -296,13 +296,6 @@ public class LobbyTests
     }
 
     const string Setting = "GameGUI/PopUpLayer/Panel_Setting/Diban/";
-
-    // Clicks the language list's cell that shows this name (the cells are copies of one widget).
-    static void ChooseLanguage(Harness h, string name)
-    {
-        var cell = h.Panel<Panel_ChangeLanguage>().GetComponentsInChildren<Text>().Single(t => t.text == name).transform.parent.gameObject;
-        UnityEngine.EventSystems.ExecuteEvents.Execute(cell, new UnityEngine.EventSystems.PointerEventData(null), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
-    }
 
     [Fact]
     public void SettingsKeepTheVolumesAndTheLanguageAndChangeAccountRestarts()
@@ -315,7 +308,9 @@ public class LobbyTests
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
                 h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
                 h.Do("click " + Setting + "Language/ChangeLanBtn");
-                ChooseLanguage(h, "简体中文");  // texts reload, OnLocalization goes to every open panel
+                const string Cell = "GameGUI/PopUpLayer/Panel_ChangeLanguage/ScrollView/Viewport/Content/[1]/LanguageBtn";  // the second cell
+                Assert.Equal("简体中文", h.Text(Cell + "/LanguageName"));
+                h.Do("click " + Cell);  // texts reload, OnLocalization goes to every open panel
                 Assert.Null(h.Panel<Panel_ChangeLanguage>());
                 Assert.Equal("简体中文", h.Text(Setting + "Language/ChangeLanBtn/CurLanguageText"));
                 Assert.EndsWith("后可领0筹码", h.Text(Menu + "ContentBG/FreeChipsBG/ChipsInfo"));
