@@ -18,11 +18,11 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
     /// </summary>
     private readonly float ChipSpeed = 0.6f;
 
-    [XUIPrefab("Widget_FlyGift")] public GameObject cWidget_FlyGift;
-    [XUIPrefab("Widget_TexasChip")] public GameObject cWidget_TexasChip;
-    [XUIPrefab("Widget_SeatPlayer")] public GameObject cWidget_SeatPlayer;
-    [XUIPrefab("Widget_TxPokerCombineType")] public GameObject cWidget_TxPokerCombineType;
-    [XUIPrefab("Widget_TipsChip")] public GameObject cWidget_TipsChip;
+    public GameObject cWidget_FlyGift;
+    public GameObject cWidget_TexasChip;
+    public GameObject cWidget_SeatPlayer;
+    public GameObject cWidget_TxPokerCombineType;
+    public GameObject cWidget_TipsChip;
 
     /// <summary>
     /// Gift effects are reused when inactive and never removed, so the list grows to the most gifts
