@@ -127,24 +127,24 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     private void OnClickSPotsBtn()
     {
         // Pots / SteepValue is integer division before the cast, so Ceiling has nothing to round
-        // and the step is floored, e.g. 250 / 100 gives step 2. The step is also counted from 0,
-        // not from Min. Setting the slider raises OnSliderValueChange, and the line below then
+        // and the step is floored, e.g. 250 / 100 gives step 2. The step is counted from Min, as
+        // the slider's are. Setting the slider raises OnSliderValueChange, and the line below then
         // overwrites the shown value with the exact pot.
-        RiseSlider.value = (long) Math.Ceiling((decimal) (Pots / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((Pots - Min) / SteepValue));
         Value = Pots;
     }
 
     //3/4池筹码 
     private void OnClickSThreeQuartersBtn()
     {
-        RiseSlider.value = (long) Math.Ceiling((decimal) (ThreeQuartersNum / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((ThreeQuartersNum - Min) / SteepValue));
         Value = ThreeQuartersNum;
     }
 
     //半池筹码
     private void OnClickSHalfBtn()
     {
-        RiseSlider.value = (long) Math.Ceiling((decimal) (HalfNum / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((HalfNum - Min) / SteepValue));
         Value = HalfNum;
     }
 
