@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("Game")]
+public class TableSocialTests
+{
+    const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
+
+    static Harness Lobbied(long chips)
+    {
+        var h = new Harness();
+        h.LoginToLobby();
+        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
+        Assert.True(h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
+        return h;
+    }
+
+    /// <summary>The reward rows a panel's prefab holds in its RewardShows (placeholders hold none): Obj "RewardI", each label "RewardI/Field".</summary>
+    static T Rewards<T>(T panel) where T : XUIController
+    {
+        var f = typeof(T).GetField("RewardShows", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+        var type = f.FieldType.GetElementType();
+        var rows = Array.CreateInstance(type, 3);
+        for (int i = 0; i < 3; i++)
+        {
+            object row = Activator.CreateInstance(type);
+            var obj = panel.transform.Find("Reward" + i).gameObject;
+            foreach (var rf in type.GetFields())
+                rf.SetValue(row, rf.FieldType == typeof(GameObject) ? (object)obj : obj.transform.Find(rf.Name).GetComponent(rf.FieldType));
+            rows.SetValue(row, i);
+        }
+        f.SetValue(panel, rows);
+        return panel;
+    }
+
+    /// <summary>The top tip's text, null before any.</summary>
+    static string Tip(Harness h)
+    {
+        try { return h.Text("GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips"); } catch (ArgumentException) { return null; }
+    }
+
+    /// <summary>Find (773) answered with the room, join (774) answered with a match table (2561) and the seats left (2577).</summary>
+    static void EnterMatch(Harness h, int type, int stage, int turn)
+    {
+        h.JoinRoom();
+        h.Send(new F2CSendTxTableInfosMessage { Type = type, Stage = stage, Turn = turn, TurnInterval = 15, DIndex = 1, BigBlind = 100 });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        Rewards(GameApp.Gui.OpenUI<Panel_WaitMachBegin>());
+        h.Send(new F2CSendRemainSeatSizeMessage { RemainSeatSize = 3 });
+        Assert.True(h.RunUntil(() => h.Text("Panel_WaitMachBegin/WaitPlayer") == "3"));
+    }
+
+    [Fact]
+    public void Knockout()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Do("click " + Lobby + "KnockoutMatchBtn");
+            Rewards(h.Panel<Panel_SelectKnockout>());
+            h.Do("click Panel_SelectKnockout/AddButton");
+            Assert.Equal("20,000+2,000", h.Text("Panel_SelectKnockout/RewardBG/BetText"));
+            Assert.Equal("60,000", h.Text("Panel_SelectKnockout/Reward0/RewardText"));
+            h.Do("click Panel_SelectKnockout/StartBtn");
+            var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            Assert.Equal(new[] { 3, 2, 5 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
+            EnterMatch(h, 3, 2, 0);
+            Assert.Equal("Knockout", h.Text("Panel_WaitMachBegin/TitleText"));
+            Assert.Equal("30,000", h.Text("Panel_WaitMachBegin/Reward1/RewardText"));
+            h.Send(new G2CSendKnockOutRankMessage { KnockOutRank = 1, Awards = 60000 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
+            Assert.Equal("60,000", h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"));
+            h.Do("click Panel_WinMatch/OKButton");
+            Assert.Null(h.Panel<Panel_WinMatch>());
+        }
+    }
+
+    static void OpenChampionTable(Harness h)
+    {
+        h.Do("click " + Lobby + "ChampionMatchBtn");
+        var p = Rewards(h.Panel<Panel_ChampionTable>());  // and its 20 gold brick images
+        typeof(Panel_ChampionTable).GetField("goldNBgs", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(p, Enumerable.Range(0, 20).Select(i => p.transform.Find("GoldBrick/B" + i).GetComponent<Image>()).ToArray());
+        p.Open();  // its first Open, now with the art
+    }
+
+    [Fact]
+    public void Championship()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.WaitFor<C2GReqChampionTicketInfoMessage>();  // asked on entering the game
+            h.Send(new G2CResChampionTicketInfoMessage { ChampionTicket = { new ChampionTicketInfo { ItemId = 7, Stage = 1, Cash = 250, ProductId = "champ.r2.1" } } });
+            Assert.True(h.RunUntil(() => GameApp.TexasPokerSystem.ChampionTickets != null));
+            OpenChampionTable(h);
+            const string T = "Panel_ChampionTable/";
+            Assert.Equal(new[] { "5,000", "5,000", "100K", "x1", "Buy a ticket $2.5" }, new[] { h.Text(T + "BetBG/BetText"),
+                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "Reward0/Chips"), h.Text(T + "Reward0/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
+            h.Do("click " + T + "HelpBtn");
+            Assert.NotNull(h.Panel<Panel_ChampionMatchRule>());
+            h.Do("click " + T + "Round2BG/StartRound2Btn");  // buys the ticket: pay answers unpaid
+            Assert.True(h.RunUntil(() => Tip(h) == "Payment not completed: champ.r2.1"));
+            h.Do("click " + T + "RankBtn");
+            Assert.NotNull(h.Panel<Panel_Rank>());
+            Assert.Null(h.Panel<Panel_ChampionTable>());
+            OpenChampionTable(h);
+            h.Do("click " + T + "Round1BG/StartRound1Btn");
+            var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            Assert.Equal(new[] { 4, 1, 9 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
+            EnterMatch(h, 4, 1, 1);
+            Assert.Equal(new[] { "Championship round 1", "5,000" }, new[] { h.Text("Panel_WaitMachBegin/TitleText"), h.Text("Panel_WaitMachBegin/Reward0/RewardText") });
+            h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 2, ChampionRank = 1, ChipAwards = 100000, GoldenAwards = 1, GoldenNum = 3 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
+            Assert.Equal(new[] { "1", "100K", "1 3" }, new[] { h.Text("Panel_WinMatch/ContentBG/No/NoText"),
+                h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"), h.Text("Panel_WinMatch/ContentBG/Reward/RewardGoodsIcon/RewardGoodsNum") });
+        }
+    }
+}
