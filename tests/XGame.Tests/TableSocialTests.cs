@@ -118,4 +118,95 @@ public class TableSocialTests
                 h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"), h.Text("Panel_WinMatch/ContentBG/Reward/RewardGoodsIcon/RewardGoodsNum") });
         }
     }
+
+    const string Table = "Panel_TexasTable/NormalBG/NormalTableBG/";
+
+    /// <summary>A cash table (2561) with Ann in seat 1 and, when seated, the player (Bob, 1001) in seat 2.</summary>
+    static Panel_TexasTable AtTable(Harness h, bool seated = true)
+    {
+        h.JoinRoom();
+        var msg = new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, DIndex = 1, BigBlind = 2000,
+            SeatInfos = { new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 50000, PlayerState = 1, PlayerIcon = "1" } } };
+        if (seated) msg.SeatInfos.Add(new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" });
+        h.Send(msg);
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        h.Run(0.1);  // its Start
+        return h.Panel<Panel_TexasTable>();
+    }
+
+    const string Seats = "Panel_TexasTable/MiddelCenterLayout/SetPosNode/Widget_Texas5SeatPos/OperateNode/Widget_SeatOperation";
+
+    [Fact]
+    public void TipTheDealer()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h);
+            h.Do("click " + Table + "ShowGrid/TipsButton");
+            h.WaitFor<C2FReqRewardDealerMessage>();
+            h.Send(new F2CSendRewardDealerResultMessage { SeatNo = 2, RewardNum = 2000 });  // the chips fly to the dealer, who speaks
+            Assert.True(h.RunUntil(() => h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk") != ""));
+            Assert.Contains(h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk"), new[] { "Good luck!", "Nice hand!" });
+        }
+    }
+
+    [Fact]
+    public void Chat()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1 });  // the first emoji tab is VIP 1's
+            AtTable(h);
+            OpenChat(h);
+            h.Do("type Panel_Chat/SendBG/TextInput hello");
+            h.Do("click Panel_Chat/SendBG/SendBtn");
+            Assert.Equal("hello", h.WaitFor<C2FReqSendMySentenceMessage>().Content);
+            h.Send(new F2CResSendMySentenceMessage { SourceId = 1001, SourceName = "Bob", Content = "hello" });
+            Assert.True(h.RunUntil(() => h.Text(Seats + "0/Widget_SeatPlayer/ChatNode/ChatBg/ChatText") == "hello"));
+            OpenChat(h);
+            h.Do("set Panel_Chat/ToggleGroup/EmojiToggle 1");
+            h.Do("click " + FirstCell(h, "Panel_Chat/EmojiContent/EmojiScrollRect"));
+            var emoji = h.WaitFor<C2FReqSendDefaultMessage>();
+            Assert.Equal(new[] { 1, 1 }, new[] { emoji.Type, emoji.Id });
+            h.Send(new F2CResSendDefaultMessage { Type = 1, Id = 1, SourceId = 7, SourceName = "Ann" });
+            Assert.True(h.RunUntil(() => h.Find(Seats + "4/Widget_SeatPlayer/ChatNode/Emoji").GetComponent<Image>().sprite?.name == "emoji_1"));
+            OpenChat(h);
+            h.Do("set Panel_Chat/ToggleGroup/HistoryToggle 1");
+            Assert.Equal("Bob: hello", h.Text(FirstCell(h, "Panel_Chat/ChatContent") + "/ChatText"));
+            h.Do("set Panel_Chat/ToggleGroup/PhraseToggle 1");
+            Assert.Equal("Good luck!", h.Text(FirstCell(h, "Panel_Chat/PhraseContent") + "/ChatText"));
+            h.Do("click " + FirstCell(h, "Panel_Chat/PhraseContent"));
+            Assert.True(h.RunUntil(() => h.Received<C2FReqSendDefaultMessage>().Length == 2));
+            Assert.Equal(new[] { 2, 1 }, new[] { h.Received<C2FReqSendDefaultMessage>()[1].Type, h.Received<C2FReqSendDefaultMessage>()[1].Id });
+            Assert.Null(h.Panel<Panel_Chat>());
+        }
+    }
+
+    /// <summary>The path of a scroll list's first cell.</summary>
+    static string FirstCell(Harness h, string list) => list + "/Viewport/Content/" + h.Find(list + "/Viewport/Content").transform.GetChild(0).name;
+
+    static void OpenChat(Harness h)
+    {
+        h.Do("click Panel_TexasTable/LowerLeftLayout/Widget_Chat");
+        h.Run(0.1);  // its Start
+    }
+
+    [Fact]
+    public void TipWithoutASeatAndEmptyChatSendNothing()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h, seated: false);
+            h.Do("click " + Table + "ShowGrid/TipsButton");
+            Assert.True(h.RunUntil(() => Tip(h) == "Take a seat to tip the dealer"));
+            OpenChat(h);
+            h.Do("type Panel_Chat/SendBG/TextInput    ");
+            h.Do("click Panel_Chat/SendBG/SendBtn");
+            Assert.True(h.RunUntil(() => Tip(h) == "Type something to say"));
+            h.Run(0.5);
+            Assert.Empty(h.Received<C2FReqRewardDealerMessage>());
+            Assert.Empty(h.Received<C2FReqSendMySentenceMessage>());
+            Assert.NotNull(h.Panel<Panel_Chat>());
+        }
+    }
 }
