@@ -74,11 +74,12 @@ public class Panel_InviteFromFriend : Panel_InviteFromFriendVw
     }
 
     /// <summary>
-    /// Refusing sends 0 with the invitor id but leaves the panel open.
+    /// Refusing sends 0 with the invitor id and closes the panel.
     /// </summary>
     private void OnRefuse()
     {
         GameApp.RoomSystem.C2GAgreeInviteJoinTableClientToGame(0, m_invitorId);
+        Close();
     }
 
     private void UpdateInfo(FriendBrief invitorInfo, long bigblind, long lowertake, long uppertake)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -207,6 +208,40 @@ public class TableSocialTests
             Assert.Empty(h.Received<C2FReqRewardDealerMessage>());
             Assert.Empty(h.Received<C2FReqSendMySentenceMessage>());
             Assert.NotNull(h.Panel<Panel_Chat>());
+        }
+    }
+
+    static G2CInviteFriendJoinTableGameToClientMessage Invite() => new G2CInviteFriendJoinTableGameToClientMessage {
+        InvitorInfo = new FriendBrief { PlayerId = 9, Name = "Mia", Level = 3, Chips = 5000, HeadIcon = "2", OnlineState = 1 }, FightServerId = 2, TableToken = "t1", BigBlind = 200, LowerTake = 4000, UpperTake = 40000 };
+
+    [Fact]
+    public void InviteReceivedAndAFriendInvited()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Send(Invite());
+            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
+            Assert.Equal(new[] { "Mia", "200", "4,000-40,000" }, new[] { h.Text("Panel_InviteFromFriend/Bg/HeadBg/PlayerName"),
+                h.Text("Panel_InviteFromFriend/Bg/Line/BlindText"), h.Text("Panel_InviteFromFriend/Bg/Line/CarryChips") });
+            h.Do("click Panel_InviteFromFriend/RefuseBtn");
+            var refuse = h.WaitFor<C2GAgreeInviteJoinTableClientToGameMessage>();
+            Assert.Equal(new[] { 0L, 9L }, new[] { refuse.Agree, refuse.InvitorId });
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
+            h.Send(Invite());
+            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
+            h.Do("click Panel_InviteFromFriend/OkBtn");
+            var join = h.WaitFor<C2GReqJoinTableDirectlyMessage>();
+            Assert.Equal((2, "t1"), (join.FightServerId, join.TableToken));
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
+            AtTable(h);  // the join answered with the room (773) and the table
+            h.Do("click " + Seats + "1/Invite");  // an empty seat
+            h.WaitFor<C2GReqFriendListMessage>();
+            h.Send(new G2CSendFriendListMessage { Friends = new List<FriendBrief> { Invite().InvitorInfo }, SendChipsList = new List<long>() });
+            Assert.True(h.RunUntil(() => GameApp.FriendSystem.Friends.Count == 1));
+            string row = FirstCell(h, "Panel_Friend/Bg/ScrollView");
+            Assert.Equal(new[] { "Mia", "Invite" }, new[] { h.Text(row + "/HeadBg/PlayerNameTxt"), h.Text(row + "/JoinBtn/JoinBtnText") });
+            h.Do("click " + row + "/JoinBtn");
+            Assert.Equal(9, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
         }
     }
 }
