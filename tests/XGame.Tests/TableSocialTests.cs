@@ -199,7 +199,7 @@ public class TableSocialTests
         {
             AtTable(h, seated: false);
             h.Do("click " + Table + "ShowGrid/TipsButton");
-            Assert.True(h.RunUntil(() => Tip(h) == "Take a seat to tip the dealer"));
+            Assert.True(h.RunUntil(() => Tip(h) == "Sit down to tip the dealer"));
             OpenChat(h);
             h.Do("type Panel_Chat/SendBG/TextInput    ");
             h.Do("click Panel_Chat/SendBG/SendBtn");
