@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("Game")]
+public class TableSocialTests
+{
+    const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
+
+    static Harness Lobbied(long chips)
+    {
+        var h = new Harness();
+        h.LoginToLobby();
+        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
+        Assert.True(h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
+        return h;
+    }
+
+    /// <summary>The reward rows a panel's prefab holds in its RewardShows (placeholders hold none): Obj "RewardI", each label "RewardI/Field".</summary>
+    static T Rewards<T>(T panel) where T : XUIController
+    {
+        var f = typeof(T).GetField("RewardShows", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+        var type = f.FieldType.GetElementType();
+        var rows = Array.CreateInstance(type, 3);
+        for (int i = 0; i < 3; i++)
+        {
+            object row = Activator.CreateInstance(type);
+            var obj = panel.transform.Find("Reward" + i).gameObject;
+            foreach (var rf in type.GetFields())
+                rf.SetValue(row, rf.FieldType == typeof(GameObject) ? (object)obj : obj.transform.Find(rf.Name).GetComponent(rf.FieldType));
+            rows.SetValue(row, i);
+        }
+        f.SetValue(panel, rows);
+        return panel;
+    }
+
+    /// <summary>The top tip's text, null before any.</summary>
+    static string Tip(Harness h)
+    {
+        try { return h.Text("GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips"); } catch (ArgumentException) { return null; }
+    }
+
+    /// <summary>Find (773) answered with the room, join (774) answered with a match table (2561) and the seats left (2577).</summary>
+    static void EnterMatch(Harness h, int type, int stage, int turn)
+    {
+        h.JoinRoom();
+        h.Send(new F2CSendTxTableInfosMessage { Type = type, Stage = stage, Turn = turn, TurnInterval = 15, DIndex = 1, BigBlind = 100 });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        Rewards(GameApp.Gui.OpenUI<Panel_WaitMachBegin>());
+        h.Send(new F2CSendRemainSeatSizeMessage { RemainSeatSize = 3 });
+        Assert.True(h.RunUntil(() => h.Text("Panel_WaitMachBegin/WaitPlayer") == "3"));
+    }
+
+    [Fact]
+    public void Knockout()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Do("click " + Lobby + "KnockoutMatchBtn");
+            Rewards(h.Panel<Panel_SelectKnockout>());
+            h.Do("click Panel_SelectKnockout/AddButton");
+            Assert.Equal("20,000+2,000", h.Text("Panel_SelectKnockout/RewardBG/BetText"));
+            Assert.Equal("60,000", h.Text("Panel_SelectKnockout/Reward0/RewardText"));
+            h.Do("click Panel_SelectKnockout/StartBtn");
+            var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            Assert.Equal(new[] { 3, 2, 5 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
+            EnterMatch(h, 3, 2, 0);
+            Assert.Equal("Knockout", h.Text("Panel_WaitMachBegin/TitleText"));
+            Assert.Equal("30,000", h.Text("Panel_WaitMachBegin/Reward1/RewardText"));
+            h.Send(new G2CSendKnockOutRankMessage { KnockOutRank = 1, Awards = 60000 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
+            Assert.Equal("60,000", h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"));
+            h.Do("click Panel_WinMatch/OKButton");
+            Assert.Null(h.Panel<Panel_WinMatch>());
+        }
+    }
+
+    static void OpenChampionTable(Harness h)
+    {
+        h.Do("click " + Lobby + "ChampionMatchBtn");
+        var p = Rewards(h.Panel<Panel_ChampionTable>());  // and its 20 gold brick images
+        typeof(Panel_ChampionTable).GetField("goldNBgs", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(p, Enumerable.Range(0, 20).Select(i => p.transform.Find("GoldBrick/B" + i).GetComponent<Image>()).ToArray());
+        p.Open();  // its first Open, now with the art
+    }
+
+    [Fact]
+    public void Championship()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.WaitFor<C2GReqChampionTicketInfoMessage>();  // asked on entering the game
+            h.Send(new G2CResChampionTicketInfoMessage { ChampionTicket = { new ChampionTicketInfo { ItemId = 7, Stage = 1, Cash = 250, ProductId = "champ.r2.1" } } });
+            Assert.True(h.RunUntil(() => GameApp.TexasPokerSystem.ChampionTickets != null));
+            OpenChampionTable(h);
+            const string T = "Panel_ChampionTable/";
+            Assert.Equal(new[] { "5,000", "5,000", "100K", "x1", "Buy a ticket $2.5" }, new[] { h.Text(T + "BetBG/BetText"),
+                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "Reward0/Chips"), h.Text(T + "Reward0/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
+            h.Do("click " + T + "HelpBtn");
+            Assert.NotNull(h.Panel<Panel_ChampionMatchRule>());
+            h.Do("click " + T + "Round2BG/StartRound2Btn");  // buys the ticket: pay answers unpaid
+            Assert.True(h.RunUntil(() => Tip(h) == "Payment not completed: champ.r2.1"));
+            h.Do("click " + T + "RankBtn");
+            Assert.NotNull(h.Panel<Panel_Rank>());
+            Assert.Null(h.Panel<Panel_ChampionTable>());
+            OpenChampionTable(h);
+            h.Do("click " + T + "Round1BG/StartRound1Btn");
+            var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            Assert.Equal(new[] { 4, 1, 9 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
+            EnterMatch(h, 4, 1, 1);
+            Assert.Equal(new[] { "Championship round 1", "5,000" }, new[] { h.Text("Panel_WaitMachBegin/TitleText"), h.Text("Panel_WaitMachBegin/Reward0/RewardText") });
+            h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 2, ChampionRank = 1, ChipAwards = 100000, GoldenAwards = 1, GoldenNum = 3 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
+            Assert.Equal(new[] { "1", "100K", "1 3" }, new[] { h.Text("Panel_WinMatch/ContentBG/No/NoText"),
+                h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"), h.Text("Panel_WinMatch/ContentBG/Reward/RewardGoodsIcon/RewardGoodsNum") });
+        }
+    }
+
+    const string Table = "Panel_TexasTable/NormalBG/NormalTableBG/";
+
+    /// <summary>A cash table (2561) with Ann in seat 1 and, when seated, the player (Bob, 1001) in seat 2.</summary>
+    static Panel_TexasTable AtTable(Harness h, bool seated = true)
+    {
+        h.JoinRoom();
+        var msg = new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, DIndex = 1, BigBlind = 2000,
+            SeatInfos = { new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 50000, PlayerState = 1, PlayerIcon = "1" } } };
+        if (seated) msg.SeatInfos.Add(new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" });
+        h.Send(msg);
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        h.Run(0.1);  // its Start
+        return h.Panel<Panel_TexasTable>();
+    }
+
+    const string Seats = "Panel_TexasTable/MiddelCenterLayout/SetPosNode/Widget_Texas5SeatPos/OperateNode/Widget_SeatOperation";
+
+    [Fact]
+    public void TipTheDealer()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h);
+            h.Do("click " + Table + "ShowGrid/TipsButton");
+            h.WaitFor<C2FReqRewardDealerMessage>();
+            h.Send(new F2CSendRewardDealerResultMessage { SeatNo = 2, RewardNum = 2000 });  // the chips fly to the dealer, who speaks
+            Assert.True(h.RunUntil(() => h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk") != ""));
+            Assert.Contains(h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk"), new[] { "Good luck!", "Nice hand!" });
+        }
+    }
+
+    [Fact]
+    public void Chat()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1 });  // the first emoji tab is VIP 1's
+            AtTable(h);
+            OpenChat(h);
+            h.Do("type Panel_Chat/SendBG/TextInput hello");
+            h.Do("click Panel_Chat/SendBG/SendBtn");
+            Assert.Equal("hello", h.WaitFor<C2FReqSendMySentenceMessage>().Content);
+            h.Send(new F2CResSendMySentenceMessage { SourceId = 1001, SourceName = "Bob", Content = "hello" });
+            Assert.True(h.RunUntil(() => h.Text(Seats + "0/Widget_SeatPlayer/ChatNode/ChatBg/ChatText") == "hello"));
+            OpenChat(h);
+            h.Do("set Panel_Chat/ToggleGroup/EmojiToggle 1");
+            h.Do("click " + FirstCell(h, "Panel_Chat/EmojiContent/EmojiScrollRect"));
+            var emoji = h.WaitFor<C2FReqSendDefaultMessage>();
+            Assert.Equal(new[] { 1, 1 }, new[] { emoji.Type, emoji.Id });
+            h.Send(new F2CResSendDefaultMessage { Type = 1, Id = 1, SourceId = 7, SourceName = "Ann" });
+            Assert.True(h.RunUntil(() => h.Find(Seats + "4/Widget_SeatPlayer/ChatNode/Emoji").GetComponent<Image>().sprite?.name == "emoji_1"));
+            OpenChat(h);
+            h.Do("set Panel_Chat/ToggleGroup/HistoryToggle 1");
+            Assert.Equal("Bob: hello", h.Text(FirstCell(h, "Panel_Chat/ChatContent") + "/ChatText"));
+            h.Do("set Panel_Chat/ToggleGroup/PhraseToggle 1");
+            Assert.Equal("Good luck!", h.Text(FirstCell(h, "Panel_Chat/PhraseContent") + "/ChatText"));
+            h.Do("click " + FirstCell(h, "Panel_Chat/PhraseContent"));
+            Assert.True(h.RunUntil(() => h.Received<C2FReqSendDefaultMessage>().Length == 2));
+            Assert.Equal(new[] { 2, 1 }, new[] { h.Received<C2FReqSendDefaultMessage>()[1].Type, h.Received<C2FReqSendDefaultMessage>()[1].Id });
+            Assert.Null(h.Panel<Panel_Chat>());
+        }
+    }
+
+    /// <summary>The path of a scroll list's first cell.</summary>
+    static string FirstCell(Harness h, string list) => list + "/Viewport/Content/" + h.Find(list + "/Viewport/Content").transform.GetChild(0).name;
+
+    static void OpenChat(Harness h)
+    {
+        h.Do("click Panel_TexasTable/LowerLeftLayout/Widget_Chat");
+        h.Run(0.1);  // its Start
+    }
+
+    [Fact]
+    public void TipWithoutASeatAndEmptyChatSendNothing()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h, seated: false);
+            h.Do("click " + Table + "ShowGrid/TipsButton");
+            Assert.True(h.RunUntil(() => Tip(h) == "Sit down to tip the dealer"));
+            OpenChat(h);
+            h.Do("type Panel_Chat/SendBG/TextInput    ");
+            h.Do("click Panel_Chat/SendBG/SendBtn");
+            Assert.True(h.RunUntil(() => Tip(h) == "Type something to say"));
+            h.Run(0.5);
+            Assert.Empty(h.Received<C2FReqRewardDealerMessage>());
+            Assert.Empty(h.Received<C2FReqSendMySentenceMessage>());
+            Assert.NotNull(h.Panel<Panel_Chat>());
+        }
+    }
+
+    static G2CInviteFriendJoinTableGameToClientMessage Invite() => new G2CInviteFriendJoinTableGameToClientMessage {
+        InvitorInfo = new FriendBrief { PlayerId = 9, Name = "Mia", Level = 3, Chips = 5000, HeadIcon = "2", OnlineState = 1 }, FightServerId = 2, TableToken = "t1", BigBlind = 200, LowerTake = 4000, UpperTake = 40000 };
+
+    [Fact]
+    public void InviteReceivedAndAFriendInvited()
+    {
+        using (var h = Lobbied(100000))
+        {
+            h.Send(Invite());
+            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
+            Assert.Equal(new[] { "Mia", "200", "4,000-40,000" }, new[] { h.Text("Panel_InviteFromFriend/Bg/HeadBg/PlayerName"),
+                h.Text("Panel_InviteFromFriend/Bg/Line/BlindText"), h.Text("Panel_InviteFromFriend/Bg/Line/CarryChips") });
+            h.Do("click Panel_InviteFromFriend/RefuseBtn");
+            var refuse = h.WaitFor<C2GAgreeInviteJoinTableClientToGameMessage>();
+            Assert.Equal(new[] { 0L, 9L }, new[] { refuse.Agree, refuse.InvitorId });
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
+            h.Send(Invite());
+            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
+            h.Do("click Panel_InviteFromFriend/OkBtn");
+            var join = h.WaitFor<C2GReqJoinTableDirectlyMessage>();
+            Assert.Equal((2, "t1"), (join.FightServerId, join.TableToken));
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
+            AtTable(h);  // the join answered with the room (773) and the table
+            h.Do("click " + Seats + "1/Invite");  // an empty seat
+            h.WaitFor<C2GReqFriendListMessage>();
+            h.Send(new G2CSendFriendListMessage { Friends = new List<FriendBrief> { Invite().InvitorInfo }, SendChipsList = new List<long>() });
+            Assert.True(h.RunUntil(() => GameApp.FriendSystem.Friends.Count == 1));
+            string row = FirstCell(h, "Panel_Friend/Bg/ScrollView");
+            Assert.Equal(new[] { "Mia", "Invite" }, new[] { h.Text(row + "/HeadBg/PlayerNameTxt"), h.Text(row + "/JoinBtn/JoinBtnText") });
+            h.Do("click " + row + "/JoinBtn");
+            Assert.Equal(9, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
+        }
+    }
+}
