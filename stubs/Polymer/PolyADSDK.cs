@@ -1,6 +1,7 @@
 // Stand-in for Polymer.PolyADSDK (the rewarded-video ad kit): no ads; an ad asked for is reported opened, rewarded and closed on a later frame.
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 namespace Polymer
 {
@@ -10,17 +11,17 @@ namespace Polymer
             AvidlyRewardDidGivenCallback, AvidlyRewardDidAbandonCallback;
         static Action<string, string> loadSuccess, loadFail;
 
-        // Stub-only: experiment configs (JSON) by placement name, as the ad service would return them; none by default.
-        public static readonly Dictionary<string, string> AbtConfigs = new Dictionary<string, string>();
-
         public static string initPolyAdSDK(int sandbox) { return string.Empty; }
         public static void setManifestPackageName(string packageName) { }
         public static void setRewardVideoLoadCallback(Action<string, string> success, Action<string, string> fail) { loadSuccess = success; loadFail = fail; }
         public static void initAbtConfigJson(string gameAccountId, bool completeTask, int isPaid, string promotionChannelName, string gender, int age, string[] tags) { }
+        // The kit's experiment configs come from its service; here from <data folder>/AbtConfig.json ({"placement": {config}}).
         public static string getAbtConfig(string placementId)
         {
-            string config;
-            return AbtConfigs.TryGetValue(placementId, out config) ? config : string.Empty;
+            var file = Path.Combine(UnityEngine.Application.dataPath, "AbtConfig.json");
+            if (!File.Exists(file)) return string.Empty;
+            using (var doc = JsonDocument.Parse(File.ReadAllText(file)))
+                return doc.RootElement.TryGetProperty(placementId, out var config) ? config.GetRawText() : string.Empty;
         }
         public static bool isRewardReady() { return true; }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,7 +8,21 @@ using Xunit;
 [Collection("Game")]
 public class RewardsTests
 {
-    const string Lobby = "GameGUI/FixedLayer/Panel_MainMenu/", Task = "GameGUI/PopUpLayer/Panel_Dailytask/";
+    const string Lobby = "GameGUI/FixedLayer/Panel_MainMenu/", Task = "GameGUI/PopUpLayer/Panel_Dailytask/",
+        Rewards = "GameGUI/PopUpLayer/Panel_Rewards/", Sign = Rewards + "Content/SignPanel/";
+
+    // The lobby for a player past the training camp (a new player gets the quiz on top of it).
+    static Harness TrainedLobby(int vip = 0)
+    {
+        var h = new Harness();
+        h.WaitFor<C2GLoginGameMessage>(20);
+        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
+        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1", TraniningStage = 15, VipLevel = vip } });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null), "no lobby\n" + string.Join("\n", h.Log));
+        return h;
+    }
+
+    static bool Shown(Harness h, string path) => h.Find(path).activeInHierarchy;
 
     static G2CSendDailyTaskPanelMessage TaskPanel(int point, int stage20) => new G2CSendDailyTaskPanelMessage
     {
@@ -50,6 +65,34 @@ public class RewardsTests
             h.Send(new G2CSendCompleteDailyTaskMessage { TaskId = 2 });
             Assert.True(h.RunUntil(() => h.Received<C2GReqSendDailyTaskPanelMessage>().Length == asked + 1));
             Assert.Equal(new[] { "Win 5 hands 5 5", "Play 3 hands 3 3" }, Rows(h));
+        }
+    }
+
+    [Fact]
+    public void AnUnsignedDayPopsUpTheSignInWhichSignsAndShowsAnAd()
+    {
+        using (var h = TrainedLobby())
+        {
+            h.Send(new G2CSendSignPanelMessage { SignDays = 2, HasSignToday = 0 });
+            h.Send(new G2CSendDrawAdInfoMessage { PlacementId = (int)ADSystem.AdPlacementId.dailyBonus, Times = 1 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_Rewards>() != null));  // by itself, through InitiativePanelSystem
+            h.WaitFor<C2GReqSignPanelMessage>();
+            h.Run(0.3);
+            Assert.Equal("1", h.Text(Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward/num"));
+            Func<string> days = () => string.Join(" ", h.Find(Sign + "Grid").GetComponentsInChildren<Widget_SignIn>().Select(w =>
+                w.transform.Find("DayBg/DayText").GetComponent<Text>().text + (w.transform.Find("PreSettingBG").gameObject.activeSelf ? "+" : "") + (w.transform.Find("CheckImg").gameObject.activeSelf ? "v" : "")));
+            Assert.Equal("1+ 2+ 3v 4 5 6 7", days());
+            Assert.Equal("Sign in", h.Text(Sign + "SignBtn/SignBtnText"));
+
+            h.Do("click " + Sign + "AdBtn");
+            Assert.Equal((int)ADSystem.AdPlacementId.dailyBonus, h.WaitFor<C2GReqDrawAdRewardsMessage>().PlacementId);
+            h.Do("click " + Sign + "SignBtn");
+            h.WaitFor<C2GReqReceiveSignRewardsMessage>();
+            h.Send(new G2CSendSignResultMessage { DayNo = 3 });
+            Assert.True(h.RunUntil(() => h.Text(Sign + "SignBtn/SignBtnText") == "Signed"));
+            Assert.Equal("1+ 2+ 3+v 4 5 6 7", days());
+            Assert.False(h.Find(Sign + "SignBtn").GetComponent<Button>().interactable);
+            Assert.False(Shown(h, Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward"));
         }
     }
 }
