@@ -37,8 +37,8 @@ public class Panel_Achievement : Panel_AchievementVw
 
     private void UpdateTitleBtn()
     {
-        // Stage tabs are built once; later calls only restyle them and refresh the red count of
-        // the selected stage.
+        // Stage tabs are built once; later calls only restyle them and refresh their red
+        // counts.
         if (LeftContent.transform.childCount <= 0)
         {
             Dictionary<int, AchievementData> dataDic = GameApp.RewardsSystem.AchievementDataDic;
@@ -73,7 +73,7 @@ public class Panel_Achievement : Panel_AchievementVw
             {
                 tf.GetComponent<Widget_AchievementTitle>().UpdateData();
                 // Relies on tab order matching stage order 1..N.
-                if((i + 1) == GameApp.RewardsSystem.CurSelectStage)
+                if(i < GameApp.RewardsSystem.stageNum.Length)
                 {
 					tf.GetComponent<Widget_AchievementTitle>().CurStageRedNum.Value = GameApp.RewardsSystem.stageNum[i];
 				}
@@ -93,8 +93,7 @@ public class Panel_Achievement : Panel_AchievementVw
     {
         if (isOn)
         {
-            // Also stored in the system so that claim and completion messages change the count for
-            // this stage.
+            // Also stored in the system as the selected stage.
             curAchievementStage = sender.Stage;
             GameApp.RewardsSystem.CurSelectStage = sender.Stage;
             CreatCell();

@@ -14,8 +14,7 @@ public class RewardsSystem : KernelSystem
 	public int[] stageNum;
 
 	/// <summary>
-	/// Stage whose tab is selected, 1-based; the claim and completion handlers adjust the count for
-	/// this stage, not for the stage the achievement belongs to.
+	/// Stage whose tab is selected, 1-based.
 	/// </summary>
 	public int CurSelectStage = 1;
 
@@ -240,7 +239,7 @@ public class RewardsSystem : KernelSystem
 		}
 
 		// Throws if no achievement panel message has arrived yet, since stageNum is still null.
-		stageNum[CurSelectStage - 1]--;
+		stageNum[StageOf(msg.AchievementId) - 1]--;
 
 		Panel_Rewards panelRewards;
 		if (GameApp.Gui.IsOpenUI("Panel_Rewards", out panelRewards))
@@ -262,7 +261,7 @@ public class RewardsSystem : KernelSystem
             data.RewardState = 1;
         }
 
-        stageNum[CurSelectStage - 1]++;
+        stageNum[StageOf(msg.AchievementId) - 1]++;
 
 		Panel_Rewards panelRewards;
 		if (GameApp.Gui.IsOpenUI("Panel_Rewards", out panelRewards))
@@ -271,6 +270,14 @@ public class RewardsSystem : KernelSystem
 		}
 
 		SystemCheckRedPoint();
+	}
+
+	// The stage whose tab lists the achievement (the selected one for an id no stage lists).
+	private int StageOf(int id)
+	{
+		foreach (var data in AchievementDataDic.Values)
+			if (data.GetInfo(id) != null) return data.Stage;
+		return CurSelectStage;
 	}
 
 	public void G2CNotifyObtainCurrencies(G2CNotifyObtainCurrenciesMessage msg)

@@ -24,6 +24,17 @@ public class RewardsTests
 
     static bool Shown(Harness h, string path) => h.Find(path).activeInHierarchy;
 
+    // Panel_Rewards from the lobby's button, on this tab. The real prefab holds the sign-in tab first (its code binds
+    // the tabs by child index); a blank one makes them in look-up order, so they are put in order here.
+    static void OpenRewards(Harness h, string tab)
+    {
+        var prefab = Resources.Load<GameObject>("GUI/Prefabs/Panel_Rewards").transform;
+        prefab.Find("ToggleGroup/SignInBtn");
+        prefab.Find("ToggleGroup/AchievementBtn");
+        h.Do("click " + Lobby + "BottomBG/RewardBtn");
+        h.Do("click " + Rewards + "ToggleGroup/" + tab);
+    }
+
     static G2CSendDailyTaskPanelMessage TaskPanel(int point, int stage20) => new G2CSendDailyTaskPanelMessage
     {
         Point = point,
@@ -93,6 +104,44 @@ public class RewardsTests
             Assert.Equal("1+ 2+ 3+v 4 5 6 7", days());
             Assert.False(h.Find(Sign + "SignBtn").GetComponent<Button>().interactable);
             Assert.False(Shown(h, Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward"));
+        }
+    }
+
+    static G2CSendAchievementPanelMessage Achievements(int stage, params (int id, long progress, int state)[] infos)
+    {
+        var m = new G2CSendAchievementPanelMessage { Stage = stage };
+        foreach (var (id, progress, state) in infos) m.AchievementInfos.Add(new AchievementInfo { AchievementId = id, Progress = progress, State = state });
+        return m;
+    }
+
+    static string Badge(Transform t) => t.Find("Widget_Point_Red").gameObject.activeSelf ? " " + t.Find("Widget_Point_Red/num").GetComponent<Text>().text : "";
+
+    [Fact]
+    public void AchievementsShowStageBadgesAndAClaimOrACompletionMovesTheBadgeOfItsOwnStage()
+    {
+        const string Ach = Rewards + "Content/AchievementPanel/";
+        using (var h = TrainedLobby())
+        {
+            var list = Achievements(2, (101, 10, 1), (102, 2, 0), (201, 50, 0));
+            h.Send(list);
+            Assert.True(h.RunUntil(() => Shown(h, Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward")));
+            OpenRewards(h, "AchievementBtn");
+            Assert.True(h.RunUntil(() => h.Received<C2GReqAchievementPanelMessage>().Length == 2));  // on entering the game and on the first show
+            h.Send(list);
+            Func<string> tabs = () => string.Join(", ", h.Find(Ach + "Left").GetComponentsInChildren<Widget_AchievementTitle>().Select(w => w.transform.Find("TitleName").GetComponent<Text>().text + Badge(w.transform)));
+            Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert"), tabs());
+            var cells = h.Find(Ach + "Right").GetComponentsInChildren<Widget_AchievementCell>();
+            Assert.Equal(new[] { "2,000 True", "3,000 False" }, cells.Select(c => c.transform.Find("InfoText/Icon/RewardNum").GetComponent<Text>().text + " " + c.transform.Find("GetBtn").GetComponent<Button>().interactable));
+
+            h.Send(new G2CSendCompleteAchievementMessage { AchievementId = 201 });  // a stage-2 achievement while stage 1 is shown
+            Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert 1"), tabs());
+            Assert.Equal("2", h.Text(Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward/num"));
+            h.Do("click " + Ach + "Right/RightScrollView/Viewport/RightContent/AchievementCell/GetBtn");
+            Assert.Equal(101, h.WaitFor<C2GReqReceiveAchievementRewardsMessage>().AchievementId);
+            h.Send(new G2CSendAchievementResultMessage { AchievementId = 101 });
+            Assert.True(h.RunUntil(() => tabs() == "Beginner, Expert 1"), tabs());
+            Assert.False(cells[0].transform.Find("GetBtn").gameObject.activeSelf);
+            Assert.Equal("1", h.Text(Rewards + "ToggleGroup/AchievementBtn/Widget_Point_Red/num"));
         }
     }
 }
