@@ -144,4 +144,27 @@ public class RewardsTests
             Assert.Equal("1", h.Text(Rewards + "ToggleGroup/AchievementBtn/Widget_Point_Red/num"));
         }
     }
+
+    [Fact]
+    public void CurrencyGainsPopUpOneAfterAnother()
+    {
+        using (var h = TrainedLobby())
+        {
+            var gains = new G2CNotifyObtainCurrenciesMessage();
+            foreach (var (type, num) in new[] { ((int)PlayerAttributeType.CHIP, 500L), (-7, 100L), ((int)PlayerAttributeType.BLASTER_TICKET, 3L) })
+                gains.Currencies.Add(new Currency { Type = type, Num = num });
+            h.Send(gains);
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() != null));
+            Assert.Equal("You got 500 chips!", h.Text("Panel_ActivityAward_Notice/Content/NumText"));
+            Assert.Equal("uicon_get_chip", h.Find("Panel_ActivityAward_Notice/Content/Icon").GetComponent<Image>().sprite.name);
+            Assert.True(h.RunUntil(() => h.Panel<Panel_VIPAward_Notice>() != null));  // the first closed by itself
+            Assert.Null(h.Panel<Panel_ActivityAward_Notice>());
+            Assert.Equal("100", h.Text("Panel_VIPAward_Notice/Content/NumText"));
+            h.Run(3);
+            h.Do("click Panel_VIPAward_Notice/SureBtn");  // the VIP one waits to be confirmed
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() != null));
+            Assert.Equal("You got 3 slot tickets!", h.Text("Panel_ActivityAward_Notice/Content/NumText"));
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() == null));
+        }
+    }
 }
