@@ -81,8 +81,8 @@ public class OnlineRewardSystem : KernelSystem
                 // next stage itself using the cached table values.
                 if (CountDown <= -1)
                 {
-                    CurStage++;
                     CurTotalChipCount += NextStateChipCount;
+                    CurStage++;
                     CountDown = NextStateNeedTime;
 
                     if (mPanel != null)

@@ -167,4 +167,31 @@ public class RewardsTests
             Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() == null));
         }
     }
+
+    [Fact]
+    public void OnlineRewardCountsDownAsksAtZeroAndIsClaimed()
+    {
+        const string Free = Lobby + "ContentBG/FreeChipsBG/";
+        using (var h = TrainedLobby())
+        {
+            var info = new G2CSendOnlineRewardInfoMessage { Stage = 1, RemainTime = 2 };
+            info.RewardsList.Add(new Rewards { Type = (int)PlayerAttributeType.CHIP, Count = 500 });
+            h.Send(info);
+            Assert.True(h.RunUntil(() => h.Text(Free + "GetChipsBtn/GetRewardTxt") == "You got 500 chips"));
+            Assert.Equal("1,000 chips in 00:02", h.Text(Free + "ChipsInfo"));
+            Assert.True(h.RunUntil(() => h.Text(Free + "ChipsInfo") == "1,000 chips in 00:01"));
+            Assert.Empty(h.Received<C2GReqOnlineRewardInfoMessage>());
+            h.WaitFor<C2GReqOnlineRewardInfoMessage>();  // at zero
+            // Unanswered, the lobby reaches the next stage from the table a second later.
+            Assert.True(h.RunUntil(() => h.Text(Free + "GetChipsBtn/GetRewardTxt") == "You got 1,500 chips"));
+            Assert.Equal("2,000 chips in 30:00", h.Text(Free + "ChipsInfo"));
+
+            h.Do("click " + Free + "GetChipsBtn");
+            h.WaitFor<C2GReqReceiveOnlineRewardMessage>();
+            h.Send(new G2CSendReceiveOnlineResultMessage());
+            h.Send(new G2CSendOnlineRewardInfoMessage { Stage = 0, RemainTime = 300 });
+            Assert.True(h.RunUntil(() => h.Text(Free + "ChipsInfo") == "500 chips in 05:00"));
+            Assert.False(h.Find(Free + "GetChipsBtn").GetComponent<Button>().interactable);
+        }
+    }
 }
