@@ -345,8 +345,8 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
 
     private void UpdateVipExp()
     {
-        // VIP 0 or a zero point value leaves the bar empty and avoids dividing by zero.
-        int exp = GameApp.MainPlayer.Vip > 0 ? D_Vip.Find(GameApp.MainPlayer.Vip).Point : 0;
+        // VIP 0, a level without a row or a zero point value leaves the bar empty and avoids dividing by zero.
+        int exp = GameApp.MainPlayer.Vip > 0 && D_Vip.Find(GameApp.MainPlayer.Vip) != null ? D_Vip.Find(GameApp.MainPlayer.Vip).Point : 0;
         VIPBar.fillAmount = exp > 0 ? (float)GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.VIP_EXP) / exp : 0;
     }
 

@@ -24,10 +24,12 @@ public class Panel_PlayerInfo_Vip : Panel_PlayerInfo_VipVw
     {
         VipImg.sprite = VipSystem.GetVipCardImg(info.VipLevel);
         XUIUtility.Format(VipPointText, info.VipPoint);
-        int maxPoint = D_Vip.Find(info.VipLevel).Point;
+        // A level without a row or a zero point value shows 0, as Panel_VIP does.
+        int maxPoint = D_Vip.Find(info.VipLevel) != null ? D_Vip.Find(info.VipLevel).Point : 0;
         // Progress is points over the current level's point value, e.g. 300 / 1200 gives 0.25 and
         // "25%".
-        Progress.fillAmount = (float)info.VipPoint / maxPoint;
-        ProgressText.text = ((float)info.VipPoint / maxPoint).ToString("p0");
+        float precent = maxPoint <= 0 ? 0 : (float)info.VipPoint / maxPoint;
+        Progress.fillAmount = precent;
+        ProgressText.text = precent.ToString("p0");
     }
 }

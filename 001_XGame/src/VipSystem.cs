@@ -264,8 +264,9 @@ public class VipSystem : KernelSystem
     public static int GetVipPrivilegeValue(EPrivilegeType type, int level)
     {
         int value = 0;
-        // The result of D_Vip.Find is used without a null check, so level must exist in the table.
+        // A level without a row has no privileges.
         D_Vip vip = D_Vip.Find(level);
+        if (vip == null) return value;
         switch (type)
         {
             //购买筹码加成

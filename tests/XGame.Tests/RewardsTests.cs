@@ -194,4 +194,67 @@ public class RewardsTests
             Assert.False(h.Find(Free + "GetChipsBtn").GetComponent<Button>().interactable);
         }
     }
+
+    static string Sprite(Harness h, string path) => h.Find(path).GetComponent<Image>().sprite?.name;
+
+    const string VipTab = "GameGUI/PopUpLayer/Panel_PlayerInfo/RightContent/Panel_PlayerInfo_Vip/";
+
+    // My player info from the lobby head, answered with this VIP level and 50 points; its VIP tab's progress text.
+    static string MyVipTabProgress(Harness h, int vip)
+    {
+        h.Do("click " + Lobby + "TitleBG/RoleIconBG/RoleIcon");
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { PlayerName = "Bob" }, ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = vip, VipPoint = 50 } });
+        h.Run(0.5);
+        h.Do("set GameGUI/PopUpLayer/Panel_PlayerInfo/ToggleGroup/3 on");
+        return h.Text(VipTab + "VipPointText/Background/ProgressText");
+    }
+
+    [Fact]
+    public void VipPanelFromTheLobbyAndPlayerInfoAndTheDailyCardReward()
+    {
+        const string Vip = "GameGUI/PopUpLayer/Panel_VIP/";
+        using (var h = TrainedLobby(vip: 0))
+        {
+            h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 20 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_VipAward>() != null));
+            Assert.Equal(new[] { "5,000", "20" }, new[] { h.Text("Panel_VipAward/RewardNum"), h.Text("Panel_VipAward/Image/LeftDayText") });
+            h.Do("click Panel_VipAward/SendBtn");
+            h.WaitFor<C2GReqReceiveVipCardRewardMessage>();
+
+            h.Do("click " + Lobby + "TitleBG/VIPObj/VIPBarBtn");
+            h.Run(0.3);
+            Assert.Equal("0 %", h.Text(Vip + "ProgressBg/ProgramPercent"));
+            Assert.Equal(new[] { "uicon_vip_l_0", "uicon_vip_l_1" }, new[] { Sprite(h, Vip + "Bg/CurLevelBg"), Sprite(h, Vip + "Bg/NextLevel/NextLevelBg") });
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1, Point = 50 });
+            Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "50 %"));
+            Assert.Equal("uicon_vip_l_1", Sprite(h, Vip + "Bg/CurLevelBg"));
+            // A reward noticed while the panel is open, then marked claimed (4612), does not pop up.
+            h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 19 });
+            h.Send(new G2CSendReceiveVipResultMessage());
+            h.Run(0.5);
+            h.Do("click " + Vip + "CloseBtn");
+            h.Run(1);
+            Assert.Null(h.Panel<Panel_VipAward>());
+
+            // The player info's VIP tab for VIP 0 (no points to reach) opens the VIP panel.
+            Assert.Equal("0 %", MyVipTabProgress(h, 0));
+            h.Do("click " + VipTab + "VipBtn");
+            Assert.NotNull(h.Panel<Panel_VIP>());
+        }
+    }
+
+    [Fact]
+    public void AVipLevelWithoutATableRowShowsNoProgressInsteadOfFailing()
+    {
+        using (var h = TrainedLobby(vip: 4))  // the shipped table ends at VIP 3
+        {
+            Assert.Equal("1", h.Text(Lobby + "TitleBG/LvObj/LvBarBG/LvNum"));  // the lobby's refresh went past its VIP bar
+            h.Do("click " + Lobby + "ContentBG/PlayContent/Viewport/Content/SlotsBtn");
+            h.Send(new G2CResBlasterPanelResultToClientMessage { BlasterTop = new BlasterTop { CurPot = 5000, LastWinnerName = "Ann" } });
+            Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/TotalPrizePool") == "5,000"));
+            h.Do("click Panel_SlotMachine/CloseBtn");
+            h.Run(0.5);
+            Assert.Equal("0 %", MyVipTabProgress(h, 4));
+        }
+    }
 }
