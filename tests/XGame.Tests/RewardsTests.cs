@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,7 +8,32 @@ using Xunit;
 [Collection("Game")]
 public class RewardsTests
 {
-    const string Lobby = "GameGUI/FixedLayer/Panel_MainMenu/", Task = "GameGUI/PopUpLayer/Panel_Dailytask/";
+    const string Lobby = "GameGUI/FixedLayer/Panel_MainMenu/", Task = "GameGUI/PopUpLayer/Panel_Dailytask/",
+        Rewards = "GameGUI/PopUpLayer/Panel_Rewards/", Sign = Rewards + "Content/SignPanel/";
+
+    // The lobby for a player past the training camp (a new player gets the quiz on top of it).
+    static Harness TrainedLobby(int vip = 0)
+    {
+        var h = new Harness();
+        h.WaitFor<C2GLoginGameMessage>(20);
+        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
+        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1", TraniningStage = 15, VipLevel = vip } });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null), "no lobby\n" + string.Join("\n", h.Log));
+        return h;
+    }
+
+    static bool Shown(Harness h, string path) => h.Find(path).activeInHierarchy;
+
+    // Panel_Rewards from the lobby's button, on this tab. The real prefab holds the sign-in tab first (its code binds
+    // the tabs by child index); a blank one makes them in look-up order, so they are put in order here.
+    static void OpenRewards(Harness h, string tab)
+    {
+        var prefab = Resources.Load<GameObject>("GUI/Prefabs/Panel_Rewards").transform;
+        prefab.Find("ToggleGroup/SignInBtn");
+        prefab.Find("ToggleGroup/AchievementBtn");
+        h.Do("click " + Lobby + "BottomBG/RewardBtn");
+        h.Do("click " + Rewards + "ToggleGroup/" + tab);
+    }
 
     static G2CSendDailyTaskPanelMessage TaskPanel(int point, int stage20) => new G2CSendDailyTaskPanelMessage
     {
@@ -50,6 +76,185 @@ public class RewardsTests
             h.Send(new G2CSendCompleteDailyTaskMessage { TaskId = 2 });
             Assert.True(h.RunUntil(() => h.Received<C2GReqSendDailyTaskPanelMessage>().Length == asked + 1));
             Assert.Equal(new[] { "Win 5 hands 5 5", "Play 3 hands 3 3" }, Rows(h));
+        }
+    }
+
+    [Fact]
+    public void AnUnsignedDayPopsUpTheSignInWhichSignsAndShowsAnAd()
+    {
+        using (var h = TrainedLobby())
+        {
+            h.Send(new G2CSendSignPanelMessage { SignDays = 2, HasSignToday = 0 });
+            h.Send(new G2CSendDrawAdInfoMessage { PlacementId = (int)ADSystem.AdPlacementId.dailyBonus, Times = 1 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_Rewards>() != null));  // by itself, through InitiativePanelSystem
+            h.WaitFor<C2GReqSignPanelMessage>();
+            h.Run(0.3);
+            Assert.Equal("1", h.Text(Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward/num"));
+            Func<string> days = () => string.Join(" ", h.Find(Sign + "Grid").GetComponentsInChildren<Widget_SignIn>().Select(w =>
+                w.transform.Find("DayBg/DayText").GetComponent<Text>().text + (w.transform.Find("PreSettingBG").gameObject.activeSelf ? "+" : "") + (w.transform.Find("CheckImg").gameObject.activeSelf ? "v" : "")));
+            Assert.Equal("1+ 2+ 3v 4 5 6 7", days());
+            Assert.Equal("Sign in", h.Text(Sign + "SignBtn/SignBtnText"));
+
+            h.Do("click " + Sign + "AdBtn");
+            Assert.Equal((int)ADSystem.AdPlacementId.dailyBonus, h.WaitFor<C2GReqDrawAdRewardsMessage>().PlacementId);
+            h.Do("click " + Sign + "SignBtn");
+            h.WaitFor<C2GReqReceiveSignRewardsMessage>();
+            h.Send(new G2CSendSignResultMessage { DayNo = 3 });
+            Assert.True(h.RunUntil(() => h.Text(Sign + "SignBtn/SignBtnText") == "Signed"));
+            Assert.Equal("1+ 2+ 3+v 4 5 6 7", days());
+            Assert.False(h.Find(Sign + "SignBtn").GetComponent<Button>().interactable);
+            Assert.False(Shown(h, Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward"));
+        }
+    }
+
+    static G2CSendAchievementPanelMessage Achievements(int stage, params (int id, long progress, int state)[] infos)
+    {
+        var m = new G2CSendAchievementPanelMessage { Stage = stage };
+        foreach (var (id, progress, state) in infos) m.AchievementInfos.Add(new AchievementInfo { AchievementId = id, Progress = progress, State = state });
+        return m;
+    }
+
+    static string Badge(Transform t) => t.Find("Widget_Point_Red").gameObject.activeSelf ? " " + t.Find("Widget_Point_Red/num").GetComponent<Text>().text : "";
+
+    [Fact]
+    public void AchievementsShowStageBadgesAndAClaimOrACompletionMovesTheBadgeOfItsOwnStage()
+    {
+        const string Ach = Rewards + "Content/AchievementPanel/";
+        using (var h = TrainedLobby())
+        {
+            var list = Achievements(2, (101, 10, 1), (102, 2, 0), (201, 50, 0));
+            h.Send(list);
+            Assert.True(h.RunUntil(() => Shown(h, Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward")));
+            OpenRewards(h, "AchievementBtn");
+            Assert.True(h.RunUntil(() => h.Received<C2GReqAchievementPanelMessage>().Length == 2));  // on entering the game and on the first show
+            h.Send(list);
+            Func<string> tabs = () => string.Join(", ", h.Find(Ach + "Left").GetComponentsInChildren<Widget_AchievementTitle>().Select(w => w.transform.Find("TitleName").GetComponent<Text>().text + Badge(w.transform)));
+            Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert"), tabs());
+            var cells = h.Find(Ach + "Right").GetComponentsInChildren<Widget_AchievementCell>();
+            Assert.Equal(new[] { "2,000 True", "3,000 False" }, cells.Select(c => c.transform.Find("InfoText/Icon/RewardNum").GetComponent<Text>().text + " " + c.transform.Find("GetBtn").GetComponent<Button>().interactable));
+
+            h.Send(new G2CSendCompleteAchievementMessage { AchievementId = 201 });  // a stage-2 achievement while stage 1 is shown
+            Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert 1"), tabs());
+            Assert.Equal("2", h.Text(Lobby + "BottomBG/RewardBtn/Widget_Point_Red_Reward/num"));
+            h.Do("click " + Ach + "Right/RightScrollView/Viewport/RightContent/AchievementCell/GetBtn");
+            Assert.Equal(101, h.WaitFor<C2GReqReceiveAchievementRewardsMessage>().AchievementId);
+            h.Send(new G2CSendAchievementResultMessage { AchievementId = 101 });
+            Assert.True(h.RunUntil(() => tabs() == "Beginner, Expert 1"), tabs());
+            Assert.False(cells[0].transform.Find("GetBtn").gameObject.activeSelf);
+            Assert.Equal("1", h.Text(Rewards + "ToggleGroup/AchievementBtn/Widget_Point_Red/num"));
+        }
+    }
+
+    [Fact]
+    public void CurrencyGainsPopUpOneAfterAnother()
+    {
+        using (var h = TrainedLobby())
+        {
+            var gains = new G2CNotifyObtainCurrenciesMessage();
+            foreach (var (type, num) in new[] { ((int)PlayerAttributeType.CHIP, 500L), (-7, 100L), ((int)PlayerAttributeType.BLASTER_TICKET, 3L) })
+                gains.Currencies.Add(new Currency { Type = type, Num = num });
+            h.Send(gains);
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() != null));
+            Assert.Equal("You got 500 chips!", h.Text("Panel_ActivityAward_Notice/Content/NumText"));
+            Assert.Equal("uicon_get_chip", h.Find("Panel_ActivityAward_Notice/Content/Icon").GetComponent<Image>().sprite.name);
+            Assert.True(h.RunUntil(() => h.Panel<Panel_VIPAward_Notice>() != null));  // the first closed by itself
+            Assert.Null(h.Panel<Panel_ActivityAward_Notice>());
+            Assert.Equal("100", h.Text("Panel_VIPAward_Notice/Content/NumText"));
+            h.Run(3);
+            h.Do("click Panel_VIPAward_Notice/SureBtn");  // the VIP one waits to be confirmed
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() != null));
+            Assert.Equal("You got 3 slot tickets!", h.Text("Panel_ActivityAward_Notice/Content/NumText"));
+            Assert.True(h.RunUntil(() => h.Panel<Panel_ActivityAward_Notice>() == null));
+        }
+    }
+
+    [Fact]
+    public void OnlineRewardCountsDownAsksAtZeroAndIsClaimed()
+    {
+        const string Free = Lobby + "ContentBG/FreeChipsBG/";
+        using (var h = TrainedLobby())
+        {
+            var info = new G2CSendOnlineRewardInfoMessage { Stage = 1, RemainTime = 2 };
+            info.RewardsList.Add(new Rewards { Type = (int)PlayerAttributeType.CHIP, Count = 500 });
+            h.Send(info);
+            Assert.True(h.RunUntil(() => h.Text(Free + "GetChipsBtn/GetRewardTxt") == "You got 500 chips"));
+            Assert.Equal("1,000 chips in 00:02", h.Text(Free + "ChipsInfo"));
+            Assert.True(h.RunUntil(() => h.Text(Free + "ChipsInfo") == "1,000 chips in 00:01"));
+            Assert.Empty(h.Received<C2GReqOnlineRewardInfoMessage>());
+            h.WaitFor<C2GReqOnlineRewardInfoMessage>();  // at zero
+            // Unanswered, the lobby reaches the next stage from the table a second later.
+            Assert.True(h.RunUntil(() => h.Text(Free + "GetChipsBtn/GetRewardTxt") == "You got 1,500 chips"));
+            Assert.Equal("2,000 chips in 30:00", h.Text(Free + "ChipsInfo"));
+
+            h.Do("click " + Free + "GetChipsBtn");
+            h.WaitFor<C2GReqReceiveOnlineRewardMessage>();
+            h.Send(new G2CSendReceiveOnlineResultMessage());
+            h.Send(new G2CSendOnlineRewardInfoMessage { Stage = 0, RemainTime = 300 });
+            Assert.True(h.RunUntil(() => h.Text(Free + "ChipsInfo") == "500 chips in 05:00"));
+            Assert.False(h.Find(Free + "GetChipsBtn").GetComponent<Button>().interactable);
+        }
+    }
+
+    static string Sprite(Harness h, string path) => h.Find(path).GetComponent<Image>().sprite?.name;
+
+    const string VipTab = "GameGUI/PopUpLayer/Panel_PlayerInfo/RightContent/Panel_PlayerInfo_Vip/";
+
+    // My player info from the lobby head, answered with this VIP level and 50 points; its VIP tab's progress text.
+    static string MyVipTabProgress(Harness h, int vip)
+    {
+        h.Do("click " + Lobby + "TitleBG/RoleIconBG/RoleIcon");
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { PlayerName = "Bob" }, ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = vip, VipPoint = 50 } });
+        h.Run(0.5);
+        h.Do("set GameGUI/PopUpLayer/Panel_PlayerInfo/ToggleGroup/3 on");
+        return h.Text(VipTab + "VipPointText/Background/ProgressText");
+    }
+
+    [Fact]
+    public void VipPanelFromTheLobbyAndPlayerInfoAndTheDailyCardReward()
+    {
+        const string Vip = "GameGUI/PopUpLayer/Panel_VIP/";
+        using (var h = TrainedLobby(vip: 0))
+        {
+            h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 20 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_VipAward>() != null));
+            Assert.Equal(new[] { "5,000", "20" }, new[] { h.Text("Panel_VipAward/RewardNum"), h.Text("Panel_VipAward/Image/LeftDayText") });
+            h.Do("click Panel_VipAward/SendBtn");
+            h.WaitFor<C2GReqReceiveVipCardRewardMessage>();
+
+            h.Do("click " + Lobby + "TitleBG/VIPObj/VIPBarBtn");
+            h.Run(0.3);
+            Assert.Equal("0 %", h.Text(Vip + "ProgressBg/ProgramPercent"));
+            Assert.Equal(new[] { "uicon_vip_l_0", "uicon_vip_l_1" }, new[] { Sprite(h, Vip + "Bg/CurLevelBg"), Sprite(h, Vip + "Bg/NextLevel/NextLevelBg") });
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1, Point = 50 });
+            Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "50 %"));
+            Assert.Equal("uicon_vip_l_1", Sprite(h, Vip + "Bg/CurLevelBg"));
+            // A reward noticed while the panel is open, then marked claimed (4612), does not pop up.
+            h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 19 });
+            h.Send(new G2CSendReceiveVipResultMessage());
+            h.Run(0.5);
+            h.Do("click " + Vip + "CloseBtn");
+            h.Run(1);
+            Assert.Null(h.Panel<Panel_VipAward>());
+
+            // The player info's VIP tab for VIP 0 (no points to reach) opens the VIP panel.
+            Assert.Equal("0 %", MyVipTabProgress(h, 0));
+            h.Do("click " + VipTab + "VipBtn");
+            Assert.NotNull(h.Panel<Panel_VIP>());
+        }
+    }
+
+    [Fact]
+    public void AVipLevelWithoutATableRowShowsNoProgressInsteadOfFailing()
+    {
+        using (var h = TrainedLobby(vip: 4))  // the shipped table ends at VIP 3
+        {
+            Assert.Equal("1", h.Text(Lobby + "TitleBG/LvObj/LvBarBG/LvNum"));  // the lobby's refresh went past its VIP bar
+            h.Do("click " + Lobby + "ContentBG/PlayContent/Viewport/Content/SlotsBtn");
+            h.Send(new G2CResBlasterPanelResultToClientMessage { BlasterTop = new BlasterTop { CurPot = 5000, LastWinnerName = "Ann" } });
+            Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/TotalPrizePool") == "5,000"));
+            h.Do("click Panel_SlotMachine/CloseBtn");
+            h.Run(0.5);
+            Assert.Equal("0 %", MyVipTabProgress(h, 4));
         }
     }
 }
