@@ -257,4 +257,37 @@ public class RewardsTests
             Assert.Equal("0 %", MyVipTabProgress(h, 4));
         }
     }
+
+    [Fact]
+    public void AdsSendTheirConfigsAndEachFinishedAdAsksForItsReward()
+    {
+        const string Video = Lobby + "ContentBG/VideoChipsBG/", Play = Lobby + "ContentBG/PlayContent/Viewport/Content/PokerTableBtn";
+        using (var h = TrainedLobby())
+        {
+            Assert.True(h.RunUntil(() => h.Received<C2GSendDrawAdJsonConfigMessage>().Length == 3));  // on entering, from Data/AbtConfig.json
+            Assert.Equal("2 { \"open\": 1, \"cdSeconds\": 60, \"rewardChips\": 2000 }", h.Received<C2GSendDrawAdJsonConfigMessage>().Select(m => m.PlacementId + " " + m.Data).ElementAt(1));
+            h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = 500 } } });
+            for (int placement = 1; placement <= 3; placement++)
+                h.Send(new G2CSendDrawAdInfoMessage { PlacementId = placement, Times = 1 });
+            Assert.True(h.RunUntil(() => h.Text(Video + "VideoChipsInfo") == "Free chips in 01:00 (2000)" && Shown(h, Play + "/FreeTable")));
+            Assert.False(h.Find(Video + "LookAdBtn").GetComponent<Button>().interactable);
+            for (int i = 0; i < 60; i++) EngineLoop.Tick(1f);  // the cooldown's minute, a second a frame
+            Assert.Equal("Watch a video for 2000 chips", h.Text(Video + "VideoChipsInfo"));
+            h.Do("click " + Video + "LookAdBtn");
+            Assert.Equal((int)ADSystem.AdPlacementId.lobbyBonus, h.WaitFor<C2GReqDrawAdRewardsMessage>().PlacementId);
+            h.Send(new G2CSendDrawAdInfoMessage { PlacementId = (int)ADSystem.AdPlacementId.lobbyBonus, Times = 0 });
+            Assert.True(h.RunUntil(() => !Shown(h, Video)));
+
+            h.Do("click " + Play);  // the free table's ad is on the select panel
+            var select = h.Panel<Panel_SelectTable>();
+            select.StageBGs = Enumerable.Range(0, 5).Select(i => new GameObject("Stage" + i).AddComponent<Image>()).ToArray();  // its prefab's five stages
+            select.NowStage = new GameObject("NowStage").AddComponent<RectTransform>();
+            select.Open();
+            Assert.False(Shown(h, "Panel_SelectTable/Toggles"));
+            h.Do("click Panel_SelectTable/AdButton");
+            Assert.True(h.RunUntil(() => h.Received<C2GReqDrawAdRewardsMessage>().Length == 2));
+            Assert.Equal((int)ADSystem.AdPlacementId.freePlay, h.Received<C2GReqDrawAdRewardsMessage>()[1].PlacementId);
+            Assert.NotNull(h.Panel<Panel_WaitingTips>());
+        }
+    }
 }
