@@ -290,4 +290,29 @@ public class RewardsTests
             Assert.NotNull(h.Panel<Panel_WaitingTips>());
         }
     }
+
+    static string Badges(Harness h) => string.Join(", ", new[] { "BottomBG/EmailBtn/Widget_Point_Red_Email", "BottomBG/TaskBtn/Widget_Point_Red_Task", "BottomBG/RewardBtn/Widget_Point_Red_Reward",
+        "ContentBG/PlayContent/Viewport/Content/SlotsBtn/Widget_Point_Red_Slots" }.Select(p => h.Find(Lobby + p).activeSelf ? h.Text(Lobby + p + "/num") : "-"));
+
+    static MailInfo Mail(long id) => new MailInfo { MailId = id, ConfigId = 1, TitleParam = "", CreateTime = 1700000000000 };
+
+    [Fact]
+    public void LobbyBadgesFollowMailTasksRewardsAndSlotTickets()
+    {
+        using (var h = TrainedLobby())
+        {
+            h.Send(new G2CSendMailListMessage { Mails = new System.Collections.Generic.List<MailInfo> { Mail(1), Mail(2) } });
+            h.Send(TaskPanel(30, 1));  // one stage to claim
+            h.Send(Achievements(1, (101, 10, 1), (102, 5, 1)));  // two to claim
+            h.Send(new G2CSendSignPanelMessage { SignDays = 2, HasSignToday = 0 });  // and today's sign-in
+            h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.BLASTER_TICKET, AttributeValue = 4 } } });
+            Assert.True(h.RunUntil(() => Badges(h) == "2, 1, 3, 4"), Badges(h));
+
+            h.Send(new G2CSendNewMailMessage { Mail = Mail(3) });
+            h.Send(TaskPanel(30, 2));
+            h.Send(new G2CSendSignResultMessage { DayNo = 3 });
+            h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.BLASTER_TICKET, AttributeValue = 0 } } });
+            Assert.True(h.RunUntil(() => Badges(h) == "3, -, 2, -"), Badges(h));
+        }
+    }
 }
