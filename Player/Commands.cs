@@ -93,11 +93,17 @@ namespace XGame.Player
             return go;
         }
 
+        // The first shown child of that name (as dump lists them), else a hidden one (a row template).
         static GameObject Child(Transform t, string name)
         {
+            GameObject hidden = null;
             for (int i = 0; i < t.childCount; i++)
-                if (Same(t.GetChild(i).name, name)) return t.GetChild(i).gameObject;
-            return null;
+                if (Same(t.GetChild(i).name, name))
+                {
+                    if (t.GetChild(i).gameObject.activeSelf) return t.GetChild(i).gameObject;
+                    hidden = hidden ?? t.GetChild(i).gameObject;
+                }
+            return hidden;
         }
 
         // Some of the game's names end in a space ("MusicSlider "), which a typed command line loses.

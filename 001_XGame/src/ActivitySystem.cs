@@ -47,6 +47,11 @@ public class ActivitySystem : KernelSystem
             {
                 menu.UpdateActivity();
             }
+            Panel_TexasTable table;
+            if (GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out table))
+            {
+                table.UpdateActivityIcon();
+            }
         }
         XUIController panel;
         if (GameApp.Gui.IsOpenUI<XUIController>(PanelName(vo.ActivityPanelType), out panel) && panel is IActivityUpdate)

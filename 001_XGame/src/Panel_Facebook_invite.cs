@@ -36,6 +36,7 @@ public class Panel_Facebook_invite : XUIController
     public override void Open()
     {
         base.Open();
+        SelectAllToggle.SetIsOnWithoutNotify(true);  // the list opens all selected
         UpdateList();
     }
 

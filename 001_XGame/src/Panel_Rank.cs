@@ -39,6 +39,8 @@ public class Panel_Rank : XUIController
     private void Show(RankSystem.ERankType type)
     {
         rankType = type;
+        ChipToggle.SetIsOnWithoutNotify(type == RankSystem.ERankType.Chips);
+        WinToggle.SetIsOnWithoutNotify(type == RankSystem.ERankType.Win);
         UpdateList();
         GameApp.RankSystem.C2GReqRankList(type);
     }

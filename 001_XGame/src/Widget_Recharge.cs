@@ -28,7 +28,7 @@ public class Widget_Recharge : Widget_RechargeVw
 		this.TagText.text = (info.RechargeAdd) + "%";
 		// Package and account bonus percents add before multiplying: RechargeAdd 20, TotalAdd 10,
 		// Chips 1000 gives 1.3 × 1000 = 1300.
-		long val = (long)(((info.RechargeAdd + GameApp.RechargeSystem.TotalAdd) / 100f + 1f) * info.Chips);
+		long val = info.Chips * (100 + info.RechargeAdd + GameApp.RechargeSystem.TotalAdd) / 100;
 		// With any bonus, the boosted total and the base amount are both shown; the highlight
 		// follows only the package bonus.
 		if(info.RechargeAdd > 0 || GameApp.RechargeSystem.TotalAdd > 0)
@@ -48,8 +48,8 @@ public class Widget_Recharge : Widget_RechargeVw
 		}
 		XUIUtility.Format(text:this.VipMultipleText, objs:new object[]{1f + info.VipChipAdd / 100f});
 		// The VIP multiplier stacks on the bonus total: VipChipAdd 50 turns 1300 into 1950; the
-		// cast drops any fraction.
-		val = (long)(val * (1f + info.VipChipAdd / 100f));
+		// integer division drops any fraction.
+		val = val * (100 + info.VipChipAdd) / 100;
 		this.ValueText3.text = val.ToString("N0");
 		XUIUtility.Format(text:this.VipText, objs:new object[]{info.VipExp});
 		if(info.VipExpAdd > 0)

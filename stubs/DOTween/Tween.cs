@@ -47,7 +47,7 @@ namespace DG.Tweening
             if (loopType == LoopType.Yoyo && loop % 2 == 1) inLoop = duration - inLoop;
             Apply(inLoop);
             onUpdate?.Invoke();
-            if (pos >= FullDuration) { if (!completed) { completed = true; onComplete?.Invoke(); } }
+            if (pos >= FullDuration) { if (!completed) { completed = true; playing = false; onComplete?.Invoke(); } }  // not playing in its OnComplete
             else completed = false;
         }
 

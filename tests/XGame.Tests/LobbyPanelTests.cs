@@ -18,13 +18,14 @@ public class LobbyPanelTests
     {
         using (var h = Lobby())
         {
-            h.Send(new G2CSendRechargeChipListMessage { TotalAdd = 10, Chips = new List<RechargeChipInfo> { new RechargeChipInfo { RechargeId = 3, ProductId = "chips1", Cash = 499, Chips = 100000, RechargeAdd = 20 } } });
+            h.Send(new G2CSendRechargeChipListMessage { TotalAdd = 10, Chips = new List<RechargeChipInfo> { new RechargeChipInfo { RechargeId = 3, ProductId = "chips1", Cash = 499, Chips = 100000, RechargeAdd = 20, VipChipAdd = 50 } } });
             h.Do("click BuyChipsBtn");
             Assert.NotNull(h.Panel<Panel_Recharge>());
             h.Run(0.3);
             var row = h.Panel<Panel_Recharge>().GetComponentsInChildren<Widget_Recharge>().Single();
             Assert.Equal("$4.99", row.transform.Find("RechargeBtn/RechargeBtnText").GetComponent<UnityEngine.UI.Text>().text);
             Assert.Equal("+10%", h.Text("Panel_Recharge/VIPBG/TotalImage/TotalAddText"));
+            Assert.Equal(new[] { "130,000", "1.5", "195,000" }, new[] { "ValueText1", "Image/VipMultipleText", "ValueText3" }.Select(p => row.transform.Find(p).GetComponent<UnityEngine.UI.Text>().text));
             int sent = h.Server.Received.Count;
             Assert.Equal(0L, GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP));
             UnityEngine.EventSystems.ExecuteEvents.Execute(row.transform.Find("RechargeBtn").gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
@@ -56,7 +57,7 @@ public class LobbyPanelTests
             h.Send(new G2CSendMailListMessage { Mails = new List<MailInfo> { new MailInfo { MailId = 7, ConfigId = 1, TitleParam = "Ann" } } });
             Assert.True(h.RunUntil(() => GameApp.RedSystem.MailTotalNum.Value == 1));
             var info = h.Panel<Panel_Mail>().GetComponentsInChildren<UnityEngine.UI.Text>().Where(t => t.name == "InfoText");
-            Assert.Equal(new[] { XLocale.Format(1700, "Ann") }, info.Select(t => t.text));
+            Assert.Equal(new[] { "Ann sent you a gift" }, info.Select(t => t.text));
         }
     }
 
@@ -74,6 +75,108 @@ public class LobbyPanelTests
             Assert.Equal((int)RankSystem.ERankType.Chips, h.WaitFor<C2GReqRankListMessage>().RankType);
             h.Send(new G2CSendRankListMessage { RankType = 1, Ranks = new List<RankInfo> { new RankInfo { PlayerId = 5, Name = "Ann", HeadIcon = "1", Value = 5000 } } });
             Assert.True(h.RunUntil(() => h.Panel<Panel_Rank>().GetComponentsInChildren<UnityEngine.UI.Text>().Any(t => t.name == "NameText" && t.text == "Ann")));
+        }
+    }
+
+    static Harness AtTable()
+    {
+        var h = Lobby();
+        h.JoinRoom();
+        h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000 });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        return h;
+    }
+
+    /// <summary>The list answered (801); returns the first row's path (the cells are named by the scroll view).</summary>
+    static string Friends(Harness h, params FriendBrief[] friends)
+    {
+        h.Send(new G2CSendFriendListMessage { Friends = friends.ToList(), SendChipsList = new List<long>() });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_Friend>().GetComponentsInChildren<Widget_Friend>().Length == friends.Length));
+        return "Panel_Friend/Bg/ScrollView/Viewport/Content/" + h.Panel<Panel_Friend>().GetComponentInChildren<Widget_Friend>().name + "/";
+    }
+
+    static readonly FriendBrief Playing = new FriendBrief { PlayerId = 5, Name = "Ann", Level = 3, HeadIcon = "1", OnlineState = 1, FightServerId = 2, TableToken = "tk5", BigBlind = 200, SumSeat = 9, RemainSeat = 3 };
+    static readonly FriendBrief Resting = new FriendBrief { PlayerId = 6, Name = "Cid", Level = 4, HeadIcon = "1", OnlineState = 1 };
+
+    [Fact]
+    public void FriendJoinsAFriendsTableAndDeletesOne()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("click FriendBtn");
+            string row = Friends(h, Playing, Resting);
+            Assert.Equal(new[] { "Join", "100 200", "6 9" }, new[] { "JoinBtn/JoinBtnText", "FriendInfo/BlindTxt", "FriendInfo/PlayerNumTxt" }.Select(p => h.Text(row + p)));
+            h.Do("click " + row + "JoinBtn");
+            var join = h.WaitFor<C2GReqJoinTableDirectlyMessage>();
+            Assert.Equal((2, "tk5"), (join.FightServerId, join.TableToken));
+            h.Do("click Panel_Friend/DeleteBtn");
+            h.Do("click " + row + "DeleteBtn");
+            Assert.Equal("Remove Ann from your friends?", h.Text("Panel_SystemNotice/Panel/BG/PanelNoticeText"));
+            h.Do("click Panel_SystemNotice/Panel/OkButton");
+            Assert.Equal(5, h.WaitFor<C2GReqDeleteFriendMessage>().PlayerId);
+            Assert.Equal("Cid", h.Panel<Panel_Friend>().GetComponentsInChildren<Widget_Friend>().Single().transform.Find("HeadBg/PlayerNameTxt").GetComponent<UnityEngine.UI.Text>().text);
+        }
+    }
+
+    [Fact]
+    public void FriendInviteModeAtATableInvitesOnce()
+    {
+        using (var h = AtTable())
+        {
+            GameApp.Gui.OpenUI<Panel_Friend>("Panel_Friend", new XTable { ["ShowInvite"] = 1 });  // as an empty seat's Invite does
+            string row = Friends(h, Resting);
+            Assert.False(h.Find("Panel_Friend/DeleteBtn").activeSelf);
+            Assert.Equal("Invite", h.Text(row + "JoinBtn/JoinBtnText"));
+            h.Do("click " + row + "JoinBtn");
+            Assert.Equal(6, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
+            h.Do("click " + row + "JoinBtn");
+            h.Run(0.2);
+            Assert.Single(h.Received<C2FInviteFriendJoinTableClientToFightMessage>());
+        }
+    }
+
+    [Fact]
+    public void FacebookInviteSendsTheSelectedFriends()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("click FriendBtn");
+            h.Do("click Panel_Friend/BottomBtn");
+            Assert.Equal(50, h.Panel<Panel_Facebook_invite>().GetComponentsInChildren<UnityEngine.UI.Toggle>().Count(t => t.name == "SelectToggle" && t.isOn));
+            h.Do("click Panel_Facebook_invite/SelectAllToggle");
+            h.Do("click Panel_Facebook_invite/Bg/ScrollView/Viewport/Content/FriendItem/SelectToggle");
+            h.Do("click Panel_Facebook_invite/InviteBtn");
+            Assert.Equal(new List<string> { "aaa0" }, h.WaitFor<C2GReqInviteFackBookFriendsMessage>().Friends);
+            Assert.Null(h.Panel<Panel_Facebook_invite>());
+        }
+    }
+
+    [Fact]
+    public void NewMailsAtATableSlideInOneAfterAnother()
+    {
+        using (var h = AtTable())
+        {
+            foreach (var name in new[] { "Ann", "Cid" }) h.Send(new G2CSendNewMailMessage { Mail = new MailInfo { MailId = 8, ConfigId = 1, TitleParam = name } });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_MailNotice>() != null));
+            h.Run(0.2);
+            Assert.Equal(2, GameApp.RedSystem.MailTotalNum.Value);
+            Assert.Equal("Ann sent you a gift", h.Text("Panel_MailNotice/Bg/InfoText"));
+            h.Run(7.1);
+            Assert.Equal("Cid sent you a gift", h.Text("Panel_MailNotice/Bg/InfoText"));
+            Assert.Empty(GameApp.MailSystem.NoticeNewMailQueue);
+        }
+    }
+
+    [Fact]
+    public void RankFromTheChampionTable()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("click ChampionMatchBtn");
+            h.Do("click Panel_ChampionTable/RankBtn");
+            Assert.Equal((int)RankSystem.ERankType.Chips, h.WaitFor<C2GReqRankListMessage>().RankType);
+            Assert.Null(h.Panel<Panel_ChampionTable>());
+            Assert.True(h.Find("Panel_Rank/Group/ChipToggle").GetComponent<UnityEngine.UI.Toggle>().isOn);
         }
     }
 }

@@ -1,0 +1,65 @@
+using System.Linq;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Job 39: activities announced by the server (4865), their lobby and table icons and the Sailing panel.</summary>
+[Collection("Game")]
+public class ActivityTests
+{
+    const string Icons = "Panel_MainMenu/ContentBG/ActivityLayout/";
+
+    static ActivityVo Activity(int id, ActivityVo.EActivityPanelType type, long leftTime, int stage) => new ActivityVo
+    {
+        ActivityId = id, ActivityPanelType = type, ActivityLocalName = 9601, ActivityMainMenuIcon = "sail", ActivityTableIcon = "sail",
+        LeftTime = leftTime, CurStage = stage, TotalStage = 4,
+        StageInfos = { new ActivityStageInfo { RechargeNum = 1000, RechargeAdd = 5 }, new ActivityStageInfo { RechargeNum = 5000, RechargeAdd = 10, VipExp = 50 } },
+        CurTaskInfos = { new ActivityTaskMeta { TaskDiscription = 9602, CurrentProcess = 12, SumProcess = 10 } },
+    };
+
+    static void Announce(Harness h, int id, ActivityVo.EActivityPanelType type, long leftTime, int stage)
+    {
+        h.Send(new G2CSendActivityDetailMessage { Activity = Activity(id, type, leftTime, stage) });
+        h.Run(0.2);
+    }
+
+    [Fact]
+    public void LobbyIconCountsDownAndOpensTheSailingPanel()
+    {
+        using (var h = new Harness())
+        {
+            h.LoginToLobby();
+            h.Find("Panel_MainMenu/ContentBG/ActivityLayout").transform.GetChild(1);  // the prefab's two icon slots
+            Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 3661, 2);
+            Assert.Equal(new[] { "Sailing Week", "01:01:01" }, new[] { h.Text(Icons + "0/Name"), h.Text(Icons + "0") });
+            Assert.False(h.Find(Icons + "1").activeSelf);
+            h.Run(1.1);
+            Assert.Equal("01:01:00", h.Text(Icons + "0"));
+            h.Do("click " + Icons + "0");
+            Assert.Equal(9, h.WaitFor<C2GReqActivityDetailMessage>().ActivityId);
+            h.Find("Panel_Activity_Sailing/Image/TaskContent").transform.GetChild(0);  // the prefab's task cell
+            Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 100, 2);
+            Assert.Equal(new[] { "00:01:40", "5,000", "10%", "50", "Win 10 hands" }, new[] { "Bg/Image/LetTimeText", "Image/Image/Text1",
+                "Image/Image/Text1/Text2", "Image/Image/Text1/Text3", "Image/TaskContent/0/TaskInfoText" }.Select(p => h.Text("Panel_Activity_Sailing/" + p)));
+        }
+    }
+
+    [Fact]
+    public void TableIconsShowStageProgress()
+    {
+        using (var h = new Harness())
+        {
+            h.LoginToLobby();
+            h.JoinRoom();
+            h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000 });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+            Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 100, 3);
+            Announce(h, 10, ActivityVo.EActivityPanelType.BigCard, 100, 1);  // no table icon
+            Assert.Equal(9, h.WaitFor<C2GReqActivityDetailMessage>().ActivityId);
+            Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 100, 4);
+            var icon = h.Panel<Panel_TexasTable>().GetComponentsInChildren<Widget_ActivityTableIcon>().Single();
+            Assert.Equal(0.75f, icon.transform.Find("MaskImg").GetComponent<Image>().fillAmount);
+            h.Do("click Panel_TexasTable/UpperRightLayout/Widget_ActivityTableIconContent/Content/Widget_ActivityTableIcon");
+            Assert.NotNull(h.Panel<Panel_Activity_Sailing>());
+        }
+    }
+}
