@@ -132,6 +132,25 @@ public class LobbyPanelTests
             h.Do("click " + row + "JoinBtn");
             h.Run(0.2);
             Assert.Single(h.Received<C2FInviteFriendJoinTableClientToFightMessage>());
+            h.Send(Invitation);  // ignored while at a table
+            h.Run(0.3);
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
+        }
+    }
+
+    static readonly G2CInviteFriendJoinTableGameToClientMessage Invitation = new G2CInviteFriendJoinTableGameToClientMessage { InvitorInfo = Playing, FightServerId = 2, TableToken = "tk5", BigBlind = 200, LowerTake = 4000, UpperTake = 40000 };
+
+    [Fact]
+    public void AnInvitationInTheLobbyJoinsThatTable()
+    {
+        using (var h = Lobby())
+        {
+            h.Send(Invitation);
+            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
+            Assert.Equal(new[] { "Ann", "200", "4,000-40,000" }, new[] { "Bg/HeadBg/PlayerName", "Bg/Line/BlindText", "Bg/Line/CarryChips" }.Select(p => h.Text("Panel_InviteFromFriend/" + p)));
+            h.Do("click Panel_InviteFromFriend/OkBtn");
+            Assert.Equal("tk5", h.WaitFor<C2GReqJoinTableDirectlyMessage>().TableToken);
+            Assert.Null(h.Panel<Panel_InviteFromFriend>());
         }
     }
 
