@@ -96,14 +96,22 @@ namespace XGame.Player
             return go;
         }
 
-        // "Cell[1]": the second child named Cell (list cells share a name); "[1]": the second child.
+        // "Cell[1]": the second child named Cell (list cells share a name); "[1]": the second child. Without an
+        // index, the first shown child of that name (as dump lists them), else a hidden one (a row template).
         static GameObject Child(Transform t, string name)
         {
-            int b = name.EndsWith("]") ? name.LastIndexOf('[') : -1, n = 0;
-            if (b >= 0 && int.TryParse(name.Substring(b + 1, name.Length - b - 2), out n)) name = name.Substring(0, b);
+            int b = name.EndsWith("]") ? name.LastIndexOf('[') : -1, n = -1;
+            if (b >= 0 && int.TryParse(name.Substring(b + 1, name.Length - b - 2), out int k)) { n = k; name = name.Substring(0, b); }
+            GameObject hidden = null;
             for (int i = 0; i < t.childCount; i++)
-                if ((name.Length == 0 || Same(t.GetChild(i).name, name)) && n-- == 0) return t.GetChild(i).gameObject;
-            return null;
+            {
+                var c = t.GetChild(i).gameObject;
+                if (name.Length > 0 && !Same(c.name, name)) continue;
+                if (n >= 0) { if (n-- == 0) return c; continue; }
+                if (c.activeSelf) return c;
+                hidden = hidden ?? c;
+            }
+            return hidden;
         }
 
         // Some of the game's names end in a space ("MusicSlider "), which a typed command line loses.
