@@ -20,8 +20,5 @@ public class Panel_TxCombinationVw : XUIController
         // MyCombinationText is a child of MyCombination, which is bound just below.
         MyCombinationText = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCombination/MyCombinationText")).GetComponent<Text>();
         MyCombination = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCombination")).GetComponent<RectTransform>();
-        // The prefab's ten ranking rows (strongest first) and the five card images of the player's own hand.
-        for (int i = 0; i < 10; i++) XTransform.FindInChild(transform, "Combinations/Combination" + i).GetComponent<RectTransform>();
-        for (int i = 0; i < 5; i++) XTransform.FindInChild(transform, "MyCombination/Card" + i).GetComponent<Image>();
     }
 }

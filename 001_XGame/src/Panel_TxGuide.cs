@@ -117,8 +117,9 @@ public class Panel_TxGuide : Panel_TxGuideVw
 
 	public override void Close()
 	{
-		// Cleared so a background click after closing does nothing.
+		// Cleared so a background click after closing does nothing; time runs again if a paused step was showing.
 		m_CachedData = null;
+		Time.timeScale = 1;
 		base.Close();
 	}
 

@@ -176,11 +176,11 @@ public class TxTrainingPart3 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p3 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Raise, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p3 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Raise, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4400, SeatNo = p3 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p4 });
         yield return new WaitForSeconds(1.5f);
-        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4200, SeatNo = p4 } });
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage() { Operate = (int)TexasPokerOperation.Call, ChipInfo = new TxPlayerChipInfo() { ChipBet = 500, ChipTotal = 4400, SeatNo = p4 } });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage() { RemainTime = 10, SeatNo = p5 });
         yield return new WaitForSeconds(1.5f);
