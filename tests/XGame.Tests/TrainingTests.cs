@@ -6,6 +6,7 @@ using Xunit;
 public class TrainingTests
 {
     const string Quiz = "GameGUI/PopUpLayer/Panel_TxExaminations/BG/", Guide = "GameGUI/TopLayer/Panel_TxGuide";
+    const string Table = "GameGUI/FixedLayer/Panel_TexasTable/MiddelCenterLayout/", Seat = Table + "SetPosNode/Widget_Texas9SeatPos/OperateNode/Widget_SeatOperation";
 
     // The lobby for a player whose training stage (bit n: TrainingType n passed) the server reports.
     static Harness Lobby(int stage)
@@ -24,6 +25,10 @@ public class TrainingTests
         h.Do("set " + Quiz + "ToggleGroup/Toggle" + pick + " 1");
         h.Do("click " + Quiz + "OkBtn");
     }
+
+    // The card faces shown under a node.
+    static string[] Cards(Harness h, string path) => h.Find(path).GetComponentsInChildren<UnityEngine.UI.Image>()
+        .Where(i => i.gameObject.activeInHierarchy && i.sprite != null).Select(i => i.sprite.name).ToArray();
 
     // Taps the guide until its text is the given one (or the quiz panel opens, when text is null).
     static void TapUntil(Harness h, string text)
@@ -101,6 +106,13 @@ public class TrainingTests
             Assert.Equal(0f, Time.timeScale);  // a paused step
             h.Do("click " + Guide);
             Assert.Equal(1f, Time.timeScale);
+            TapUntil(h, "The flop: your 7 and the 7 on the board make a pair.");
+            Assert.Equal(new[] { "poker_M_S_5", "poker_M_D_7" }, Cards(h, Seat + "0/Widget_SeatPlayer/MyCardsNode"));
+            Assert.Equal(new[] { "poker_M_D_4", "poker_M_H_6" }, Cards(h, Seat + "1/Widget_SeatPlayer/ShowdownCardsNode"));  // training shows the others' cards
+            Assert.Equal(new[] { "poker_M_C_J", "poker_M_H_7", "poker_M_D_3" }, Cards(h, Table + "BoardLayout"));
+            Assert.Equal(new[] { "Bob 4,900", "Tom 4,900", "Anna 4,900", "Mike 4,900", "Lucy 4,900" }, new[] { 0, 1, 2, 4, 7 }.Select(i =>
+                h.Text(Seat + i + "/Widget_SeatPlayer/PlayerNode/PlayerName") + " " + h.Text(Seat + i + "/Widget_SeatPlayer/PlayerNode/Chips")));
+            Assert.Equal("500", h.Text(Table + "Widget_TexasChipPool/Widget_TexasChip/ChipNum"));
             TapUntil(h, null);
             Assert.Equal("Part passed! You earned 1000 chips.", h.Text(Quiz + "QuestionText"));
             h.Do("click " + Quiz + "OkBtn");
@@ -116,6 +128,63 @@ public class TrainingTests
             h.Do("click " + Quiz + "OkBtn");
             Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() == null && h.Panel<Panel_MainMenu>() != null));
             Assert.False(GameApp.TrainingSystem.IsTraining);
+        }
+    }
+
+    [Fact]
+    public void LeavingAPartMidwayThroughTheBackMenuReturnsToTheLobby()
+    {
+        using (var h = Lobby(1))
+        {
+            h.Do("click TrainingBtn");
+            h.Do("click LearnPart1");
+            TapUntil(h, "Welcome to the training camp! This is a Texas Hold'em table. Tap to go on.");
+            Assert.Equal(0f, Time.timeScale);
+            h.Run(0.1);  // a frame for the menu's Start, which adds its options
+            h.Do("click " + Guide + "/Widget_BackOperate");
+            Assert.Equal(4, h.Find(Guide + "/Widget_BackOperate/Dropdown List").GetComponentsInChildren<UnityEngine.UI.Toggle>().Length);
+            h.Do("set " + Guide + "/Widget_BackOperate 3");  // leave
+            Assert.Equal(1f, Time.timeScale);
+            h.Run(3);
+            Assert.Null(h.Panel<Panel_TexasTable>());
+            Assert.Null(h.Panel<Panel_TxGuide>());
+            Assert.NotNull(h.Panel<Panel_MainMenu>());
+            Assert.False(GameApp.TrainingSystem.IsTraining);
+            Assert.Empty(h.Received<C2GReqReceiveTrainingRewardMessage>());
+        }
+    }
+
+    [Fact]
+    public void DroppedConnectionDuringAPausedStepRestartsWithTimeRunning()
+    {
+        using (var h = Lobby(1))
+        {
+            h.Do("click TrainingBtn");
+            h.Do("click LearnPart1");
+            TapUntil(h, "Welcome to the training camp! This is a Texas Hold'em table. Tap to go on.");
+            h.Server.Drop();
+            Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
+            h.Do("click GameGUI/TopLayer/Panel_SystemNotice/Panel/OkButton");
+            Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_TxGuide>() == null));
+            Assert.Equal(1f, Time.timeScale);  // the guide's Close ends the paused step
+        }
+    }
+
+    [Fact]
+    public void HandStrengthBadgeOpensTheChartWithItsRowLit()
+    {
+        using (var h = Lobby(1 | 2))
+        {
+            h.Do("click TrainingBtn");
+            h.Do("click LearnPart2");
+            TapUntil(h, "The river brings a 4: 4 to 8 is a straight, high on the chart. Bet 1100.");
+            const string Badge = "GameGUI/FixedLayer/Panel_TexasTable/LowerRightLayout/Widget_Combination", Chart = "GameGUI/PopUpLayer/Panel_TxCombination/";
+            Assert.Equal(XLocale.Lan(1025), h.Text(Badge + "/CombinationText"));
+            h.Do("click " + Badge);
+            Assert.NotNull(h.Panel<Panel_TxCombination>());
+            Assert.Equal(XLocale.Lan(1025), h.Text(Chart + "MyCombination/MyCombinationText"));
+            Assert.False(h.Find(Chart + "Combinations").transform.GetChild(10 - (int)TextasPokerCombination.STRAIGHT).gameObject.activeSelf);  // the lit row stands in its place
+            Assert.True(h.Find(Chart + "Combinations").transform.GetChild(0).gameObject.activeSelf);
         }
     }
 }
