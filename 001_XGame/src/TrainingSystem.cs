@@ -23,8 +23,9 @@ public class TrainingSystem : KernelSystem
     public override void Clear()
     {
         // Clearing the system breaks any running training, so its coroutine and guide panel do not
-        // outlive it.
+        // outlive it. The leave-table message the break queues would reopen the lobby after a restart: dropped.
         BreakTraining();
+        GameApp.Client.Clear();
     }
     /// <summary>
     /// 初始化

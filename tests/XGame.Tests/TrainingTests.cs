@@ -166,7 +166,9 @@ public class TrainingTests
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
             h.Do("click GameGUI/TopLayer/Panel_SystemNotice/Panel/OkButton");
             Assert.True(h.RunUntil(() => h.Panel<Panel_CheckVersion>() != null && h.Panel<Panel_TxGuide>() == null));
+            h.Run(0.5);
             Assert.Equal(1f, Time.timeScale);  // the guide's Close ends the paused step
+            Assert.Null(h.Panel<Panel_MainMenu>());
         }
     }
 
