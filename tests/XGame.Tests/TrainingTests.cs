@@ -142,8 +142,9 @@ public class TrainingTests
             Assert.Equal(0f, Time.timeScale);
             h.Run(0.1);  // a frame for the menu's Start, which adds its options
             h.Do("click " + Guide + "/Widget_BackOperate");
-            Assert.Equal(4, h.Find(Guide + "/Widget_BackOperate/Dropdown List").GetComponentsInChildren<UnityEngine.UI.Toggle>().Length);
-            h.Do("set " + Guide + "/Widget_BackOperate 3");  // leave
+            Assert.Equal(new[] { "Cancel", "Away", "Stand up", "Leave table" }, h.Find(Guide + "/Widget_BackOperate/Dropdown List")
+                .GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text));
+            h.Do("click Item 3: Leave table");
             Assert.Equal(1f, Time.timeScale);
             h.Run(3);
             Assert.Null(h.Panel<Panel_TexasTable>());
@@ -181,10 +182,10 @@ public class TrainingTests
             h.Do("click LearnPart2");
             TapUntil(h, "The river brings a 4: 4 to 8 is a straight, high on the chart. Bet 1100.");
             const string Badge = "GameGUI/FixedLayer/Panel_TexasTable/LowerRightLayout/Widget_Combination", Chart = "GameGUI/PopUpLayer/Panel_TxCombination/";
-            Assert.Equal(XLocale.Lan(1025), h.Text(Badge + "/CombinationText"));
+            Assert.Equal("Straight", h.Text(Badge + "/CombinationText"));
             h.Do("click " + Badge);
             Assert.NotNull(h.Panel<Panel_TxCombination>());
-            Assert.Equal(XLocale.Lan(1025), h.Text(Chart + "MyCombination/MyCombinationText"));
+            Assert.Equal("Straight", h.Text(Chart + "MyCombination/MyCombinationText"));
             Assert.False(h.Find(Chart + "Combinations").transform.GetChild(10 - (int)TextasPokerCombination.STRAIGHT).gameObject.activeSelf);  // the lit row stands in its place
             Assert.True(h.Find(Chart + "Combinations").transform.GetChild(0).gameObject.activeSelf);
         }
