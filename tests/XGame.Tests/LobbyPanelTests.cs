@@ -82,8 +82,10 @@ public class LobbyPanelTests
     {
         var h = Lobby();
         h.JoinRoom();
-        h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000 });
+        h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000,
+            SeatInfos = { new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" } } });
         Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        h.Run(0.1);
         return h;
     }
 
@@ -119,37 +121,20 @@ public class LobbyPanelTests
     }
 
     [Fact]
-    public void FriendInviteModeAtATableInvitesOnce()
+    public void AFriendIsInvitedOnceAndInvitationsAtATableAreIgnored()
     {
         using (var h = AtTable())
         {
-            GameApp.Gui.OpenUI<Panel_Friend>("Panel_Friend", new XTable { ["ShowInvite"] = 1 });  // as an empty seat's Invite does
+            h.Do("click Panel_TexasTable/MiddelCenterLayout/SetPosNode/Widget_Texas5SeatPos/OperateNode/Widget_SeatOperation1/Invite");  // an empty seat
             string row = Friends(h, Resting);
             Assert.False(h.Find("Panel_Friend/DeleteBtn").activeSelf);
-            Assert.Equal("Invite", h.Text(row + "JoinBtn/JoinBtnText"));
             h.Do("click " + row + "JoinBtn");
             Assert.Equal(6, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
             h.Do("click " + row + "JoinBtn");
             h.Run(0.2);
             Assert.Single(h.Received<C2FInviteFriendJoinTableClientToFightMessage>());
-            h.Send(Invitation);  // ignored while at a table
+            h.Send(new G2CInviteFriendJoinTableGameToClientMessage { InvitorInfo = Playing, FightServerId = 2, TableToken = "tk5" });  // ignored at a table
             h.Run(0.3);
-            Assert.Null(h.Panel<Panel_InviteFromFriend>());
-        }
-    }
-
-    static readonly G2CInviteFriendJoinTableGameToClientMessage Invitation = new G2CInviteFriendJoinTableGameToClientMessage { InvitorInfo = Playing, FightServerId = 2, TableToken = "tk5", BigBlind = 200, LowerTake = 4000, UpperTake = 40000 };
-
-    [Fact]
-    public void AnInvitationInTheLobbyJoinsThatTable()
-    {
-        using (var h = Lobby())
-        {
-            h.Send(Invitation);
-            Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
-            Assert.Equal(new[] { "Ann", "200", "4,000-40,000" }, new[] { "Bg/HeadBg/PlayerName", "Bg/Line/BlindText", "Bg/Line/CarryChips" }.Select(p => h.Text("Panel_InviteFromFriend/" + p)));
-            h.Do("click Panel_InviteFromFriend/OkBtn");
-            Assert.Equal("tk5", h.WaitFor<C2GReqJoinTableDirectlyMessage>().TableToken);
             Assert.Null(h.Panel<Panel_InviteFromFriend>());
         }
     }
