@@ -222,16 +222,14 @@ public class RewardsTests
             h.WaitFor<C2GReqReceiveVipCardRewardMessage>();
 
             h.Do("click " + Lobby + "TitleBG/VIPObj/VIPBarBtn");
-            h.Run(0.3);
-            Assert.Equal("0 %", h.Text(Vip + "ProgressBg/ProgramPercent"));
+            Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "0 %"));
             Assert.Equal(new[] { "uicon_vip_l_0", "uicon_vip_l_1" }, new[] { Sprite(h, Vip + "Bg/CurLevelBg"), Sprite(h, Vip + "Bg/NextLevel/NextLevelBg") });
-            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1, Point = 50 });
-            Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "50 %"));
-            Assert.Equal("uicon_vip_l_1", Sprite(h, Vip + "Bg/CurLevelBg"));
             // A reward noticed while the panel is open, then marked claimed (4612), does not pop up.
             h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 19 });
             h.Send(new G2CSendReceiveVipResultMessage());
-            h.Run(0.5);
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1, Point = 50 });
+            Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "50 %"));
+            Assert.Equal("uicon_vip_l_1", Sprite(h, Vip + "Bg/CurLevelBg"));
             h.Do("click " + Vip + "CloseBtn");
             h.Run(1);
             Assert.Null(h.Panel<Panel_VipAward>());
