@@ -321,9 +321,10 @@ public class TableModel : IDisposable
             return null;
         }
 
-        // Counts up on every update, so a repeat update for an already occupied seat counts that
-        // player twice.
-        this.ValidPlayerNum.Value++;
+        // Counts up only when the seat was empty, so a repeat update for an occupied seat counts
+        // that player once.
+        if (!seat.HasPlayer.Value)
+            this.ValidPlayerNum.Value++;
 
         seat.Update(info);
         // Uses the same wrap-around as the SeatOffset subscription, so a newly seated player lines

@@ -130,7 +130,8 @@ public class TableSocialTests
             SeatInfos = { new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 50000, PlayerState = 1, PlayerIcon = "1" } } };
         if (seated) msg.SeatInfos.Add(new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" });
         h.Send(msg);
-        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        if (seated) h.Send(new F2CUpdatePlayerStateMessage { PlayerId = 1001, CurState = (int)PlayerState.Sit });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null && (!seated || GameApp.MainPlayer.State == PlayerState.Sit)));
         h.Run(0.1);  // its Start
         return h.Panel<Panel_TexasTable>();
     }
@@ -242,6 +243,41 @@ public class TableSocialTests
             Assert.Equal(new[] { "Mia", "Invite" }, new[] { h.Text(row + "/HeadBg/PlayerNameTxt"), h.Text(row + "/JoinBtn/JoinBtnText") });
             h.Do("click " + row + "/JoinBtn");
             Assert.Equal(9, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
+        }
+    }
+
+    /// <summary>Panel_SendGift from a seat's gift button; its prefab holds the two type tabs (placeholders hold none).</summary>
+    static void OpenGifts(Harness h, int seat)
+    {
+        var prefab = GameApp.Asset.Load<GameObject>("GUI/Prefabs/Panel_SendGift");
+        foreach (var tab in new[] { "Tab1", "Tab2" }) prefab.transform.Find("ToggleGroup/" + tab).GetComponent<Toggle>();
+        h.Do("click " + Seats + seat + "/Widget_SeatPlayer/PlayerNode/GiftBtn");
+    }
+
+    [Fact]
+    public void Gifts()
+    {
+        using (var h = Lobbied(250))
+        {
+            AtTable(h);
+            h.Send(new F2CAddSeatInfoMessage { SeatInfo = new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 48000, PlayerState = 1, PlayerIcon = "1" } });
+            Assert.True(h.RunUntil(() => h.Text(Seats + "4/Widget_SeatPlayer/PlayerNode/Chips") == "48,000"));  // Ann's seat again: still two players
+            OpenGifts(h, 4);  // Ann's
+            string gift = FirstCell(h, "Panel_SendGift/GiftContent");
+            Assert.Equal("100", h.Text(gift + "/GiftPrice"));
+            h.Do("set " + gift + " 1");
+            h.Do("click Panel_SendGift/Send");
+            var one = h.WaitFor<C2FReqSendGiftMessage>();
+            Assert.Equal((1, 7L), (one.GiftId, one.TargetId));
+            h.Send(new F2CResSendGiftMessage { SourceId = 1001, GiftId = 1, TargetIds = new List<long> { 7 } });  // flies from Bob to Ann
+            Assert.True(h.RunUntil(() => h.Find(Seats + "4/Widget_SeatPlayer/PlayerNode/GiftBtn").GetComponent<Image>().sprite?.name == "gift_1"));
+            OpenGifts(h, 0);  // to all: 2 players x 100 chips of 250
+            h.Do("set " + FirstCell(h, "Panel_SendGift/GiftContent") + " 1");
+            h.Do("click Panel_SendGift/SendAll");
+            Assert.True(h.RunUntil(() => h.Received<C2FReqSendGiftMessage>().Length == 2), Tip(h));
+            Assert.Equal((1, 0L), (h.Received<C2FReqSendGiftMessage>()[1].GiftId, h.Received<C2FReqSendGiftMessage>()[1].TargetId));
+            h.Send(new F2CResSendGiftMessage { SourceId = 7, GiftId = 1, TargetIds = new List<long> { 7, 1001 } });
+            Assert.True(h.RunUntil(() => h.Find(Seats + "0/Widget_SeatPlayer/PlayerNode/GiftBtn").GetComponent<Image>().sprite?.name == "gift_1"));
         }
     }
 }
