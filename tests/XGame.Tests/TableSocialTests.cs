@@ -38,11 +38,13 @@ public class TableSocialTests
         return panel;
     }
 
-    /// <summary>The top tip's text, null before any.</summary>
-    static string Tip(Harness h)
+    /// <summary>A label's text, null while it isn't there.</summary>
+    static string TextOrNull(Harness h, string path)
     {
-        try { return h.Text("GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips"); } catch (ArgumentException) { return null; }
+        try { return h.Text(path); } catch (ArgumentException) { return null; }
     }
+
+    static string Tip(Harness h) => TextOrNull(h, "GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips");
 
     /// <summary>Find (773) answered with the room, join (774) answered with a match table (2561) and the seats left (2577).</summary>
     static void EnterMatch(Harness h, int type, int stage, int turn)
@@ -278,6 +280,51 @@ public class TableSocialTests
             Assert.Equal((1, 0L), (h.Received<C2FReqSendGiftMessage>()[1].GiftId, h.Received<C2FReqSendGiftMessage>()[1].TargetId));
             h.Send(new F2CResSendGiftMessage { SourceId = 7, GiftId = 1, TargetIds = new List<long> { 7, 1001 } });
             Assert.True(h.RunUntil(() => h.Find(Seats + "0/Widget_SeatPlayer/PlayerNode/GiftBtn").GetComponent<Image>().sprite?.name == "gift_1"));
+        }
+    }
+
+    /// <summary>Ann's info from her seat's head, answered (1031) as a friend or not.</summary>
+    static void OpenAnnsInfo(Harness h, bool friend)
+    {
+        int asked = h.Received<C2GReqPlayerBaseInfoMessage>().Count(m => m.PlayerId == 7);
+        h.Do("click " + Seats + "4/Widget_SeatPlayer/PlayerNode/HeadIcon");
+        Assert.True(h.RunUntil(() => h.Received<C2GReqPlayerBaseInfoMessage>().Count(m => m.PlayerId == 7) > asked));
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 7, BaseInfo = new PlayerBaseInfo { PlayerName = "Ann", HeadIcon = "1", Level = 3, LikeNum = 4, IsFriend = friend ? 1 : 0 },
+            ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo() });
+        Assert.True(h.RunUntil(() => TextOrNull(h, Info + "Bg/Image/PraiseText") == "4"));
+    }
+
+    const string Info = "GameGUI/PopUpLayer/Panel_PlayerInfo/";
+
+    [Fact]
+    public void SeatedPlayersInfo()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h);
+            OpenAnnsInfo(h, friend: false);
+            const string Other = Info + "LeftContent/Widget_PlayerInfo_Other/";
+            Assert.Equal("Mute", h.Text(Other + "ChatBtn/ChatText"));
+            h.Do("click " + Other + "ChatBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqForbidTalkMessage>().AccountId);
+            h.Send(new G2CSendFobidTalkResultMessage { AccountId = 7 });
+            Assert.True(h.RunUntil(() => h.Text(Other + "ChatBtn/ChatText") == "Unmute"));
+            h.Do("click " + Other + "ChatBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqCancelForbidTalkMessage>().AccountId);
+            h.Do("click " + Other + "PraiseBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqLikeSomeoneMessage>().Liked);
+            h.Send(new G2CSendLikeResultMessage { Liked = 7 });
+            Assert.True(h.RunUntil(() => h.Text(Info + "Bg/Image/PraiseText") == "5"));
+            Assert.Equal("Liked", h.Text(Other + "PraiseBtn/PraiseBtnText"));
+            h.Do("click " + Other + "AddFriendBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqAddFriendToGameMessage>().PlayerId);
+            Assert.Equal("Request sent", h.Text(Other + "AddFriendBtn/AddFriendBtnText"));
+            h.Do("click " + Info + "CloseBtn");
+            Assert.Null(h.Panel<Panel_PlayerInfo>());
+            h.Run(0.1);  // destroyed at the frame's end
+            OpenAnnsInfo(h, friend: true);
+            h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Friend/SendChipsBtn");
+            Assert.Equal(7, h.WaitFor<C2GGiveAwayChipsToGameMessage>().PlayerId);
         }
     }
 }
