@@ -321,11 +321,9 @@ public class TableModel : IDisposable
             return null;
         }
 
-        // Counts up on every update, so a repeat update for an already occupied seat counts that
-        // player twice.
-        this.ValidPlayerNum.Value++;
-
         seat.Update(info);
+        // Counts the seats with a player, so a repeat update for an occupied seat counts once.
+        this.ValidPlayerNum.Value = this.SeatInfoDatas.Count(x => x.Value.HasPlayer.Value);
         // Uses the same wrap-around as the SeatOffset subscription, so a newly seated player lines
         // up with the seats already placed.
         seat.SeatIndex.Value = Mathf.RoundToInt(Mathf.Repeat(info.SeatNo - this.SeatOffset.Value, (int)this.Size.Value));

@@ -12,7 +12,7 @@ public class TableTests
         var h = new Harness();
         h.LoginToLobby();
         h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
-        h.Run(0.2);
+        Assert.True(h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
         return h;
     }
 
@@ -30,7 +30,7 @@ public class TableTests
     static string Seat(int index) => Slot(index) + "Widget_SeatPlayer/PlayerNode/";
 
     static SeatInfo Player(long id, string name, int seat, long chips, int state = 2) =>
-        new SeatInfo { PlayerId = id, PlayerName = name, SeatNo = seat, ChipSum = chips, PlayerState = state, PlayerIcon = "1" };
+        new SeatInfo { PlayerId = id, PlayerName = name, SeatNo = seat, ChipSum = chips, PlayerState = state, PlayerIcon = "1", Operate = (int)TexasPokerOperation.None };
 
     /// <summary>Find (773) answered with the room, join (774) answered with the table (2561), 9 seats at level 12.</summary>
     static Panel_TexasTable EnterTable(Harness h, int type = 1, params SeatInfo[] seats)
@@ -177,8 +177,10 @@ public class TableTests
             Assert.True(h.RunUntil(() => h.Panel<Panel_SelectChip>() != null));
             h.Do("click " + P + "CloseBtn");
             h.WaitFor<C2FStandUpTableToFightMessage>();
+            Assert.True(h.RunUntil(() => h.Panel<Panel_SelectChip>() == null));
             h.Send(new F2CNoticeNotEnoughChipsMessage { Stage = 12 });
-            Assert.True(h.RunUntil(() => h.Received<C2FStandUpTableToFightMessage>().Length == 2, 70));  // 60 s without a choice
+            h.Run(61);  // 60 s without a choice
+            Assert.True(h.RunUntil(() => h.Received<C2FStandUpTableToFightMessage>().Length == 2));
             Assert.Null(h.Panel<Panel_SelectChip>());
         }
     }
@@ -246,6 +248,108 @@ public class TableTests
             Assert.False(h.Find(Op + "BtnsBG/RaiseBtn").activeSelf);
             h.Do("click " + Op + "BtnsBG/AllInBtn");
             Assert.True(h.RunUntil(() => Sent(h).Last() == 5000000));
+        }
+    }
+
+    static readonly sbyte[] Board = { 0x1C, 0x1B, 0x1A }, Hand = { 0x1E, 0x1D };  // Q J 10, A K of spades
+
+    [Fact]
+    public void HandResultsPayTheWinnerAndTheEndClearsTheBoard()
+    {
+        using (var h = AtTable())
+        {
+            Deal(h);
+            h.Send(new F2CUpdatePotTurnInfosMessage { PotInfos = { new TxPotInfo { PotId = 0, ChipSum = 6000 } } });
+            h.Send(new F2CTxSendPokerInfosMessage { PokerInfos = { Cards(127, 0x1A1B1C) } });
+            h.Send(new F2CUpdateBigBlindMessage { NowBigBlind = 4000, WaitSecToChange = 60 });
+            Stage(h, TexasPokerTableProgress.CLEARING);
+            var best = TXCardsCalculator.CalcBestCards(Board, Hand);
+            h.Send(new F2CSendGameResultByRankMessage { Exp = 20,
+                Ranks = { new CardTypeRank { RankNo = 1, RoleDistributions = { new RoleDistribution { SeatNo = 2, RoleId = 1001, TotalBet = 2000, ChipAfterTax = 6000, PotDistributions = { new PotDistribution { PotId = 0, ChipNum = 6000 } } } } } },
+                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Sublime(best.Cards.Reverse().Select(c => (byte)c).ToArray()), CardEvaluator = best.Evaluator } } });
+            Assert.True(h.RunUntil(() => h.Text(Seat(0).Replace("PlayerNode/", "AddChipText")) == "+4,000" && h.Text(Seat(0) + "Chips") == "45,000"));  // won 4,000 net
+            Assert.True(h.RunUntil(() => h.Find(T + "MiddelCenterLayout/Widget_AddExp").activeSelf));  // the exp float
+            Assert.Equal("20", h.Text(T + "MiddelCenterLayout/Widget_AddExp"));
+            Assert.Equal(4000L, h.Panel<Panel_TexasTable>().TableData.BigBlinds.Value);
+            Assert.StartsWith("Blinds rise in 00:5", h.Text(T + "UpperRightLayout/Widget_RiseBlinds/RiseBlindsText"));
+            h.Send(new F2CNoticeGameEndMessage());
+            Assert.True(h.RunUntil(() => !h.Find(T + "LowerRightLayout/Widget_Combination/CombinationText").activeSelf));
+            Assert.DoesNotContain(h.Find(T + "MiddelCenterLayout/BoardLayout").GetComponentsInChildren<Widget_PokerCard>(), c => c.gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void PotResultsNameTheWinner()
+    {
+        using (var h = AtTable())
+        {
+            h.Send(new F2CUpdatePotTurnInfosMessage { PotInfos = { new TxPotInfo { PotId = 0, ChipSum = 6000 } } });
+            h.Send(new F2CSendGameResultMessage { DistributionResults = { new PotDistributionResult { PotNo = 0, PlayerDistributionInfos = { new PlayerDistributionInfo { SeatNo = 4, PlayerId = 8, ChipNum = 6000 } } } } });
+            Assert.True(h.RunUntil(() => h.Panel<Panel_SystemNotice>() != null && h.Text("Panel_SystemNotice/TopTipsBG/TopTips") == "Cid won"));
+        }
+    }
+
+    [Fact]
+    public void DashFoldChangesTable()
+    {
+        using (var h = Lobbied(200000))
+        {
+            h.Do("click " + Lobby + "DushBtn");
+            h.Do("set Panel_DushPoker/SelectSlider 2");
+            Assert.Equal(new[] { "1,000/2,000", "100K" }, new[] { h.Text("Panel_DushPoker/ContentBg/Zuixiaoxieda/BlindText"), h.Text("Panel_DushPoker/ContentBg/Zuidaxieda /BringText") });
+            h.Do("click Panel_DushPoker/StartButton ");
+            var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
+            Assert.Equal(new[] { 2, 2, 5 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
+            h.JoinRoom();
+            h.Send(new F2CSendTxTableInfosMessage { Type = 2, Stage = 2, TurnInterval = 15, BigBlind = 2000, SeatInfos = { Player(1001, "Bob", 0, 100000), Player(7, "Ann", 1, 50000) } });
+            const string Ann = T + "MiddelCenterLayout/SetPosNode/Widget_Texas5SeatPos/OperateNode/Widget_SeatOperation1/Widget_SeatPlayer";
+            Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null && h.Find(Ann).activeSelf));
+            Assert.Equal("Dush", h.Text(Op + "BtnsBG/FoldBtn/ShowText"));
+            h.Run(0.2);
+            h.Do("click " + Op + "BtnsBG/FoldBtn");
+            h.WaitFor<C2FDashMessage>();
+            Assert.Empty(h.Received<C2FTXPokerOperationMessage>());
+            h.Send(new F2CDashSuccessMessage());
+            Assert.True(h.RunUntil(() => !h.Find(Ann).activeSelf));  // the table slides away empty, ready for the next
+        }
+    }
+
+    [Fact]
+    public void ShowCardsAfterFolding()
+    {
+        using (var h = AtTable())
+        {
+            Deal(h);
+            Chips(h, 0, TexasPokerOperation.Call, 2000, 48000);
+            Turn(h, 2);
+            h.Do("click " + Op + "BtnsBG/FoldBtn");
+            Assert.True(h.RunUntil(() => Sent(h).Contains(4000000)));
+            Chips(h, 2, TexasPokerOperation.Fold, 1000, 39000);
+            string ace = Seat(0).Replace("PlayerNode/", "MyCardsNode/MyCardPos1/mWidget_PokerCard/Poker");
+            Assert.True(h.RunUntil(() => h.Find(ace + "/EyeClosed").activeSelf));  // folded: each card can be shown
+            h.Do("click " + ace);
+            Assert.True(h.Find(ace + "/EyeOpen").activeSelf);
+            var show = h.WaitFor<C2FReqChangeShowCardAfterFoldMessage>().ShowHandCards;
+            Assert.Equal(new sbyte[] { 0x1E, -1 }, TexasPoker.ParseSByte(show));  // the ace, in the order cards come (low byte first)
+            h.Send(new F2CNotifyCanShowDownMessage { CurShowDown = show });  // the room's current choice
+            h.Run(0.3);
+            h.Do("click " + ace);  // taken back
+            Assert.True(h.RunUntil(() => h.Received<C2FReqChangeShowCardAfterFoldMessage>().Length == 2));
+            Assert.Equal(new sbyte[] { -1, -1 }, TexasPoker.ParseSByte(h.Received<C2FReqChangeShowCardAfterFoldMessage>()[1].ShowHandCards));
+            Assert.True(h.Find(ace + "/EyeClosed").activeSelf);
+        }
+    }
+
+    [Fact]
+    public void RepeatedSeatUpdatesCountEachPlayerOnce()
+    {
+        using (var h = AtTable())
+        {
+            h.Send(new F2CAddSeatInfoMessage { SeatInfo = Player(7, "Ann", 0, 45000) });  // Ann's seat updated (chips)
+            h.Send(new F2CRemoveSeatInfoMessage { Index = 4 });  // Cid leaves
+            Assert.True(h.RunUntil(() => !h.Find(Slot(2) + "Widget_SeatPlayer").activeSelf));
+            Assert.Equal("45,000", h.Text(Seat(7) + "Chips"));
+            Assert.Equal(2, h.Panel<Panel_TexasTable>().TableData.ValidPlayerNum.Value);  // what "send to all" is priced by
         }
     }
 }
