@@ -38,11 +38,13 @@ public class TableSocialTests
         return panel;
     }
 
-    /// <summary>The top tip's text, null before any.</summary>
-    static string Tip(Harness h)
+    /// <summary>A label's text, null while it isn't there.</summary>
+    static string TextOrNull(Harness h, string path)
     {
-        try { return h.Text("GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips"); } catch (ArgumentException) { return null; }
+        try { return h.Text(path); } catch (ArgumentException) { return null; }
     }
+
+    static string Tip(Harness h) => TextOrNull(h, "GameGUI/TopLayer/Panel_SystemNotice/TopTipsBG/TopTips");
 
     /// <summary>Find (773) answered with the room, join (774) answered with a match table (2561) and the seats left (2577).</summary>
     static void EnterMatch(Harness h, int type, int stage, int turn)
@@ -130,7 +132,8 @@ public class TableSocialTests
             SeatInfos = { new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 50000, PlayerState = 1, PlayerIcon = "1" } } };
         if (seated) msg.SeatInfos.Add(new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" });
         h.Send(msg);
-        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
+        if (seated) h.Send(new F2CUpdatePlayerStateMessage { PlayerId = 1001, CurState = (int)PlayerState.Sit });
+        Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null && (!seated || GameApp.MainPlayer.State == PlayerState.Sit)));
         h.Run(0.1);  // its Start
         return h.Panel<Panel_TexasTable>();
     }
@@ -242,6 +245,86 @@ public class TableSocialTests
             Assert.Equal(new[] { "Mia", "Invite" }, new[] { h.Text(row + "/HeadBg/PlayerNameTxt"), h.Text(row + "/JoinBtn/JoinBtnText") });
             h.Do("click " + row + "/JoinBtn");
             Assert.Equal(9, h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>().TargetId);
+        }
+    }
+
+    /// <summary>Panel_SendGift from a seat's gift button; its prefab holds the two type tabs (placeholders hold none).</summary>
+    static void OpenGifts(Harness h, int seat)
+    {
+        var prefab = GameApp.Asset.Load<GameObject>("GUI/Prefabs/Panel_SendGift");
+        foreach (var tab in new[] { "Tab1", "Tab2" }) prefab.transform.Find("ToggleGroup/" + tab).GetComponent<Toggle>();
+        h.Do("click " + Seats + seat + "/Widget_SeatPlayer/PlayerNode/GiftBtn");
+    }
+
+    [Fact]
+    public void Gifts()
+    {
+        using (var h = Lobbied(250))
+        {
+            AtTable(h);
+            h.Send(new F2CAddSeatInfoMessage { SeatInfo = new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 48000, PlayerState = 1, PlayerIcon = "1" } });
+            Assert.True(h.RunUntil(() => h.Text(Seats + "4/Widget_SeatPlayer/PlayerNode/Chips") == "48,000"));  // Ann's seat again: still two players
+            OpenGifts(h, 4);  // Ann's
+            string gift = FirstCell(h, "Panel_SendGift/GiftContent");
+            Assert.Equal("100", h.Text(gift + "/GiftPrice"));
+            h.Do("set " + gift + " 1");
+            h.Do("click Panel_SendGift/Send");
+            var one = h.WaitFor<C2FReqSendGiftMessage>();
+            Assert.Equal((1, 7L), (one.GiftId, one.TargetId));
+            h.Send(new F2CResSendGiftMessage { SourceId = 1001, GiftId = 1, TargetIds = new List<long> { 7 } });  // flies from Bob to Ann
+            Assert.True(h.RunUntil(() => h.Find(Seats + "4/Widget_SeatPlayer/PlayerNode/GiftBtn").GetComponent<Image>().sprite?.name == "gift_1"));
+            OpenGifts(h, 0);  // to all: 2 players x 100 chips of 250
+            h.Do("set " + FirstCell(h, "Panel_SendGift/GiftContent") + " 1");
+            h.Do("click Panel_SendGift/SendAll");
+            Assert.True(h.RunUntil(() => h.Received<C2FReqSendGiftMessage>().Length == 2), Tip(h));
+            Assert.Equal((1, 0L), (h.Received<C2FReqSendGiftMessage>()[1].GiftId, h.Received<C2FReqSendGiftMessage>()[1].TargetId));
+            h.Send(new F2CResSendGiftMessage { SourceId = 7, GiftId = 1, TargetIds = new List<long> { 7, 1001 } });
+            Assert.True(h.RunUntil(() => h.Find(Seats + "0/Widget_SeatPlayer/PlayerNode/GiftBtn").GetComponent<Image>().sprite?.name == "gift_1"));
+        }
+    }
+
+    /// <summary>Ann's info from her seat's head, answered (1031) as a friend or not.</summary>
+    static void OpenAnnsInfo(Harness h, bool friend)
+    {
+        int asked = h.Received<C2GReqPlayerBaseInfoMessage>().Count(m => m.PlayerId == 7);
+        h.Do("click " + Seats + "4/Widget_SeatPlayer/PlayerNode/HeadIcon");
+        Assert.True(h.RunUntil(() => h.Received<C2GReqPlayerBaseInfoMessage>().Count(m => m.PlayerId == 7) > asked));
+        h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 7, BaseInfo = new PlayerBaseInfo { PlayerName = "Ann", HeadIcon = "1", Level = 3, LikeNum = 4, IsFriend = friend ? 1 : 0 },
+            ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo() });
+        Assert.True(h.RunUntil(() => TextOrNull(h, Info + "Bg/Image/PraiseText") == "4"));
+    }
+
+    const string Info = "GameGUI/PopUpLayer/Panel_PlayerInfo/";
+
+    [Fact]
+    public void SeatedPlayersInfo()
+    {
+        using (var h = Lobbied(100000))
+        {
+            AtTable(h);
+            OpenAnnsInfo(h, friend: false);
+            const string Other = Info + "LeftContent/Widget_PlayerInfo_Other/";
+            Assert.Equal("Mute", h.Text(Other + "ChatBtn/ChatText"));
+            h.Do("click " + Other + "ChatBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqForbidTalkMessage>().AccountId);
+            h.Send(new G2CSendFobidTalkResultMessage { AccountId = 7 });
+            Assert.True(h.RunUntil(() => h.Text(Other + "ChatBtn/ChatText") == "Unmute"));
+            h.Do("click " + Other + "ChatBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqCancelForbidTalkMessage>().AccountId);
+            h.Do("click " + Other + "PraiseBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqLikeSomeoneMessage>().Liked);
+            h.Send(new G2CSendLikeResultMessage { Liked = 7 });
+            Assert.True(h.RunUntil(() => h.Text(Info + "Bg/Image/PraiseText") == "5"));
+            Assert.Equal("Liked", h.Text(Other + "PraiseBtn/PraiseBtnText"));
+            h.Do("click " + Other + "AddFriendBtn");
+            Assert.Equal(7, h.WaitFor<C2GReqAddFriendToGameMessage>().PlayerId);
+            Assert.Equal("Request sent", h.Text(Other + "AddFriendBtn/AddFriendBtnText"));
+            h.Do("click " + Info + "CloseBtn");
+            Assert.Null(h.Panel<Panel_PlayerInfo>());
+            h.Run(0.1);  // destroyed at the frame's end
+            OpenAnnsInfo(h, friend: true);
+            h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Friend/SendChipsBtn");
+            Assert.Equal(7, h.WaitFor<C2GGiveAwayChipsToGameMessage>().PlayerId);
         }
     }
 }
