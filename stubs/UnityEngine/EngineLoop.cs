@@ -70,6 +70,7 @@ namespace UnityEngine
         /// <summary>Runs one frame.</summary>
         public static void Tick(float deltaTime)
         {
+            FlushDestroys();  // asked for between frames (the user's input): that frame has ended
             Time.Advance(deltaTime);
             Input.NextFrame();
             foreach (var mb in behaviours.ToArray())
@@ -86,6 +87,11 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray())
                 if (!mb.destroyed && mb.onEnabled && mb.started) Reflect.Call(mb, "LateUpdate");
             foreach (var c in coroutines.ToArray()) if (c.WaitsForEndOfFrame) c.Step();
+            FlushDestroys();
+        }
+
+        static void FlushDestroys()
+        {
             foreach (var p in pendingDestroy.ToArray())
                 if (p.time <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
         }
