@@ -11,15 +11,6 @@ public class TableSocialTests
 {
     const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
 
-    static Harness Lobbied(long chips)
-    {
-        var h = new Harness();
-        h.LoginToLobby();
-        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
-        Assert.True(h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
-        return h;
-    }
-
     /// <summary>The reward rows a panel's prefab holds in its RewardShows (placeholders hold none): Obj "RewardI", each label "RewardI/Field".</summary>
     static T Rewards<T>(T panel) where T : XUIController
     {
@@ -60,7 +51,7 @@ public class TableSocialTests
     [Fact]
     public void Knockout()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             h.Do("click " + Lobby + "KnockoutMatchBtn");
             Rewards(h.Panel<Panel_SelectKnockout>());
@@ -93,7 +84,7 @@ public class TableSocialTests
     [Fact]
     public void Championship()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             h.WaitFor<C2GReqChampionTicketInfoMessage>();  // asked on entering the game
             h.Send(new G2CResChampionTicketInfoMessage { ChampionTicket = { new ChampionTicketInfo { ItemId = 7, Stage = 1, Cash = 250, ProductId = "champ.r2.1" } } });
@@ -143,7 +134,7 @@ public class TableSocialTests
     [Fact]
     public void TipTheDealer()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             AtTable(h);
             h.Do("click " + Table + "ShowGrid/TipsButton");
@@ -157,7 +148,7 @@ public class TableSocialTests
     [Fact]
     public void Chat()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1 });  // the first emoji tab is VIP 1's
             AtTable(h);
@@ -198,7 +189,7 @@ public class TableSocialTests
     [Fact]
     public void TipWithoutASeatAndEmptyChatSendNothing()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             AtTable(h, seated: false);
             h.Do("click " + Table + "ShowGrid/TipsButton");
@@ -220,7 +211,7 @@ public class TableSocialTests
     [Fact]
     public void InviteReceivedAndAFriendInvited()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             h.Send(Invite());
             Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
@@ -259,7 +250,7 @@ public class TableSocialTests
     [Fact]
     public void Gifts()
     {
-        using (var h = Lobbied(250))
+        using (var h = TableTests.Lobbied(250))
         {
             AtTable(h);
             h.Send(new F2CAddSeatInfoMessage { SeatInfo = new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 48000, PlayerState = 1, PlayerIcon = "1" } });
@@ -299,7 +290,7 @@ public class TableSocialTests
     [Fact]
     public void SeatedPlayersInfo()
     {
-        using (var h = Lobbied(100000))
+        using (var h = TableTests.Lobbied(100000))
         {
             AtTable(h);
             OpenAnnsInfo(h, friend: false);

@@ -7,7 +7,7 @@ public class TableTests
 {
     const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
 
-    static Harness Lobbied(long chips)
+    internal static Harness Lobbied(long chips)
     {
         var h = new Harness();
         h.LoginToLobby();
