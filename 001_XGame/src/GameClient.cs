@@ -6,6 +6,7 @@ using System.IO;
 using System.Text;
 using UniRx;
 using UnityEngine;
+using XNetwork;
 
 /// <summary>
 /// Owns the game and room TCP connections and one shared message pool, and hands received messages

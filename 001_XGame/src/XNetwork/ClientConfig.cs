@@ -1,22 +1,24 @@
 // The game's own connection settings for XAsyncTcpClient (written from its caller GameClient).
 
-/// <summary>
-/// Where and how to connect: the key of the key exchange, the server address and the heartbeat
-/// interval in seconds. GameClient names this type without a namespace, so it is declared at the
-/// top level; the XNetwork namespace that other files import is declared in XAsyncTcpClient.cs.
-/// </summary>
-public class ClientConfig
+namespace XNetwork
 {
-    public readonly string Key;
-    public readonly string Ip;
-    public readonly int Port;
-    public readonly int HeartInterval;
-
-    public ClientConfig(string key, string ip, int port, int heartInterval)
+    /// <summary>
+    /// Where and how to connect: the key of the key exchange, the server address and the heartbeat
+    /// interval in seconds.
+    /// </summary>
+    public class ClientConfig
     {
-        Key = key;
-        Ip = ip;
-        Port = port;
-        HeartInterval = heartInterval;
+        public readonly string Key;
+        public readonly string Ip;
+        public readonly int Port;
+        public readonly int HeartInterval;
+
+        public ClientConfig(string key, string ip, int port, int heartInterval)
+        {
+            Key = key;
+            Ip = ip;
+            Port = port;
+            HeartInterval = heartInterval;
+        }
     }
 }
