@@ -239,11 +239,9 @@ public class TableSocialTests
         }
     }
 
-    /// <summary>Panel_SendGift from a seat's gift button; its prefab holds the two type tabs (placeholders hold none).</summary>
+    /// <summary>Panel_SendGift from a seat's gift button.</summary>
     static void OpenGifts(Harness h, int seat)
     {
-        var prefab = GameApp.Asset.Load<GameObject>("GUI/Prefabs/Panel_SendGift");
-        foreach (var tab in new[] { "Tab1", "Tab2" }) prefab.transform.Find("ToggleGroup/" + tab).GetComponent<Toggle>();
         h.Do("click " + Seats + seat + "/Widget_SeatPlayer/PlayerNode/GiftBtn");
     }
 
