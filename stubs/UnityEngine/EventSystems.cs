@@ -67,7 +67,6 @@ namespace UnityEngine.EventSystems
         public bool useDragThreshold { get; set; } = true;
         public bool dragging { get; set; }
         public InputButton button { get; set; }
-        public Camera enterEventCamera => pointerCurrentRaycast.module?.eventCamera;
         public Camera pressEventCamera => pointerPressRaycast.module?.eventCamera;
         public bool IsPointerMoving() => delta.sqrMagnitude > 0;
         public bool IsScrolling() => scrollDelta.sqrMagnitude > 0;
