@@ -1,4 +1,4 @@
-// The user's mouse and keyboard for the Player: click, type, set, key, wait, dump, quit; and object paths.
+// The user's mouse and keyboard for the Player: click, drag, type, set, key, wait, dump, quit; and object paths.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -27,10 +27,11 @@ namespace XGame.Player
                     case "wait": wait = double.Parse(rest, CultureInfo.InvariantCulture); break;
                     case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); break;
                     case "click": Click(Find(rest)); break;
+                    case "drag": Drag(rest); break;
                     case "type": Type(rest); break;
                     case "set": Set(rest); break;
                     case "dump": Dump(rest); break;
-                    default: Console.WriteLine("player: unknown command; use click, type, set, key, wait, dump, quit"); break;
+                    default: Console.WriteLine("player: unknown command; use click, drag, type, set, key, wait, dump, quit"); break;
                 }
             }
             catch (Exception e) { Console.WriteLine("player: " + verb + " failed: " + e.Message); }
@@ -40,6 +41,18 @@ namespace XGame.Player
         static void Click(GameObject go)
         {
             ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        }
+
+        // drag PATH DX DY: the mouse pressed on the object, moved by DX, DY (screen units) and let go.
+        static void Drag(string rest)
+        {
+            string[] p = rest.Split(' ');
+            GameObject go = Find(p[0]);
+            var data = new PointerEventData(EventSystem.current) { position = go.transform.position };
+            ExecuteEvents.Execute(go, data, ExecuteEvents.beginDragHandler);
+            data.position += new Vector2(float.Parse(p[1], CultureInfo.InvariantCulture), float.Parse(p[2], CultureInfo.InvariantCulture));
+            ExecuteEvents.Execute(go, data, ExecuteEvents.dragHandler);
+            ExecuteEvents.Execute(go, data, ExecuteEvents.endDragHandler);
         }
 
         // type PATH TEXT: PATH has no spaces; the text is the rest of the line. On the debug console's object: a line typed into it.

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.GameObject (Unity engine): a named node of the object tree holding components.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -71,30 +72,54 @@ namespace UnityEngine
 
         // Unity's serializer gives a component's serialized fields of plain [Serializable] classes and
         // lists an instance even when no prefab filled them in.
-        static void FillSerializedFields(Component c)
+        static void FillSerializedFields(Component c) => FillFields(c, c.GetType(), c.transform);
+        static void FillFields(object c, Type type, Transform at)
         {
-            for (var t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            bool blank = at.gameObject.IsPlaceholder;
+            for (var t = type; t != null && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
                 {
                     var ft = f.FieldType;
                     if (f.IsInitOnly || f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
                     bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>);
-                    if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
+                    var copies = blank && (list || ft.IsArray) ? Copies(at, f.Name) : null;
+                    // A list of art: the objects of the field's name that the prefab holds (see PrefabLists), in order.
+                    if (copies != null && copies.Count > 0)
+                    {
+                        var et = list ? ft.GetGenericArguments()[0] : ft.GetElementType();
+                        var items = Array.CreateInstance(et, copies.Count);
+                        for (int i = 0; i < copies.Count; i++)
+                        {
+                            object item = et == typeof(GameObject) ? copies[i].gameObject : typeof(Component).IsAssignableFrom(et) ? (object)copies[i].GetComponent(et) : Activator.CreateInstance(et);
+                            if (!(item is Object)) FillFields(item, et, copies[i]);
+                            items.SetValue(item, i);
+                        }
+                        f.SetValue(c, list ? Activator.CreateInstance(ft, items) : items);
+                    }
+                    else if (list || (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string)
                                  && !typeof(Delegate).IsAssignableFrom(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null))
                         f.SetValue(c, Activator.CreateInstance(ft));
                     // A blank prefab's reference to another prefab: named like one (cWidget_X), or a game script (on its own prefab).
-                    else if (c.gameObject.IsPlaceholder && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
+                    else if (blank && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
                         f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
-                    else if (c.gameObject.IsPlaceholder && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
+                    else if (blank && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
                         f.SetValue(c, new GameObject(ft.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true }.AddComponent(ft));
-                    // Its other references (objects and components) are children of the field's name, as a prefab wires them.
-                    else if (c.gameObject.IsPlaceholder && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
+                    // Its other references (objects and components) are its objects of the field's name, else children made with it.
+                    else if (blank && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
                     {
                         fillDepth++;
-                        try { var child = c.transform.Find(f.Name).gameObject; f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft)); }
+                        try { var child = (Copies(at, f.Name)?[0] ?? at.Find(f.Name)).gameObject; f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft)); }
                         finally { fillDepth--; }
                     }
                 }
+        }
+        // The first objects of a name beneath a transform (breadth first) with their like-named siblings.
+        static List<Transform> Copies(Transform at, string name)
+        {
+            for (var level = new List<Transform> { at }; level.Count > 0; level = level.SelectMany(t => t.children).ToList())
+                foreach (var t in level)
+                    if (t != at && t.name == name) return t.parentT.children.FindAll(s => s.name == name && !s.destroyed);
+            return null;
         }
         [ThreadStatic] static int fillDepth;
 

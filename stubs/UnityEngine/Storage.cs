@@ -79,7 +79,10 @@ namespace UnityEngine
             if (type == typeof(TextAsset) || (type == typeof(Object) && file != null && !IsImage(file)))
                 asset = file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = name };
             else if (type == typeof(GameObject) || type == typeof(Object))
+            {
                 asset = new GameObject(name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
+                if (file != null && file.EndsWith(".json")) PrefabLists.Build((GameObject)asset, file);
+            }
             else if (type == typeof(Sprite)) asset = new Sprite { name = name };
             else if (type == typeof(Texture2D) || type == typeof(Texture)) asset = new Texture2D(2, 2) { name = name };
             else if (type == typeof(SpriteAtlas)) asset = new SpriteAtlas { name = name };

@@ -28,18 +28,16 @@ public class ActivityTests
         using (var h = new Harness())
         {
             h.LoginToLobby();
-            h.Find("Panel_MainMenu/ContentBG/ActivityLayout").transform.GetChild(1);  // the prefab's two icon slots
             Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 3661, 2);
-            Assert.Equal(new[] { "Sailing Week", "01:01:01" }, new[] { h.Text(Icons + "0/Name"), h.Text(Icons + "0") });
-            Assert.False(h.Find(Icons + "1").activeSelf);
+            Assert.Equal(new[] { "Sailing Week", "01:01:01" }, new[] { h.Text(Icons + "ActivityIcon/Name"), h.Text(Icons + "ActivityIcon") });
+            Assert.False(h.Find(Icons + "ActivityIcon[1]").activeSelf);
             h.Run(1.1);
-            Assert.Equal("01:01:00", h.Text(Icons + "0"));
-            h.Do("click " + Icons + "0");
+            Assert.Equal("01:01:00", h.Text(Icons + "ActivityIcon"));
+            h.Do("click " + Icons + "ActivityIcon");
             Assert.Equal(9, h.WaitFor<C2GReqActivityDetailMessage>().ActivityId);
-            h.Find("Panel_Activity_Sailing/Image/TaskContent").transform.GetChild(0);  // the prefab's task cell
             Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 100, 2);
             Assert.Equal(new[] { "00:01:40", "5,000", "10%", "50", "Win 10 hands" }, new[] { "Bg/Image/LetTimeText", "Image/Image/Text1",
-                "Image/Image/Text1/Text2", "Image/Image/Text1/Text3", "Image/TaskContent/0/TaskInfoText" }.Select(p => h.Text("Panel_Activity_Sailing/" + p)));
+                "Image/Image/Text1/Text2", "Image/Image/Text1/Text3", "Image/TaskContent/TaskCell/TaskInfoText" }.Select(p => h.Text("Panel_Activity_Sailing/" + p)));
         }
     }
 

@@ -24,13 +24,9 @@ public class RewardsTests
 
     static bool Shown(Harness h, string path) => h.Find(path).activeInHierarchy;
 
-    // Panel_Rewards from the lobby's button, on this tab. The real prefab holds the sign-in tab first (its code binds
-    // the tabs by child index); a blank one makes them in look-up order, so they are put in order here.
+    // Panel_Rewards from the lobby's button, on this tab.
     static void OpenRewards(Harness h, string tab)
     {
-        var prefab = Resources.Load<GameObject>("GUI/Prefabs/Panel_Rewards").transform;
-        prefab.Find("ToggleGroup/SignInBtn");
-        prefab.Find("ToggleGroup/AchievementBtn");
         h.Do("click " + Lobby + "BottomBG/RewardBtn");
         h.Do("click " + Rewards + "ToggleGroup/" + tab);
     }
@@ -54,22 +50,18 @@ public class RewardsTests
             h.Send(TaskPanel(30, 1));
             Assert.True(h.RunUntil(() => h.Text(Lobby + "BottomBG/TaskBtn/Widget_Point_Red_Task/num") == "1"));
             h.Do("click " + Lobby + "BottomBG/TaskBtn");
-            var panel = h.Panel<Panel_Dailytask>();
-            // The real prefab holds one button per award stage; a blank prefab has none, so they are given here.
-            panel.RewardBtnList.AddRange(new[] { "Stage20", "Stage50" }.Select(n => h.Find(Task + "Bg").transform.Find(n).gameObject));
-            panel.Open();
             h.Send(TaskPanel(30, 1));
             Assert.True(h.RunUntil(() => h.Find(Task + "Progress").GetComponent<Slider>().value == 30));
             Assert.Equal(new[] { "Win 5 hands 2 5", "Play 3 hands 3 3" }, Rows(h));
-            Assert.True(h.Find(Task + "Bg/Stage20/CheckImg").activeSelf);
-            Assert.False(h.Find(Task + "Bg/Stage50/CheckImg").activeSelf);
+            Assert.True(h.Find(Task + "RewardBtnList/CheckImg").activeSelf);
+            Assert.False(h.Find(Task + "RewardBtnList[1]/CheckImg").activeSelf);
 
-            h.Do("click " + Task + "Bg/Stage20");
+            h.Do("click " + Task + "RewardBtnList");
             Assert.Equal(20, h.WaitFor<C2GGetDailyTaskAwardMessage>().Stage);
             h.Run(0.3);
             Assert.Single(h.Received<C2GGetDailyTaskAwardMessage>());  // one click, one claim
             h.Send(new G2CGetDailyTaskAwardResultMessage { Stage = 20 });
-            Assert.True(h.RunUntil(() => h.Find(Task + "Bg/Stage20/PreSettingBG").activeSelf));
+            Assert.True(h.RunUntil(() => h.Find(Task + "RewardBtnList/PreSettingBG").activeSelf));
             Assert.Equal("0", h.Text(Lobby + "BottomBG/TaskBtn/Widget_Point_Red_Task/num"));
 
             int asked = h.Received<C2GReqSendDailyTaskPanelMessage>().Length;
@@ -277,10 +269,6 @@ public class RewardsTests
             Assert.True(h.RunUntil(() => !Shown(h, Video)));
 
             h.Do("click " + Play);  // the free table's ad is on the select panel
-            var select = h.Panel<Panel_SelectTable>();
-            select.StageBGs = Enumerable.Range(0, 5).Select(i => new GameObject("Stage" + i).AddComponent<Image>()).ToArray();  // its prefab's five stages
-            select.NowStage = new GameObject("NowStage").AddComponent<RectTransform>();
-            select.Open();
             Assert.False(Shown(h, "Panel_SelectTable/Toggles"));
             h.Do("click Panel_SelectTable/AdButton");
             Assert.True(h.RunUntil(() => h.Received<C2GReqDrawAdRewardsMessage>().Length == 2));

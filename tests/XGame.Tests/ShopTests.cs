@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Jobs 35 and 36: the chip shop and the slot machine; payments through the stand-in kit, which answers unpaid.</summary>
@@ -27,11 +25,10 @@ public class ShopTests
         var h = new Harness();
         h.LoginToLobby();
         Attribute(h, PlayerAttributeType.BLASTER_TICKET, spins);
+        h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 2 });
+        h.RunUntil(() => GameApp.MainPlayer.Vip == 2);
         h.Do("click SlotsBtn");
         h.WaitFor<C2GReqBlasterPanelToGameMessage>();
-        var panel = h.Panel<Panel_SlotMachine>();
-        for (int i = 0; i < 3; i++)  // the prefab's buy buttons
-            panel.BuyBtnList.Add(panel.transform.Find("BuyBtn" + i).gameObject.AddComponent<Button>());
         var info = new G2CResBlasterPanelResultToClientMessage
         {
             BlasterTop = new BlasterTop { CurPot = 5000, LastWinnerName = "Ann", LastPot = 700 },
@@ -44,13 +41,7 @@ public class ShopTests
         return h;
     }
 
-    static void PullLever(Harness h)
-    {
-        var ball = h.Find("Panel_SlotMachine/Joystick/Ball");
-        var data = new PointerEventData(EventSystem.current) { position = new Vector2(0, -100) };
-        ExecuteEvents.Execute(ball, data, ExecuteEvents.beginDragHandler);
-        h.Run(0.1);
-    }
+    static void PullLever(Harness h) => h.Do("drag Panel_SlotMachine/Joystick/Ball 0 -100");
 
     [Fact]
     public void SlotMachineSpinsAndCountsTheAward()
@@ -60,11 +51,13 @@ public class ShopTests
             Assert.Equal("5,000", h.Text("Panel_SlotMachine/TotalPrizePool"));
             Assert.Equal("700", h.Text("Panel_SlotMachine/HeadBg/PlayerBonus"));
             Assert.Equal("2", h.Text("Panel_SlotMachine/Bg/Times"));
-            Assert.Equal("$2.99", h.Text("Panel_SlotMachine/BuyBtn1/Money"));
+            Assert.Equal("$2.99", h.Text("Panel_SlotMachine/BuyBtnList[1]/Money"));
             PullLever(h);
             h.WaitFor<C2GBlasterToGameMessage>();
-            h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 1, Third = 1, Award = 1000 } });
-            h.Run(0.5);
+            h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 5, Third = 8, Award = 1000 } });
+            h.Do("click Panel_SlotMachine/CloseBtn");  // ignored while the reels turn
+            Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/Bg/Bonus") == "1,500"));  // reels stopped, counted up, times VIP 2's 1.5
+            Assert.Equal(new[] { 1, 5, 8 }, h.Panel<Panel_SlotMachine>().GetComponentsInChildren<SlotRow>().Select(r => r.GetComponentsInChildren<SlotItem>().Single(i => i.transform.localPosition.y == 0).ID));
             h.Do("click AwardBtn");
             Assert.NotNull(h.Panel<Panel_AwardTable>());
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,24 +9,6 @@ using Xunit;
 public class TableSocialTests
 {
     const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
-
-    /// <summary>The reward rows a panel's prefab holds in its RewardShows (placeholders hold none): Obj "RewardI", each label "RewardI/Field".</summary>
-    static T Rewards<T>(T panel) where T : XUIController
-    {
-        var f = typeof(T).GetField("RewardShows", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-        var type = f.FieldType.GetElementType();
-        var rows = Array.CreateInstance(type, 3);
-        for (int i = 0; i < 3; i++)
-        {
-            object row = Activator.CreateInstance(type);
-            var obj = panel.transform.Find("Reward" + i).gameObject;
-            foreach (var rf in type.GetFields())
-                rf.SetValue(row, rf.FieldType == typeof(GameObject) ? (object)obj : obj.transform.Find(rf.Name).GetComponent(rf.FieldType));
-            rows.SetValue(row, i);
-        }
-        f.SetValue(panel, rows);
-        return panel;
-    }
 
     /// <summary>A label's text, null while it isn't there.</summary>
     static string TextOrNull(Harness h, string path)
@@ -43,7 +24,7 @@ public class TableSocialTests
         h.JoinRoom();
         h.Send(new F2CSendTxTableInfosMessage { Type = type, Stage = stage, Turn = turn, TurnInterval = 15, DIndex = 1, BigBlind = 100 });
         Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
-        Rewards(GameApp.Gui.OpenUI<Panel_WaitMachBegin>());
+        GameApp.Gui.OpenUI<Panel_WaitMachBegin>();
         h.Send(new F2CSendRemainSeatSizeMessage { RemainSeatSize = 3 });
         Assert.True(h.RunUntil(() => h.Text("Panel_WaitMachBegin/WaitPlayer") == "3"));
     }
@@ -54,31 +35,21 @@ public class TableSocialTests
         using (var h = TableTests.Lobbied(100000))
         {
             h.Do("click " + Lobby + "KnockoutMatchBtn");
-            Rewards(h.Panel<Panel_SelectKnockout>());
             h.Do("click Panel_SelectKnockout/AddButton");
             Assert.Equal("20,000+2,000", h.Text("Panel_SelectKnockout/RewardBG/BetText"));
-            Assert.Equal("60,000", h.Text("Panel_SelectKnockout/Reward0/RewardText"));
+            Assert.Equal("60,000", h.Text("Panel_SelectKnockout/RewardShows/RewardText"));
             h.Do("click Panel_SelectKnockout/StartBtn");
             var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
             Assert.Equal(new[] { 3, 2, 5 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
             EnterMatch(h, 3, 2, 0);
             Assert.Equal("Knockout", h.Text("Panel_WaitMachBegin/TitleText"));
-            Assert.Equal("30,000", h.Text("Panel_WaitMachBegin/Reward1/RewardText"));
+            Assert.Equal("30,000", h.Text("Panel_WaitMachBegin/RewardShows[1]/RewardText"));
             h.Send(new G2CSendKnockOutRankMessage { KnockOutRank = 1, Awards = 60000 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
             Assert.Equal("60,000", h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"));
             h.Do("click Panel_WinMatch/OKButton");
             Assert.Null(h.Panel<Panel_WinMatch>());
         }
-    }
-
-    static void OpenChampionTable(Harness h)
-    {
-        h.Do("click " + Lobby + "ChampionMatchBtn");
-        var p = Rewards(h.Panel<Panel_ChampionTable>());  // and its 20 gold brick images
-        typeof(Panel_ChampionTable).GetField("goldNBgs", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(p, Enumerable.Range(0, 20).Select(i => p.transform.Find("GoldBrick/B" + i).GetComponent<Image>()).ToArray());
-        p.Open();  // its first Open, now with the art
     }
 
     [Fact]
@@ -89,10 +60,10 @@ public class TableSocialTests
             h.WaitFor<C2GReqChampionTicketInfoMessage>();  // asked on entering the game
             h.Send(new G2CResChampionTicketInfoMessage { ChampionTicket = { new ChampionTicketInfo { ItemId = 7, Stage = 1, Cash = 250, ProductId = "champ.r2.1" } } });
             Assert.True(h.RunUntil(() => GameApp.TexasPokerSystem.ChampionTickets != null));
-            OpenChampionTable(h);
+            h.Do("click " + Lobby + "ChampionMatchBtn");
             const string T = "Panel_ChampionTable/";
             Assert.Equal(new[] { "5,000", "5,000", "100K", "x1", "Buy a ticket $2.5" }, new[] { h.Text(T + "BetBG/BetText"),
-                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "Reward0/Chips"), h.Text(T + "Reward0/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
+                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "RewardShows/Chips"), h.Text(T + "RewardShows/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
             h.Do("click " + T + "HelpBtn");
             Assert.NotNull(h.Panel<Panel_ChampionMatchRule>());
             h.Do("click " + T + "Round2BG/StartRound2Btn");  // buys the ticket: pay answers unpaid
@@ -100,12 +71,12 @@ public class TableSocialTests
             h.Do("click " + T + "RankBtn");
             Assert.NotNull(h.Panel<Panel_Rank>());
             Assert.Null(h.Panel<Panel_ChampionTable>());
-            OpenChampionTable(h);
+            h.Do("click " + Lobby + "ChampionMatchBtn");
             h.Do("click " + T + "Round1BG/StartRound1Btn");
             var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
             Assert.Equal(new[] { 4, 1, 9 }, new[] { find.TxType, find.TableStage, find.SeatCapacity });
             EnterMatch(h, 4, 1, 1);
-            Assert.Equal(new[] { "Championship round 1", "5,000" }, new[] { h.Text("Panel_WaitMachBegin/TitleText"), h.Text("Panel_WaitMachBegin/Reward0/RewardText") });
+            Assert.Equal(new[] { "Championship round 1", "5,000" }, new[] { h.Text("Panel_WaitMachBegin/TitleText"), h.Text("Panel_WaitMachBegin/RewardShows/RewardText") });
             h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 2, ChampionRank = 1, ChipAwards = 100000, GoldenAwards = 1, GoldenNum = 3 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
             Assert.Equal(new[] { "1", "100K", "1 3" }, new[] { h.Text("Panel_WinMatch/ContentBG/No/NoText"),

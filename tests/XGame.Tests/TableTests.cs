@@ -16,13 +16,6 @@ public class TableTests
         return h;
     }
 
-    /// <summary>The select panel's five stage backgrounds, as its prefab holds them (placeholders hold none).</summary>
-    static void Stages(Panel_SelectTable p)
-    {
-        p.StageBGs = Enumerable.Range(0, 5).Select(i => new UnityEngine.GameObject("Stage" + i).AddComponent<UnityEngine.UI.Image>()).ToArray();
-        p.NowStage = new UnityEngine.GameObject("NowStage").AddComponent<UnityEngine.RectTransform>();
-    }
-
     const string T = "Panel_TexasTable/", Op = T + "LowerCenterLayout/Widget_TexasOperation/";
 
     /// <summary>The seat slot at a screen index (the player's own seat is index 0) on the 9-seat table.</summary>
@@ -60,8 +53,9 @@ public class TableTests
         using (var h = Lobbied(100000))
         {
             h.Do("click " + Lobby + "PokerTableBtn");
-            Stages(h.Panel<Panel_SelectTable>());
             h.Do("set Panel_SelectTable/SelectSlider 1");  // the top value: the last stage background
+            var select = h.Panel<Panel_SelectTable>();
+            Assert.Same(select.StageBGs[4].transform, select.NowStage.parent);
             Assert.Equal("Advanced", h.Text("Panel_SelectTable/BG/SelectStageBg/SelectStageText"));
             Assert.Equal("1,000/2,000", h.Text("Panel_SelectTable/Diban/Mangzhu/BlindText"));
             Assert.Equal("40,000/400K", h.Text("Panel_SelectTable/Diban/Xiedaichouma/BringChipText"));
@@ -83,7 +77,6 @@ public class TableTests
         using (var h = Lobbied(1000))
         {
             h.Do("click " + Lobby + "PokerTableBtn");
-            Stages(h.Panel<Panel_SelectTable>());
             h.Do("set Panel_SelectTable/SelectSlider 1");
             h.Do("click Panel_SelectTable/OkButton ");
             h.Run(2);
