@@ -77,8 +77,14 @@ namespace UnityEngine.UI
         }
 
         public bool isOn { get => m_IsOn; set => Set(value, true); }
-        // A copied toggle keeps its (copied) group reference; it joins that group when enabled.
-        protected override void OnEnable() { base.OnEnable(); if (m_Group != null) m_Group.RegisterToggle(this); }
+        // A copied toggle keeps its (copied) group reference; it joins that group when enabled. On blank art it is
+        // wired to the group that its parent holds, as a prefab's tabs are.
+        protected override void OnEnable()
+        {
+            base.OnEnable();
+            if (m_Group == null && gameObject.IsPlaceholder && transform.parent != null) group = transform.parent.gameObject.GetComponents<ToggleGroup>().FirstOrDefault();
+            if (m_Group != null) m_Group.RegisterToggle(this);
+        }
         protected override void OnDestroy() { if (m_Group != null) m_Group.UnregisterToggle(this); base.OnDestroy(); }
         public void SetIsOnWithoutNotify(bool value) => Set(value, false);
 
