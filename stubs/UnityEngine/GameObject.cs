@@ -103,7 +103,7 @@ namespace UnityEngine
                     else if (blank && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
                         f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
                     else if (blank && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
-                        f.SetValue(c, new GameObject(ft.Name, false, new[] { typeof(RectTransform) }) { IsPlaceholder = true }.AddComponent(ft));
+                        f.SetValue(c, Resources.Load<GameObject>("GUI/Prefabs/" + ft.Name).GetComponent(ft));
                     // Its other references (objects and components) are its objects of the field's name, else children made with it.
                     else if (blank && fillDepth < 3 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && (CanMake(ft) || ft == typeof(RectTransform) || ft == typeof(Transform))))
                     {

@@ -101,12 +101,16 @@ public class LobbyTests
         {
             OpenMyInfo(h);
             Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
-            h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000 } });
+            h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000,
+                MaxCards = TexasPoker.Sublime(new[] { PokerNum.Ace, PokerNum.King, PokerNum.Queue, PokerNum.Jack, PokerNum.Ten }.Select(n => (byte)TexasPoker.Parse(PokerSuit.Heart, n).Code).ToArray()) } });
             Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Info")));
+            Assert.Contains("poker_S_H_10 poker_S_H_J poker_S_H_Q poker_S_H_K poker_S_H_A", h.Find(Info + "RightContent/Panel_PlayerInfo_Info")
+                .GetComponentsInChildren<Widget_PlayerInfo_Info>().Select(w => string.Join(" ", w.PokerImgList.Select(i => i.sprite?.name))));  // the best hand
             h.Do("set " + Info + "ToggleGroup/1 on");
             h.WaitFor<C2GReqPlayerAnalysisInfoMessage>();
             h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40 } });
             Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Analyze")));
+            Assert.Equal("40 %", h.Text(Info + "RightContent/Panel_PlayerInfo_Analyze/AnalyzeCellList/Value"));  // the win rate's cell
             h.Do("click " + Info + "RightContent/Panel_PlayerInfo_Analyze/HelpBtn");
             Assert.NotNull(h.Panel<Panel_Analyze_Explain>());
             h.Do("click GameGUI/PopUpLayer/Panel_Analyze_Explain/CloseBtn");
