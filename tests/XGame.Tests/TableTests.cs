@@ -90,8 +90,9 @@ public class TableTests
     {
         using (var h = Lobbied(100000))
         {
-            h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 1, ChampionRank = 5 });
+            h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 1, ChampionRank = 5, GoldenNum = 3 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_LoseMatch>() != null));
+            Assert.Equal(7, h.Find("Panel_LoseMatch/LoseContent/GoldBrickGrid").GetComponentsInChildren<UnityEngine.UI.Image>().Count(i => i.sprite?.name == "bar_goldbrick_bg"));  // of ten
             h.Do("click Panel_LoseMatch/CloseBtn");
             Assert.True(h.RunUntil(() => h.Panel<Panel_LoseMatch>() == null, 3));
         }
