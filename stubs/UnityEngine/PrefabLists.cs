@@ -23,13 +23,13 @@ namespace UnityEngine
                         parents = parents.SelectMany(p => p.children.Any(c => c.name == part) ? p.children.Where(c => c.name == part) : new[] { p.Find(part) }).ToList();
                     var spec = entry.Value;
                     int count = spec.TryGetProperty("count", out var n) ? n.GetInt32() : 1;
+                    var types = spec.TryGetProperty("add", out var add) ? add.EnumerateArray().Select(t => FindType(t.GetString())).ToList() : new List<Type>();
                     foreach (var parent in parents)
                         for (int i = 0; i < count; i++)
                         {
                             var go = new GameObject(parts.Last(), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
                             go.transform.SetParent(parent, false);
-                            if (spec.TryGetProperty("add", out var add))
-                                foreach (var type in add.EnumerateArray()) go.AddComponent(FindType(type.GetString()));
+                            foreach (var type in types) go.AddComponent(type);
                             if (spec.TryGetProperty("set", out var set))
                                 foreach (var value in set.EnumerateObject()) Set(go, value.Name, value.Value.ValueKind == JsonValueKind.Array ? value.Value[i] : value.Value);
                         }
