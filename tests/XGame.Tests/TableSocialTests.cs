@@ -24,9 +24,9 @@ public class TableSocialTests
         h.JoinRoom();
         h.Send(new F2CSendTxTableInfosMessage { Type = type, Stage = stage, Turn = turn, TurnInterval = 15, DIndex = 1, BigBlind = 100 });
         Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));
-        GameApp.Gui.OpenUI<Panel_WaitMachBegin>();
         h.Send(new F2CSendRemainSeatSizeMessage { RemainSeatSize = 3 });
-        Assert.True(h.RunUntil(() => h.Text("Panel_WaitMachBegin/WaitPlayer") == "3"));
+        Assert.True(h.RunUntil(() => h.Panel<Panel_WaitMachBegin>() != null));  // opened by the 2577
+        Assert.Equal("3", h.Text("Panel_WaitMachBegin/WaitPlayer"));
     }
 
     [Fact]
