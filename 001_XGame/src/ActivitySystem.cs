@@ -81,6 +81,10 @@ public class ActivitySystem : KernelSystem
         {
             GameApp.Gui.OpenUI<Panel_Activity_Sailing>(PanelName(type));
         }
+        else if (type == ActivityVo.EActivityPanelType.BigCard)
+        {
+            GameApp.Gui.OpenUI<Panel_Activity_BigCard>(PanelName(type));
+        }
         else
         {
             XDebug.LogError("No panel for activity type " + type);

@@ -31,6 +31,8 @@ public class ActivityVo : XDatagramBean
     public int TotalStage;
     public List<ActivityStageInfo> StageInfos = new List<ActivityStageInfo>();
     public List<ActivityTaskMeta> CurTaskInfos = new List<ActivityTaskMeta>();
+    /// <summary>The BigCard activity's rank rows.</summary>
+    public List<RankInfo> RankInfos = new List<RankInfo>();
 
     /// <summary>Raised when a new detail has been copied in.</summary>
     public event Action UpdateActivity;
@@ -64,6 +66,7 @@ public class ActivityVo : XDatagramBean
         TotalStage = vo.TotalStage;
         StageInfos = vo.StageInfos;
         CurTaskInfos = vo.CurTaskInfos;
+        RankInfos = vo.RankInfos;
         if (UpdateActivity != null) UpdateActivity();
     }
 
@@ -81,6 +84,7 @@ public class ActivityVo : XDatagramBean
         r.Read(out TotalStage);
         r.Read(out StageInfos);
         r.Read(out CurTaskInfos);
+        r.Read(out RankInfos);
     }
 
     public override void Serialize(XDatagramWriter w)
@@ -95,5 +99,6 @@ public class ActivityVo : XDatagramBean
         w.Write(TotalStage);
         w.Write(StageInfos);
         w.Write(CurTaskInfos);
+        w.Write(RankInfos);
     }
 }
