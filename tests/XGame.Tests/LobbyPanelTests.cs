@@ -121,6 +121,24 @@ public class LobbyPanelTests
     }
 
     [Fact]
+    public void SendChipsTabSendsOnceToAFriendNotYetSent()
+    {
+        using (var h = Lobby())
+        {
+            h.Do("click FriendBtn");
+            h.Send(new G2CSendFriendListMessage { Friends = new List<FriendBrief> { Playing, Resting }, SendChipsList = new List<long> { 5 } });
+            h.Run(0.2);
+            h.Do("click Panel_Friend/Group/1");
+            const string rows = "Panel_Friend/Bg/ScrollView/Viewport/Content/";
+            Assert.Equal(new[] { false, true }, h.Panel<Panel_Friend>().GetComponentsInChildren<Widget_SendChips>().Select(r => r.transform.Find("SendBtn").gameObject.activeSelf));
+            h.Do("click " + rows + "[1]/SendBtn");
+            Assert.Equal(6, h.WaitFor<C2GGiveAwayChipsToGameMessage>().PlayerId);
+            Assert.False(h.Find(rows + "[1]/SendBtn").activeSelf);
+            Assert.Single(h.Received<C2GGiveAwayChipsToGameMessage>());
+        }
+    }
+
+    [Fact]
     public void AFriendIsInvitedOnceAndInvitationsAtATableAreIgnored()
     {
         using (var h = AtTable())
