@@ -43,7 +43,6 @@ public class Panel_Friend : Panel_FriendVw
         isShowInvite = Property != null && Property.Int("ShowInvite") == 1;
         XTransform.ActiveGameobject(BottomBtn, !isShowInvite);
         XTransform.ActiveGameobject(DeleteBtn, !isShowInvite);
-        XTransform.ActiveGameobject(Group, !isShowInvite);
         tabs[(int)ETab.Friend].SetIsOnWithoutNotify(true);
         ShowTab(ETab.Friend);
         GameApp.FriendSystem.C2GReqFriendList();
