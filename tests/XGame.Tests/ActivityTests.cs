@@ -25,9 +25,8 @@ public class ActivityTests
     [Fact]
     public void LobbyIconCountsDownAndOpensTheSailingPanel()
     {
-        using (var h = new Harness())
+        using (var h = Harness.InLobby())
         {
-            h.LoginToLobby();
             Announce(h, 9, ActivityVo.EActivityPanelType.Sailing, 3661, 2);
             Assert.Equal(new[] { "Sailing Week", "01:01:01" }, new[] { h.Text(Icons + "ActivityIcon/Name"), h.Text(Icons + "ActivityIcon") });
             Assert.False(h.Find(Icons + "ActivityIcon[1]").activeSelf);
@@ -44,9 +43,8 @@ public class ActivityTests
     [Fact]
     public void BigCardIconOpensItsPanelWithTheRankRows()
     {
-        using (var h = new Harness())
+        using (var h = Harness.InLobby())
         {
-            h.LoginToLobby();
             Announce(h, 10, ActivityVo.EActivityPanelType.BigCard, 100, 1);
             h.Do("click " + Icons + "ActivityIcon");
             Assert.Equal(10, h.WaitFor<C2GReqActivityDetailMessage>().ActivityId);
@@ -61,9 +59,8 @@ public class ActivityTests
     [Fact]
     public void TableIconsShowStageProgress()
     {
-        using (var h = new Harness())
+        using (var h = Harness.InLobby())
         {
-            h.LoginToLobby();
             h.JoinRoom();
             h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() != null));

@@ -12,7 +12,7 @@ public class ConnectionTests
         const string Script = "{'on': {'C2GChangeNameMessage': [{'send': 'G2CSendChangeNameResultMessage', 'fields': {'CurName': 'Bob!'}}]}}";
         using (var h = new Harness(script: Script))
         {
-            h.LoginToLobby("Bob");  // the connect success signs in, and sign-in sends the login (512)
+            h.LoginToLobby();  // the connect success signs in, and sign-in sends the login (512)
             var log = h.Log.ToList();
             Assert.InRange(log.FindIndex(l => l.Contains("send ResCypherMatchedMessage")), 0, log.FindIndex(l => l.Contains("recv C2GLoginGameMessage")));
             GameApp.Client.Send2Game(new C2GChangeNameMessage { NewName = "Bob" });

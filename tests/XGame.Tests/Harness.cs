@@ -130,13 +130,34 @@ public sealed class Harness : IDisposable
         return Received<T>().Last();
     }
 
-    /// <summary>Start-up, version check, sign-in and login answered with 513 (success) and 1024: Panel_MainMenu open.</summary>
-    public void LoginToLobby(string name = "Bob", long playerId = 1001)
+    /// <summary>A new game, logged in to the lobby (<see cref="LoginToLobby"/>).</summary>
+    public static Harness InLobby(Action<MyPlayerInfo> info = null, long? chips = null, string persistent = null)
+    {
+        var h = new Harness(persistent: persistent);
+        h.LoginToLobby(info, chips);
+        return h;
+    }
+
+    /// <summary>
+    /// Start-up, version check, sign-in and login answered with 513 (success) and 1024 (Bob, id 1001, level 1, head 1,
+    /// as info changes it): Panel_MainMenu open; then the chips (1025), if given.
+    /// </summary>
+    public void LoginToLobby(Action<MyPlayerInfo> info = null, long? chips = null)
     {
         WaitFor<C2GLoginGameMessage>(20);
         Send(new G2CLoginGameResultMessage { ErrorId = 0 });
-        Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = playerId, PlayerName = name, Level = 1, HeadIcon = "1" } });
+        var my = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1" };
+        info?.Invoke(my);
+        Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = my });
         Assert.True(RunUntil(() => Panel<Panel_MainMenu>() != null), "Panel_MainMenu did not open\n" + string.Join("\n", Log));
+        if (chips != null) SetChips(chips.Value);
+    }
+
+    /// <summary>The chips (1025), run until the client holds them.</summary>
+    public void SetChips(long chips)
+    {
+        Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
+        Assert.True(RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
     }
 
     /// <summary>The find result (773) with this stand-in's room as FightServerToken: the client connects to the room and joins (774).</summary>

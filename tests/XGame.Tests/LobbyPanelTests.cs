@@ -6,17 +6,10 @@ using Xunit;
 [Collection("Game")]
 public class LobbyPanelTests
 {
-    static Harness Lobby()
-    {
-        var h = new Harness();
-        h.LoginToLobby();
-        return h;
-    }
-
     [Fact]
     public void ChipShopShowsOffersAndAnUnpaidPurchaseCreditsNothing()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Send(new G2CSendRechargeChipListMessage { TotalAdd = 10, Chips = new List<RechargeChipInfo> { new RechargeChipInfo { RechargeId = 3, ProductId = "chips1", Cash = 499, Chips = 100000, RechargeAdd = 20, VipChipAdd = 50 } } });
             h.Do("click BuyChipsBtn");
@@ -38,7 +31,7 @@ public class LobbyPanelTests
     [Fact]
     public void NotEnoughChipsOffersTheShop()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click AutoMatchBtn");
             h.Do("click Panel_SystemNotice/Panel/OkButton");
@@ -50,7 +43,7 @@ public class LobbyPanelTests
     [Fact]
     public void MailListAndItsCount()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click EmailBtn");
             h.WaitFor<C2GReqMailListMessage>();
@@ -64,7 +57,7 @@ public class LobbyPanelTests
     [Fact]
     public void FriendListAndRankList()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click FriendBtn");
             h.WaitFor<C2GReqFriendListMessage>();
@@ -80,7 +73,7 @@ public class LobbyPanelTests
 
     static Harness AtTable()
     {
-        var h = Lobby();
+        var h = Harness.InLobby();
         h.JoinRoom();
         h.Send(new F2CSendTxTableInfosMessage { Type = 1, Stage = 2, TurnInterval = 15, BigBlind = 2000,
             SeatInfos = { new SeatInfo { PlayerId = 1001, PlayerName = "Bob", SeatNo = 2, ChipSum = 40000, PlayerState = 1, PlayerIcon = "1" } } });
@@ -103,7 +96,7 @@ public class LobbyPanelTests
     [Fact]
     public void FriendJoinsAFriendsTableAndDeletesOne()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click FriendBtn");
             string row = Friends(h, Playing, Resting);
@@ -123,7 +116,7 @@ public class LobbyPanelTests
     [Fact]
     public void SendChipsTabSendsOnceToAFriendNotYetSent()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click FriendBtn");
             h.Send(new G2CSendFriendListMessage { Friends = new List<FriendBrief> { Playing, Resting }, SendChipsList = new List<long> { 5 } });
@@ -160,7 +153,7 @@ public class LobbyPanelTests
     [Fact]
     public void FacebookInviteSendsTheSelectedFriends()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click FriendBtn");
             h.Do("click Panel_Friend/BottomBtn");
@@ -192,7 +185,7 @@ public class LobbyPanelTests
     [Fact]
     public void RankFromTheChampionTable()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby())
         {
             h.Do("click ChampionMatchBtn");
             h.Do("click Panel_ChampionTable/RankBtn");

@@ -7,26 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class LobbyTests
 {
-    // The lobby for a player with this info (defaults: Bob, id 1001, level 1, head 1), with chips.
-    static Harness Lobby(Action<MyPlayerInfo, Harness> info = null, long chips = 5000, string persistent = null)
-    {
-        var h = new Harness(account: "bob", persistent: persistent);
-        h.WaitFor<C2GLoginGameMessage>(20);
-        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
-        var my = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1" };
-        info?.Invoke(my, h);
-        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = my });
-        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null), "no lobby\n" + string.Join("\n", h.Log));
-        SetChips(h, chips);
-        return h;
-    }
-
-    static void SetChips(Harness h, long chips)
-    {
-        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
-        h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips);
-    }
-
     static bool Shown(Harness h, string path)
     {
         try { return h.Find(path).activeInHierarchy; } catch (ArgumentException) { return false; }
@@ -39,7 +19,7 @@ public class LobbyTests
     [Fact]
     public void LobbyShowsThePlayerAndItsButtonsOpenTheirScreens()
     {
-        using (var h = Lobby((i, _) => { i.Level = 3; i.VipLevel = 2; i.HeadIcon = "2"; }, chips: 12345))
+        using (var h = Harness.InLobby(i => { i.Level = 3; i.VipLevel = 2; i.HeadIcon = "2"; }, 12345))
         {
             Assert.Equal("Bob", h.Text(Menu + "TitleBG/RoleIconBG/RoleName"));
             Assert.Equal("3", h.Text(Menu + "TitleBG/LvObj/LvBarBG/LvNum"));
@@ -73,13 +53,16 @@ public class LobbyTests
     [Fact]
     public void LobbyAvatarFromAUrlIsDownloaded()
     {
-        using (var h = Lobby((i, g) =>
+        using (var h = new Harness())
         {
-            System.IO.File.WriteAllBytes(System.IO.Path.Combine(g.Folder, "res", "head.png"), new byte[] { 1, 2, 3 });
-            i.HeadIcon = $"http://127.0.0.1:{g.HttpPort}/head.png";
-        }))
+            h.LoginToLobby(i =>
+            {
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(h.Folder, "res", "head.png"), new byte[] { 1, 2, 3 });
+                i.HeadIcon = $"http://127.0.0.1:{h.HttpPort}/head.png";
+            });
             Assert.True(h.RunUntil(() => Sprite(h, Menu + "TitleBG/RoleIconBG/RoleIcon") != null
                 && h.Find(Menu + "TitleBG/RoleIconBG/RoleIcon").GetComponent<Image>().sprite.texture.name == "head.png"));
+        }
     }
 
     const string Info = "GameGUI/PopUpLayer/Panel_PlayerInfo/";
@@ -97,7 +80,7 @@ public class LobbyTests
     [Fact]
     public void PlayerInfoTabsAskTheServerAndHearNameChangesWhenOpenedAgain()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             OpenMyInfo(h);
             Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
@@ -137,7 +120,7 @@ public class LobbyTests
     [Fact]
     public void ChangeAvatarUsesOneBuysOneAndATooDearOneOpensTheShop()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             OpenMyInfo(h);
             h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
@@ -161,7 +144,7 @@ public class LobbyTests
             h.Do("click " + Head + "CloseBtn");  // opened again, it still hears the chips change
             h.Run(0.2);
             h.Do("click " + Info + "LeftContent/Widget_PlayerInfo_Self/ChangeHeadBtn");
-            SetChips(h, 7777);
+            h.SetChips(7777);
             Assert.Equal("7,777", h.Text(Head + "Text/Image/ChipsText"));
         }
     }
@@ -178,7 +161,7 @@ public class LobbyTests
     [Fact]
     public void RenameSendsTheNewNameAndShowsIt()
     {
-        using (var h = Lobby((i, _) => i.CanChangeName = 1))
+        using (var h = Harness.InLobby(i => i.CanChangeName = 1, 5000))
         {
             OpenRename(h);
             h.Do("type " + Rename + "TextInput  Robert");
@@ -194,7 +177,7 @@ public class LobbyTests
     [Fact]
     public void RenameRefusesAnEmptyNameAndWithoutFreeRenamesGoesToPay()
     {
-        using (var h = Lobby((i, _) => i.CanChangeName = 0))
+        using (var h = Harness.InLobby(i => i.CanChangeName = 0, 5000))
         {
             OpenRename(h);
             h.WaitFor<C2GReqRenameCardInfoMessage>();
@@ -214,7 +197,7 @@ public class LobbyTests
     [Fact]
     public void ReportSendsTheTickedReasonsByName()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             GameApp.PlayerSystem.OpenPlayerInfoPanel(2002);  // as a friend's, a seat's or a rank row's head does
             h.WaitFor<C2GReqPlayerBaseInfoMessage>();
@@ -244,7 +227,7 @@ public class LobbyTests
     [Fact]
     public void ServerNoticesShowAsTopTipOrDialogAndMaintenanceRestarts()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(100, (int)SystemNoticeTpye.L_SYSTEM_INFO, "Welcome") });
             Assert.True(h.RunUntil(() => Shown(h, Notice + "TopTipsBG") && h.Text(Notice + "TopTipsBG/TopTips") == "Welcome"));
@@ -265,7 +248,7 @@ public class LobbyTests
     [Fact]
     public void DroppedConnectionAsksToRestartAndRestartsToTheVersionCheck()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             h.Server.Drop();
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice), "no notice for the dropped connection");
@@ -277,7 +260,7 @@ public class LobbyTests
     [Fact]
     public void EscapeInTheLobbyAsksToQuit()
     {
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
         {
             h.Do("key Escape");
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice));
@@ -288,14 +271,14 @@ public class LobbyTests
     [Fact]
     public void AGmPlayerGetsTheDebugConsoleAndItsLinesGoOutAsGmCommands()
     {
-        using (var h = Lobby((i, _) => i.GmLevel = 1))
+        using (var h = Harness.InLobby(i => i.GmLevel = 1, 5000))
         {
             var console = GameApp.Instance.GetComponent<DebugConsole>();
             Assert.Contains("&additem -5 10000", console.TextList);
             h.Do("type GameApp &additem -5 500");  // a line typed into the console
             Assert.Equal("&additem -5 500", h.WaitFor<XGame.MessageTypes.C2GExecuteGMCommandMessage>().Command);
         }
-        using (var h = Lobby())
+        using (var h = Harness.InLobby(chips: 5000))
             Assert.Null(GameApp.Instance.GetComponent<DebugConsole>());
     }
 
@@ -307,7 +290,7 @@ public class LobbyTests
         string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xgame-test-prefs-" + Guid.NewGuid().ToString("N"));
         try
         {
-            using (var h = Lobby(persistent: prefs))
+            using (var h = Harness.InLobby(chips: 5000, persistent: prefs))
             {
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
                 h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
@@ -322,7 +305,7 @@ public class LobbyTests
                 Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "确定退出游戏吗？"));
                 GameApp.Gui.CloseUI("Panel_Setting");  // the panel's close
             }
-            using (var h = Lobby(persistent: prefs))
+            using (var h = Harness.InLobby(chips: 5000, persistent: prefs))
             {
                 GameAudio.LoadSetting();  // GameAudio's volumes are static: read them again as a new process does
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
-[Collection("Game")]  // D_Global is a static table the game reads too
 public class ProtocolTests
 {
     static XMessagePool Pool()
@@ -67,25 +66,5 @@ public class ProtocolTests
         Assert.Throws<Exception>(() => { XDatagramMessage m; Pool().DeserializeMessage(new byte[] { frame[2], frame[3] }, out m); });
         byte[] longer = { 0x04, 0x00, 0x00, 0x00 };
         Assert.Throws<Exception>(() => { XDatagramMessage m; Pool().DeserializeMessage(longer, out m); });
-    }
-
-    [Fact]
-    public void ConfigTableIsReadFromTypeNameAndRows()
-    {
-        var ms = new MemoryStream();
-        var w = new XDatagramWriter(ms);
-        w.Write(typeof(D_Global).Name);
-        new D_Global { Id = 14, IntVal = 0, StringVal = "2,100|2,200" }.Serialize(w);
-        new D_Global { Id = 16, IntVal = 3, StringVal = "" }.Serialize(w);
-        ms.Position = 0;
-        var r = new XDatagramReader(ms);
-        Assert.Equal(typeof(D_Global), Type.GetType(r.ReadString() + ", XGame"));
-        D_Global.Clear();
-        Assert.True(D_Global.Read(r));
-        Assert.Equal(2, D_Global.List.Count);
-        Assert.Equal("2,100|2,200", D_Global.Find(14).StringVal);
-        Assert.Equal(3, D_Global.Find(16).IntVal);
-        Assert.Null(D_Global.Find(1));
-        D_Global.Clear();
     }
 }

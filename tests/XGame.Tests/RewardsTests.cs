@@ -11,17 +11,6 @@ public class RewardsTests
     const string Lobby = "GameGUI/FixedLayer/Panel_MainMenu/", Task = "GameGUI/PopUpLayer/Panel_Dailytask/",
         Rewards = "GameGUI/PopUpLayer/Panel_Rewards/", Sign = Rewards + "Content/SignPanel/";
 
-    // The lobby for a player past the training camp (a new player gets the quiz on top of it).
-    static Harness TrainedLobby(int vip = 0)
-    {
-        var h = new Harness();
-        h.WaitFor<C2GLoginGameMessage>(20);
-        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
-        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1", TraniningStage = 15, VipLevel = vip } });
-        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null), "no lobby\n" + string.Join("\n", h.Log));
-        return h;
-    }
-
     static bool Shown(Harness h, string path) => h.Find(path).activeInHierarchy;
 
     // Panel_Rewards from the lobby's button, on this tab.
@@ -44,9 +33,8 @@ public class RewardsTests
     [Fact]
     public void DailyTasksShowProgressAndClaimAStage()
     {
-        using (var h = new Harness())
+        using (var h = Harness.InLobby())
         {
-            h.LoginToLobby();
             h.Send(TaskPanel(30, 1));
             Assert.True(h.RunUntil(() => h.Text(Lobby + "BottomBG/TaskBtn/Widget_Point_Red_Task/num") == "1"));
             h.Do("click " + Lobby + "BottomBG/TaskBtn");
@@ -74,7 +62,7 @@ public class RewardsTests
     [Fact]
     public void AnUnsignedDayPopsUpTheSignInWhichSignsAndShowsAnAd()
     {
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             h.Send(new G2CSendSignPanelMessage { SignDays = 2, HasSignToday = 0 });
             h.Send(new G2CSendDrawAdInfoMessage { PlacementId = (int)ADSystem.AdPlacementId.dailyBonus, Times = 1 });
@@ -112,7 +100,7 @@ public class RewardsTests
     public void AchievementsShowStageBadgesAndAClaimOrACompletionMovesTheBadgeOfItsOwnStage()
     {
         const string Ach = Rewards + "Content/AchievementPanel/";
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             var list = Achievements(2, (101, 10, 1), (102, 2, 0), (201, 50, 0));
             h.Send(list);
@@ -140,7 +128,7 @@ public class RewardsTests
     [Fact]
     public void CurrencyGainsPopUpOneAfterAnother()
     {
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             var gains = new G2CNotifyObtainCurrenciesMessage();
             foreach (var (type, num) in new[] { ((int)PlayerAttributeType.CHIP, 500L), (-7, 100L), ((int)PlayerAttributeType.BLASTER_TICKET, 3L) })
@@ -164,7 +152,7 @@ public class RewardsTests
     public void OnlineRewardCountsDownAsksAtZeroAndIsClaimed()
     {
         const string Free = Lobby + "ContentBG/FreeChipsBG/";
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             var info = new G2CSendOnlineRewardInfoMessage { Stage = 1, RemainTime = 2 };
             info.RewardsList.Add(new Rewards { Type = (int)PlayerAttributeType.CHIP, Count = 500 });
@@ -205,7 +193,7 @@ public class RewardsTests
     public void VipPanelFromTheLobbyAndPlayerInfoAndTheDailyCardReward()
     {
         const string Vip = "GameGUI/PopUpLayer/Panel_VIP/";
-        using (var h = TrainedLobby(vip: 0))
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 20 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_VipAward>() != null));
@@ -239,7 +227,7 @@ public class RewardsTests
     [Fact]
     public void AVipLevelWithoutATableRowShowsNoProgressInsteadOfFailing()
     {
-        using (var h = TrainedLobby(vip: 4))  // the shipped table ends at VIP 3
+        using (var h = Harness.InLobby(i => { i.TraniningStage = 15; i.VipLevel = 4; }))  // the shipped table ends at VIP 3
         {
             Assert.Equal("1", h.Text(Lobby + "TitleBG/LvObj/LvBarBG/LvNum"));  // the lobby's refresh went past its VIP bar
             h.Do("click " + Lobby + "ContentBG/PlayContent/Viewport/Content/SlotsBtn");
@@ -255,7 +243,7 @@ public class RewardsTests
     public void AdsSendTheirConfigsAndEachFinishedAdAsksForItsReward()
     {
         const string Video = Lobby + "ContentBG/VideoChipsBG/", Play = Lobby + "ContentBG/PlayContent/Viewport/Content/PokerTableBtn";
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             Assert.True(h.RunUntil(() => h.Received<C2GSendDrawAdJsonConfigMessage>().Length == 3));  // on entering, from Data/AbtConfig.json
             Assert.Equal("2 { \"open\": 1, \"cdSeconds\": 60, \"rewardChips\": 2000 }", h.Received<C2GSendDrawAdJsonConfigMessage>().Select(m => m.PlacementId + " " + m.Data).ElementAt(1));
@@ -288,7 +276,7 @@ public class RewardsTests
     [Fact]
     public void LobbyBadgesFollowMailTasksRewardsAndSlotTickets()
     {
-        using (var h = TrainedLobby())
+        using (var h = Harness.InLobby(i => i.TraniningStage = 15))
         {
             h.Send(new G2CSendMailListMessage { Mails = new System.Collections.Generic.List<MailInfo> { Mail(1), Mail(2) } });
             h.Send(TaskPanel(30, 1));  // one stage to claim

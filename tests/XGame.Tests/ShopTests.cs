@@ -22,8 +22,7 @@ public class ShopTests
 
     static Harness SlotMachine(long spins)
     {
-        var h = new Harness();
-        h.LoginToLobby();
+        var h = Harness.InLobby();
         Attribute(h, PlayerAttributeType.BLASTER_TICKET, spins);
         h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 2 });
         h.RunUntil(() => GameApp.MainPlayer.Vip == 2);

@@ -32,7 +32,7 @@ public class TableSocialTests
     [Fact]
     public void Knockout()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Do("click " + Lobby + "KnockoutMatchBtn");
             h.Do("click Panel_SelectKnockout/AddButton");
@@ -55,7 +55,7 @@ public class TableSocialTests
     [Fact]
     public void Championship()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.WaitFor<C2GReqChampionTicketInfoMessage>();  // asked on entering the game
             h.Send(new G2CResChampionTicketInfoMessage { ChampionTicket = { new ChampionTicketInfo { ItemId = 7, Stage = 1, Cash = 250, ProductId = "champ.r2.1" } } });
@@ -105,7 +105,7 @@ public class TableSocialTests
     [Fact]
     public void TipTheDealer()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             AtTable(h);
             h.Do("click " + Table + "ShowGrid/TipsButton");
@@ -119,7 +119,7 @@ public class TableSocialTests
     [Fact]
     public void Chat()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1 });  // the first emoji tab is VIP 1's
             AtTable(h);
@@ -160,7 +160,7 @@ public class TableSocialTests
     [Fact]
     public void TipWithoutASeatAndEmptyChatSendNothing()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             AtTable(h, seated: false);
             h.Do("click " + Table + "ShowGrid/TipsButton");
@@ -182,7 +182,7 @@ public class TableSocialTests
     [Fact]
     public void InviteReceivedAndAFriendInvited()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Send(Invite());
             Assert.True(h.RunUntil(() => h.Panel<Panel_InviteFromFriend>() != null));
@@ -219,7 +219,7 @@ public class TableSocialTests
     [Fact]
     public void Gifts()
     {
-        using (var h = TableTests.Lobbied(250))
+        using (var h = Harness.InLobby(chips: 250))
         {
             AtTable(h);
             h.Send(new F2CAddSeatInfoMessage { SeatInfo = new SeatInfo { PlayerId = 7, PlayerName = "Ann", SeatNo = 1, ChipSum = 48000, PlayerState = 1, PlayerIcon = "1" } });
@@ -259,7 +259,7 @@ public class TableSocialTests
     [Fact]
     public void SeatedPlayersInfo()
     {
-        using (var h = TableTests.Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             AtTable(h);
             OpenAnnsInfo(h, friend: false);

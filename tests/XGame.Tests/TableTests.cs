@@ -7,15 +7,6 @@ public class TableTests
 {
     const string Lobby = "Panel_MainMenu/ContentBG/PlayContent/Viewport/Content/";
 
-    internal static Harness Lobbied(long chips)
-    {
-        var h = new Harness();
-        h.LoginToLobby();
-        h.Send(new G2CSendPlayerCurrencyInfoMessage { PlayerAttributeInfo = { new PlayerAttributeInfo { AttributeType = (int)PlayerAttributeType.CHIP, AttributeValue = chips } } });
-        Assert.True(h.RunUntil(() => GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) == chips));
-        return h;
-    }
-
     const string T = "Panel_TexasTable/", Op = T + "LowerCenterLayout/Widget_TexasOperation/";
 
     /// <summary>The seat slot at a screen index (the player's own seat is index 0) on the 9-seat table.</summary>
@@ -41,7 +32,7 @@ public class TableTests
     /// <summary>Bob (1001) seated at seat 2 of a cash table with Ann (seat 0) and Cid (seat 4): screen indexes 0, 7 and 2.</summary>
     static Harness AtTable(long chips = 100000)
     {
-        var h = Lobbied(chips);
+        var h = Harness.InLobby(chips: chips);
         GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable(1, 12, 9);
         EnterTable(h, 1, Player(7, "Ann", 0, 50000), Player(1001, "Bob", 2, 40000), Player(8, "Cid", 4, 60000));
         return h;
@@ -50,7 +41,7 @@ public class TableTests
     [Fact]
     public void CashTable()
     {
-        using (var h = Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Do("click " + Lobby + "PokerTableBtn");
             h.Do("set Panel_SelectTable/SelectSlider 1");  // the top value: the last stage background
@@ -74,7 +65,7 @@ public class TableTests
     [Fact]
     public void TooFewChipsForTheTableOpensTheShop()
     {
-        using (var h = Lobbied(1000))
+        using (var h = Harness.InLobby(chips: 1000))
         {
             h.Do("click " + Lobby + "PokerTableBtn");
             h.Do("set Panel_SelectTable/SelectSlider 1");
@@ -88,7 +79,7 @@ public class TableTests
     [Fact]
     public void LostMatchPanelCloses()
     {
-        using (var h = Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Send(new G2CSendchampionRankMessage { TableStage = 1, TurnNo = 1, ChampionRank = 5, GoldenNum = 3 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_LoseMatch>() != null));
@@ -101,7 +92,7 @@ public class TableTests
     [Fact]
     public void AutoMatchFromTheLobby()
     {
-        using (var h = Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             h.Do("click " + Lobby + "AutoMatchBtn");
             var find = h.WaitFor<C2GFindUsableTXPokerTableMessage>();
@@ -115,7 +106,7 @@ public class TableTests
     [Fact]
     public void SitStandAwayReturnAndLeave()
     {
-        using (var h = Lobbied(100000))
+        using (var h = Harness.InLobby(chips: 100000))
         {
             GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable(1, 12, 9);
             EnterTable(h);
@@ -286,7 +277,7 @@ public class TableTests
     [Fact]
     public void DashFoldChangesTable()
     {
-        using (var h = Lobbied(200000))
+        using (var h = Harness.InLobby(chips: 200000))
         {
             h.Do("click " + Lobby + "DushBtn");
             h.Do("set Panel_DushPoker/SelectSlider 2");

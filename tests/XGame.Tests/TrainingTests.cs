@@ -8,18 +8,6 @@ public class TrainingTests
     const string Quiz = "GameGUI/PopUpLayer/Panel_TxExaminations/BG/", Guide = "GameGUI/TopLayer/Panel_TxGuide";
     const string Table = "GameGUI/FixedLayer/Panel_TexasTable/MiddelCenterLayout/", Seat = Table + "SetPosNode/Widget_Texas9SeatPos/OperateNode/Widget_SeatOperation";
 
-    // The lobby for a player whose training stage (bit n: TrainingType n passed) the server reports.
-    static Harness Lobby(int stage)
-    {
-        var h = new Harness(account: "bob");
-        h.WaitFor<C2GLoginGameMessage>(20);
-        h.Send(new G2CLoginGameResultMessage { ErrorId = 0 });
-        h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1001, PlayerName = "Bob", Level = 1, HeadIcon = "1", TraniningStage = stage } });
-        Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null));
-        h.Run(0.2);
-        return h;
-    }
-
     static void Answer(Harness h, int pick)
     {
         h.Do("set " + Quiz + "ToggleGroup/Toggle" + pick + " 1");
@@ -44,7 +32,7 @@ public class TrainingTests
     [Fact]
     public void FirstLoginQuizPassed()
     {
-        using (var h = Lobby(0))
+        using (var h = Harness.InLobby())
         {
             Assert.Equal("Welcome! Answer three questions about Texas Hold'em.", h.Text(Quiz + "QuestionText"));
             h.Do("click " + Quiz + "OkBtn");
@@ -62,7 +50,7 @@ public class TrainingTests
     [Fact]
     public void FirstLoginQuizFailedLeadsIntoPart1()
     {
-        using (var h = Lobby(0))
+        using (var h = Harness.InLobby())
         {
             h.Do("click " + Quiz + "OkBtn");
             Answer(h, 0);
@@ -77,7 +65,7 @@ public class TrainingTests
     [Fact]
     public void CampShowsMarksAndRewards()
     {
-        using (var h = Lobby(1 | 2))  // quiz and part 1 passed
+        using (var h = Harness.InLobby(i => i.TraniningStage = 1 | 2))  // quiz and part 1 passed
         {
             Assert.Null(h.Panel<Panel_TxExaminations>());
             h.Do("click TrainingBtn");
@@ -97,7 +85,7 @@ public class TrainingTests
     [Fact]
     public void PartsPlayThroughToTheirRewardsAndTheLobby()
     {
-        using (var h = Lobby(1))
+        using (var h = Harness.InLobby(i => i.TraniningStage = 1))
         {
             h.Do("click TrainingBtn");
             h.Do("click LearnPart1");
@@ -134,7 +122,7 @@ public class TrainingTests
     [Fact]
     public void LeavingAPartMidwayThroughTheBackMenuReturnsToTheLobby()
     {
-        using (var h = Lobby(1))
+        using (var h = Harness.InLobby(i => i.TraniningStage = 1))
         {
             h.Do("click TrainingBtn");
             h.Do("click LearnPart1");
@@ -158,7 +146,7 @@ public class TrainingTests
     [Fact]
     public void DroppedConnectionDuringAPausedStepRestartsWithTimeRunning()
     {
-        using (var h = Lobby(1))
+        using (var h = Harness.InLobby(i => i.TraniningStage = 1))
         {
             h.Do("click TrainingBtn");
             h.Do("click LearnPart1");
@@ -176,7 +164,7 @@ public class TrainingTests
     [Fact]
     public void HandStrengthBadgeOpensTheChartWithItsRowLit()
     {
-        using (var h = Lobby(1 | 2))
+        using (var h = Harness.InLobby(i => i.TraniningStage = 1 | 2))
         {
             h.Do("click TrainingBtn");
             h.Do("click LearnPart2");
