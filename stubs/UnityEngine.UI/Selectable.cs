@@ -44,12 +44,24 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        /// <summary>Stand-in only: the prefab's persistent listener, a method of the nearest script above that has it (e.g. the panel's Close).</summary>
+        public string OnClickCall;
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (eventData != null && eventData.button != PointerEventData.InputButton.Left) return;
-            if (Usable) onClick.Invoke();
+            if (Usable) Press();
         }
-        public virtual void OnSubmit(BaseEventData eventData) { if (Usable) onClick.Invoke(); }
+        public virtual void OnSubmit(BaseEventData eventData) { if (Usable) Press(); }
+        // As in Unity, the persistent listener runs before those added by code.
+        void Press()
+        {
+            for (var t = transform; OnClickCall != null && t != null; t = t.parent)
+            {
+                var target = t.gameObject.GetComponents<MonoBehaviour>().FirstOrDefault(m => m.GetType().GetMethod(OnClickCall, Type.EmptyTypes) != null);
+                if (target != null) { target.GetType().GetMethod(OnClickCall, Type.EmptyTypes).Invoke(target, null); break; }
+            }
+            onClick.Invoke();
+        }
     }
 
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler

@@ -100,6 +100,8 @@ public class LobbyTests
         using (var h = Lobby())
         {
             OpenMyInfo(h);
+            const string Self = Info + "LeftContent/Widget_PlayerInfo_Self/Image/";
+            Assert.Equal("3/3 3/3", h.Text(Self + "PraiseText") + " " + h.Text(Self + "ReportText"));  // likes and reports left of the day's
             Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
             h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000,
                 MaxCards = TexasPoker.Sublime(new[] { PokerNum.Ace, PokerNum.King, PokerNum.Queue, PokerNum.Jack, PokerNum.Ten }.Select(n => (byte)TexasPoker.Parse(PokerSuit.Heart, n).Code).ToArray()) } });
@@ -310,7 +312,8 @@ public class LobbyTests
             using (var h = Lobby(persistent: prefs))
             {
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
-                h.Do("set " + Setting + "Music/MusicSlider 0");  // the blank slider's range is 0..1 (the prefab's is unknown)
+                Assert.Equal(5f, h.Find(Setting + "Sound/SoundSlider ").GetComponent<Slider>().value);
+                h.Do("set " + Setting + "Music/MusicSlider 3");
                 h.Do("click " + Setting + "Language/ChangeLanBtn");
                 const string Cell = "GameGUI/PopUpLayer/Panel_ChangeLanguage/ScrollView/Viewport/Content/[1]/LanguageBtn";  // the second cell
                 Assert.Equal("简体中文", h.Text(Cell + "/LanguageName"));
@@ -318,16 +321,18 @@ public class LobbyTests
                 Assert.Null(h.Panel<Panel_ChangeLanguage>());
                 Assert.Equal("简体中文", h.Text(Setting + "Language/ChangeLanBtn/CurLanguageText"));
                 Assert.EndsWith("后可领0筹码", h.Text(Menu + "ContentBG/FreeChipsBG/ChipsInfo"));
+                h.Do("click GameGUI/PopUpLayer/Panel_Setting/CloseBtn");  // saves the volumes
+                Assert.Null(h.Panel<Panel_Setting>());
                 h.Do("key Escape");
                 Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "确定退出游戏吗？"));
-                GameApp.Gui.CloseUI("Panel_Setting");  // the panel's close
+                Assert.Equal("确定 取消", h.Text(Notice + "Panel/OkButton/OkText") + " " + h.Text(Notice + "Panel/CancelButton /CancelText"));
             }
             using (var h = Lobby(persistent: prefs))
             {
                 GameAudio.LoadSetting();  // GameAudio's volumes are static: read them again as a new process does
                 h.Do("click " + Menu + "TitleBG/MyChipsObj/SettingBtn");
-                Assert.Equal((0, 5), (GameAudio.GetVolume(GameAudioChannel.Music), GameAudio.GetVolume(GameAudioChannel.Sound)));
-                Assert.Equal(0f, h.Find(Setting + "Music/MusicSlider ").GetComponent<Slider>().value);
+                Assert.Equal((3, 5), (GameAudio.GetVolume(GameAudioChannel.Music), GameAudio.GetVolume(GameAudioChannel.Sound)));
+                Assert.Equal(3f, h.Find(Setting + "Music/MusicSlider ").GetComponent<Slider>().value);
                 Assert.Equal("简体中文", h.Text(Setting + "Language/ChangeLanBtn/CurLanguageText"));
                 Assert.EndsWith("后可领0筹码", h.Text(Menu + "ContentBG/FreeChipsBG/ChipsInfo"));
                 h.Do("click " + Setting + "Push/ChangeAccountBtn");

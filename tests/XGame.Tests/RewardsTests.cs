@@ -124,6 +124,7 @@ public class RewardsTests
             Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert"), tabs());
             var cells = h.Find(Ach + "Right").GetComponentsInChildren<Widget_AchievementCell>();
             Assert.Equal(new[] { "2,000 True", "3,000 False" }, cells.Select(c => c.transform.Find("InfoText/Icon/RewardNum").GetComponent<Text>().text + " " + c.transform.Find("GetBtn").GetComponent<Button>().interactable));
+            Assert.Equal("Reach level 5 (2/5)", cells[1].transform.Find("InfoText").GetComponent<Text>().text);
 
             h.Send(new G2CSendCompleteAchievementMessage { AchievementId = 201 });  // a stage-2 achievement while stage 1 is shown
             Assert.True(h.RunUntil(() => tabs() == "Beginner 1, Expert 1"), tabs());

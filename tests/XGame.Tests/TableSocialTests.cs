@@ -46,7 +46,7 @@ public class TableSocialTests
             Assert.Equal("30,000", h.Text("Panel_WaitMachBegin/RewardShows[1]/RewardText"));
             h.Send(new G2CSendKnockOutRankMessage { KnockOutRank = 1, Awards = 60000 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_WinMatch>() != null));
-            Assert.Equal("60,000", h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"));
+            Assert.Equal(new[] { "60,000", "Knockout" }, new[] { h.Text("Panel_WinMatch/ContentBG/Reward/RewardText"), h.Text("Panel_WinMatch/ContentBG/WinText") });
             h.Do("click Panel_WinMatch/OKButton");
             Assert.Null(h.Panel<Panel_WinMatch>());
         }
@@ -63,9 +63,12 @@ public class TableSocialTests
             h.Do("click " + Lobby + "ChampionMatchBtn");
             const string T = "Panel_ChampionTable/";
             Assert.Equal(new[] { "5,000", "5,000", "100K", "x1", "Buy a ticket $2.5" }, new[] { h.Text(T + "BetBG/BetText"),
-                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "RewardShows/Chips"), h.Text(T + "RewardShows/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
+                h.Text(T + "Round1BG/No1/Round1Rewards"), h.Text(T + "RewardShows/Chips"), h.Text(T + "RewardShows/GoldBrickBG/GoldBrick"), h.Text(T + "Round2BG/StartRound2Btn/StartRound2Text") });
+            Assert.Equal(new[] { "100K", "50,000", "20,000" }, new[] { 0, 1, 2 }.Select(i => h.Find(T + "RewardShows[" + i + "]/Chips")).Select(c => c.activeInHierarchy ? c.GetComponent<Text>().text : "hidden"));
             h.Do("click " + T + "HelpBtn");
             Assert.NotNull(h.Panel<Panel_ChampionMatchRule>());
+            h.Do("click Panel_ChampionMatchRule/CloseBtn");
+            Assert.Null(h.Panel<Panel_ChampionMatchRule>());
             h.Do("click " + T + "Round2BG/StartRound2Btn");  // buys the ticket: pay answers unpaid
             Assert.True(h.RunUntil(() => Tip(h) == "Payment not completed: champ.r2.1"));
             h.Do("click " + T + "RankBtn");

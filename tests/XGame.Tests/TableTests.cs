@@ -161,6 +161,7 @@ public class TableTests
             const string P = "Panel_SelectChip/";
             h.Send(new F2CNoticeNotEnoughChipsMessage { Stage = 12 });
             Assert.True(h.RunUntil(() => h.Panel<Panel_SelectChip>() != null));
+            Assert.True(h.Find(P + "AutoAddToggle ").GetComponent<UnityEngine.UI.Toggle>().isOn);  // auto top-up, as the code starts
             Assert.Equal(new[] { "40,000", "400K", "400K" }, new[] { "Diban/Zuixiaoxieda/MinChipsText", "Diban/Zuidaxieda /MaxChipsText", "Diban/Xuanzeshuliang/CurrentChipsText" }.Select(p => h.Text(P + p)));
             h.Do("set " + P + "SelectSlider 30");  // in big blinds
             h.Do("click " + P + "OkBtn");

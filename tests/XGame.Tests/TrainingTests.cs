@@ -188,6 +188,8 @@ public class TrainingTests
             Assert.Equal("Straight", h.Text(Chart + "MyCombination/MyCombinationText"));
             Assert.False(h.Find(Chart + "Combinations").transform.GetChild(10 - (int)TextasPokerCombination.STRAIGHT).gameObject.activeSelf);  // the lit row stands in its place
             Assert.True(h.Find(Chart + "Combinations").transform.GetChild(0).gameObject.activeSelf);
+            h.Do("click " + Chart + "CloseBtn");
+            Assert.Null(h.Panel<Panel_TxCombination>());
         }
     }
 }

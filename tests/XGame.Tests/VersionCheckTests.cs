@@ -69,8 +69,8 @@ public class VersionCheckTests
             Environment.SetEnvironmentVariable("XGAME_GATE_PORT", "1");  // nothing listens there
             Assert.True(h.RunUntil(() => h.Panel<Panel_SystemNotice>() != null, 15), "no notice");
             Assert.Equal("Cannot connect to the server. Please try again later.", h.Text(Notice));
-            Assert.NotNull(h.Find("GameGUI/TopLayer/Panel_SystemNotice/Panel/OkButton"));
-            Assert.NotNull(h.Find("GameGUI/TopLayer/Panel_SystemNotice/Panel/CancelButton"));
+            Assert.Equal("Confirm", h.Text("GameGUI/TopLayer/Panel_SystemNotice/Panel/OkButton/OkText"));  // Restart
+            Assert.Equal("Cancel", h.Text("GameGUI/TopLayer/Panel_SystemNotice/Panel/CancelButton /CancelText"));  // Quit
         }
 
         using (var h = new Harness(gate: "{\"version\": \"9.0.0\", \"apkurl\": \"http://127.0.0.1/game.apk\"}"))
