@@ -37,8 +37,8 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
         Joystick.StartRoll = StartRoll;
 
         // Multiplier shown in the VIP text and applied to the award once the flashing ends; the
-        // privilege value is divided by ten, so 15 gives 1.5.
-        multiple = VipSystem.GetVipPrivilegeValue(VipSystem.EPrivilegeType.SlotMachion, GameApp.MainPlayer.Vip) / 10f;
+        // privilege value is divided by ten, so 15 gives 1.5; a level without one (VIP 0) pays x1.
+        multiple = Mathf.Max(10, VipSystem.GetVipPrivilegeValue(VipSystem.EPrivilegeType.SlotMachion, GameApp.MainPlayer.Vip)) / 10f;
 
         XUIUtility.Format(VipText, VipSystem.GetVipName(GameApp.MainPlayer.Vip), multiple);
 

@@ -41,6 +41,7 @@ public class LobbyPanelTests
         using (var h = Lobby())
         {
             h.Do("click AutoMatchBtn");
+            Assert.Equal("Not enough chips. Buy chips now?", h.Text("Panel_SystemNotice/Panel/BG/PanelNoticeText"));
             h.Do("click Panel_SystemNotice/Panel/OkButton");
             h.Run(0.2);
             Assert.NotNull(h.Panel<Panel_Recharge>());

@@ -151,6 +151,7 @@ public class LobbyTests
             {
                 h.Do("click " + Head + "RightBtn");
                 h.Run(1);
+                Assert.Equal(id == 3 ? "Use" : "Buy", h.Text(Head + "UseBtn/UseBtnText"));
                 h.Do("click " + Head + "UseBtn");
                 Assert.True(h.RunUntil(() => h.Received<C2GReqUnlockOrUseHeadIconMessage>().LastOrDefault()?.HeadIconId == id));
                 h.Send(new G2CReqsUnlockOrUseHeadIconSuccessMessage { HeadIconId = id });

@@ -225,6 +225,9 @@ public class RewardsTests
             h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 1, Point = 50 });
             Assert.True(h.RunUntil(() => h.Text(Vip + "ProgressBg/ProgramPercent") == "50 %"));
             Assert.Equal("uicon_vip_l_1", Sprite(h, Vip + "Bg/CurLevelBg"));
+            h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 3, Point = 900 });  // the table's top row: no progress, no next card
+            Assert.True(h.RunUntil(() => h.Find(Vip + "Bg/NextLevel/LevelMaxTxt").activeSelf));
+            Assert.False(h.Find(Vip + "ProgressBg").activeSelf || h.Find(Vip + "Bg/NextLevel/NextLevelBg").activeSelf);
             h.Do("click " + Vip + "CloseBtn");
             h.Run(1);
             Assert.Null(h.Panel<Panel_VipAward>());

@@ -20,13 +20,13 @@ public class ShopTests
         return sw.ToString().Split('\n').Where(l => l.StartsWith("InnotechSDK.Pay ")).ToArray();
     }
 
-    static Harness SlotMachine(long spins)
+    static Harness SlotMachine(long spins, int vip = 2)
     {
         var h = new Harness();
         h.LoginToLobby();
         Attribute(h, PlayerAttributeType.BLASTER_TICKET, spins);
-        h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = 2 });
-        h.RunUntil(() => GameApp.MainPlayer.Vip == 2);
+        h.Send(new G2CSendPlayerVipInfoPanelMessage { CurrLevel = vip });
+        h.RunUntil(() => GameApp.MainPlayer.Vip == vip);
         h.Do("click SlotsBtn");
         h.WaitFor<C2GReqBlasterPanelToGameMessage>();
         var info = new G2CResBlasterPanelResultToClientMessage
@@ -43,10 +43,12 @@ public class ShopTests
 
     static void PullLever(Harness h) => h.Do("drag Panel_SlotMachine/Joystick/Ball 0 -100");
 
-    [Fact]
-    public void SlotMachineSpinsAndCountsTheAward()
+    [Theory]
+    [InlineData(2, "1,500")]  // times VIP 2's 1.5
+    [InlineData(0, "1,000")]  // VIP 0 has no bonus row: the award as it is
+    public void SlotMachineSpinsAndCountsTheAward(int vip, string bonus)
     {
-        using (var h = SlotMachine(2))
+        using (var h = SlotMachine(2, vip))
         {
             Assert.Equal("5,000", h.Text("Panel_SlotMachine/TotalPrizePool"));
             Assert.Equal("700", h.Text("Panel_SlotMachine/HeadBg/PlayerBonus"));
@@ -56,7 +58,9 @@ public class ShopTests
             h.WaitFor<C2GBlasterToGameMessage>();
             h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 5, Third = 8, Award = 1000 } });
             h.Do("click Panel_SlotMachine/CloseBtn");  // ignored while the reels turn
-            Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/Bg/Bonus") == "1,500"));  // reels stopped, counted up, times VIP 2's 1.5
+            Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/Bg/Bonus") == bonus));  // reels stopped, counted up, times the VIP bonus
+            h.Run(1.5);  // past the flashing that ends with the bonus applied
+            Assert.Equal(bonus, h.Text("Panel_SlotMachine/Bg/Bonus"));
             Assert.Equal(new[] { 1, 5, 8 }, h.Panel<Panel_SlotMachine>().GetComponentsInChildren<SlotRow>().Select(r => r.GetComponentsInChildren<SlotItem>().Single(i => i.transform.localPosition.y == 0).ID));
             h.Do("click AwardBtn");
             Assert.NotNull(h.Panel<Panel_AwardTable>());

@@ -112,7 +112,7 @@ public class TableSocialTests
             h.WaitFor<C2FReqRewardDealerMessage>();
             h.Send(new F2CSendRewardDealerResultMessage { SeatNo = 2, RewardNum = 2000 });  // the chips fly to the dealer, who speaks
             Assert.True(h.RunUntil(() => h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk") != ""));
-            Assert.Contains(h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk"), new[] { "Good luck!", "Nice hand!" });
+            Assert.Contains(h.Text(Table + "ShowGrid/ShowGirdTalkBG/ShowGirdTalk"), new[] { "Thank you, Bob!", "Thanks for the tip, Bob!" });
         }
     }
 
