@@ -108,9 +108,10 @@ public class LobbyTests
                 .GetComponentsInChildren<Widget_PlayerInfo_Info>().Select(w => string.Join(" ", w.PokerImgList.Select(i => i.sprite?.name))));  // the best hand
             h.Do("set " + Info + "ToggleGroup/1 on");
             h.WaitFor<C2GReqPlayerAnalysisInfoMessage>();
-            h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40 } });
+            h.Send(new G2CSendPlayerAnalysisInfoMessage { PlayerId = 1001, AnalysisInfo = new PlayerAnalysisInfo { WinRate = 40, RaiseRate = -1 } });
             Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Analyze")));
             Assert.Equal("40 %", h.Text(Info + "RightContent/Panel_PlayerInfo_Analyze/AnalyzeCellList/Value"));  // the win rate's cell
+            Assert.Equal("None", h.Text(Info + "RightContent/Panel_PlayerInfo_Analyze/AnalyzeCellList[7]/Value"));  // the raise rate's, no data
             h.Do("click " + Info + "RightContent/Panel_PlayerInfo_Analyze/HelpBtn");
             Assert.NotNull(h.Panel<Panel_Analyze_Explain>());
             h.Do("click GameGUI/PopUpLayer/Panel_Analyze_Explain/CloseBtn");

@@ -163,6 +163,7 @@ public class TableTests
             Assert.True(h.RunUntil(() => h.Panel<Panel_SelectChip>() != null));
             Assert.Equal(new[] { "40,000", "400K", "400K" }, new[] { "Diban/Zuixiaoxieda/MinChipsText", "Diban/Zuidaxieda /MaxChipsText", "Diban/Xuanzeshuliang/CurrentChipsText" }.Select(p => h.Text(P + p)));
             h.Do("set " + P + "SelectSlider 30");  // in big blinds
+            Assert.True(h.RunUntil(() => h.Text(P + "OkBtn/ConfrimText").StartsWith("OK ("), 2));  // the countdown to leaving
             h.Do("click " + P + "OkBtn");
             var buy = h.WaitFor<C2FExchangeChipsMessage>();
             Assert.Equal((60000L, 1), (buy.ChipsNum, buy.IsAuto));
