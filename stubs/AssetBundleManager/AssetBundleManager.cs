@@ -10,16 +10,13 @@ using XAutarky;
 
 public static class AssetBundleManager
 {
-    // Stub-only: downloaded bundles (persistent data) are looked up first, then the shipped ones (data folder).
-    public static string DownloadedRoot = null;
-    public static string ShippedRoot = null;
-
+    // Downloaded bundles (persistent data) are looked up first, then the shipped ones (data folder).
     static string[] Roots()
     {
         return new[]
         {
-            DownloadedRoot ?? Path.Combine(Application.persistentDataPath, "AssetBundles"),
-            ShippedRoot ?? Path.Combine(Application.dataPath, "AssetBundles"),
+            Path.Combine(Application.persistentDataPath, "AssetBundles"),
+            Path.Combine(Application.dataPath, "AssetBundles"),
         };
     }
 

@@ -66,12 +66,6 @@ namespace DG.Tweening
             foreach (var t in list) t.PlayForward();
             return list.Count;
         }
-        public static int DOPlayBackwards(this Component target)
-        {
-            var list = DOTween.Roots(target);
-            foreach (var t in list) t.PlayBackwards();
-            return list.Count;
-        }
     }
 
     public static class TweenSettingsExtensions
@@ -80,15 +74,11 @@ namespace DG.Tweening
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.isRelative = isRelative; return t; }
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween { t.autoKill = autoKillOnCompletion; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
-        public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween { t.loops = loops; t.loopType = loopType; return t; }
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.independentUpdate = isIndependentUpdate; return t; }
-        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T From<T>(this T t) where T : Tweener { t.isFrom = true; return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { t.onStart = action; return t; }
         public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween { t.onPlay = action; return t; }
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { t.onKill = action; return t; }
     }
 
     public static class TweenExtensions
@@ -98,19 +88,7 @@ namespace DG.Tweening
             if (!t.playing && !t.killed) { t.playing = true; t.playFired = false; }
             return t;
         }
-        public static T Pause<T>(this T t) where T : Tween { t.playing = false; return t; }
         public static void PlayForward(this Tween t) { t.backwards = false; t.Play(); }
-        public static void PlayBackwards(this Tween t) { t.backwards = true; t.Play(); }
-        public static void Restart(this Tween t) { if (!t.killed) t.DoRestart(); }
-        public static void Kill(this Tween t, bool complete = false) { t.DoKill(complete); }
-        public static void Complete(this Tween t)
-        {
-            t.Goto(t.FullDuration);
-            t.playing = false;
-            if (t.autoKill) t.DoKill(false);
-        }
         public static bool IsPlaying(this Tween t) { return t.playing && !t.killed; }
-        public static bool IsActive(this Tween t) { return !t.killed; }
-        public static bool IsComplete(this Tween t) { return t.completed; }
     }
 }

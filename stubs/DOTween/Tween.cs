@@ -21,8 +21,6 @@ namespace DG.Tweening
         internal bool playing = true, backwards, initialized, started, completed, killed, playFired;
         internal Sequence owner;
         internal TweenCallback onStart, onPlay, onComplete, onUpdate, onKill;
-
-        public bool active { get { return !killed; } }
         internal float FullDuration { get { return loops < 0 ? float.PositiveInfinity : delay + duration * loops; } }
 
         internal abstract void Startup();
@@ -145,24 +143,7 @@ namespace DG.Tweening
             return this;
         }
         public Sequence Append(Tween t) { return Insert(duration, t); }
-        public Sequence Join(Tween t) { float s = lastStart; Insert(s, t); return this; }
-        public Sequence Prepend(Tween t) { Shift(t.FullDuration); return Insert(0f, t); }
         public Sequence AppendInterval(float interval) { duration += interval; return this; }
-        public Sequence PrependInterval(float interval) { Shift(interval); return this; }
-        public Sequence AppendCallback(TweenCallback callback) { return InsertCallback(duration, callback); }
-        public Sequence InsertCallback(float atPosition, TweenCallback callback)
-        {
-            callbacks.Add(new KeyValuePair<float, TweenCallback>(atPosition, callback));
-            duration = Math.Max(duration, atPosition);
-            return this;
-        }
-
-        void Shift(float by)
-        {
-            for (int i = 0; i < children.Count; i++) children[i] = new KeyValuePair<float, Tween>(children[i].Key + by, children[i].Value);
-            for (int i = 0; i < callbacks.Count; i++) callbacks[i] = new KeyValuePair<float, TweenCallback>(callbacks[i].Key + by, callbacks[i].Value);
-            duration += by;
-        }
 
         internal override void Startup() { }
 

@@ -46,7 +46,6 @@ namespace UnityEngine.UI
         public LoopScrollPrefabSource prefabSource = new LoopScrollPrefabSource();
         public LoopScrollDataSource itemSource = new LoopScrollDataSource();
         public int totalCount;
-        public bool reverseDirection;
 
         /// <summary>Returns every cell to the pool.</summary>
         public void ClearCells()
@@ -70,12 +69,6 @@ namespace UnityEngine.UI
             }
             float at = totalCount > 1 ? Mathf.Clamp01((float)offset / (totalCount - 1)) : 0f;
             if (vertical) verticalNormalizedPosition = 1f - at; else horizontalNormalizedPosition = at;
-        }
-
-        /// <summary>Fills the shown cells again (same count).</summary>
-        public void RefreshCells()
-        {
-            for (int i = 0; i < cells.Count; i++) itemSource.ProvideData(cells[i], i);
         }
     }
 

@@ -20,10 +20,8 @@ namespace UniRx.Diagnostics
             ObservableLogger.Publish(new LogEntry { LoggerName = Name, Level = type, Message = message == null ? "" : message.ToString(), Exception = e });
         }
         public void Debug(object message) { Write("Log", message); }
-        public void Log(object message) { Write("Log", message); }
         public void Warning(object message) { Write("Warning", message); }
         public void Error(object message) { Write("Error", message); }
-        public void Exception(Exception exception) { Write("Exception", exception.Message, exception); }
     }
 
     public static class ObservableLogger

@@ -104,9 +104,6 @@ namespace UniRx
     {
         public static IDisposable Subscribe<T>(this IObservable<T> source) { return source.Subscribe(new AnonymousObserver<T>(null)); }
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext) { return source.Subscribe(new AnonymousObserver<T>(onNext)); }
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError) { return source.Subscribe(new AnonymousObserver<T>(onNext, onError)); }
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted) { return source.Subscribe(new AnonymousObserver<T>(onNext, null, onCompleted)); }
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted) { return source.Subscribe(new AnonymousObserver<T>(onNext, onError, onCompleted)); }
         public static IDisposable SubscribeWithState<T, TState>(this IObservable<T> source, TState state, Action<T, TState> onNext)
         {
             return source.Subscribe(new AnonymousObserver<T>(x => onNext(x, state)));
@@ -124,7 +121,6 @@ namespace UniRx
         }
 
         public static IObservable<T> Empty<T>() { return Create<T>(o => { o.OnCompleted(); return Disposable.Empty; }); }
-        public static IObservable<T> Return<T>(T value) { return Create<T>(o => { o.OnNext(value); o.OnCompleted(); return Disposable.Empty; }); }
 
         // A step run every frame until disposed or until it returns false.
         static IDisposable EveryFrame(Func<bool> step)
@@ -290,6 +286,5 @@ namespace UniRx
         }
 
         public static ReactiveProperty<T> ToReactiveProperty<T>(this IObservable<T> source) { return new ReactiveProperty<T>(source); }
-        public static ReactiveProperty<T> ToReactiveProperty<T>(this IObservable<T> source, T initialValue) { return new ReactiveProperty<T>(source, initialValue); }
     }
 }

@@ -91,12 +91,6 @@ namespace UniRx
             if (before > 0) count?.OnNext(0);
         }
 
-        public IObservable<CollectionAddEvent<T>> ObserveAdd() { return add ?? (add = new Subject<CollectionAddEvent<T>>()); }
-        public IObservable<CollectionRemoveEvent<T>> ObserveRemove() { return remove ?? (remove = new Subject<CollectionRemoveEvent<T>>()); }
-        public IObservable<CollectionReplaceEvent<T>> ObserveReplace() { return replace ?? (replace = new Subject<CollectionReplaceEvent<T>>()); }
-        public IObservable<Unit> ObserveReset() { return reset ?? (reset = new Subject<Unit>()); }
-        public IObservable<int> ObserveCountChanged() { return count ?? (count = new Subject<int>()); }
-
         public void Dispose()
         {
             add?.OnCompleted(); remove?.OnCompleted(); replace?.OnCompleted(); reset?.OnCompleted(); count?.OnCompleted();
@@ -163,10 +157,6 @@ namespace UniRx
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
         public IObservable<DictionaryAddEvent<TKey, TValue>> ObserveAdd() { return add ?? (add = new Subject<DictionaryAddEvent<TKey, TValue>>()); }
-        public IObservable<DictionaryRemoveEvent<TKey, TValue>> ObserveRemove() { return remove ?? (remove = new Subject<DictionaryRemoveEvent<TKey, TValue>>()); }
-        public IObservable<DictionaryReplaceEvent<TKey, TValue>> ObserveReplace() { return replace ?? (replace = new Subject<DictionaryReplaceEvent<TKey, TValue>>()); }
-        public IObservable<Unit> ObserveReset() { return reset ?? (reset = new Subject<Unit>()); }
-        public IObservable<int> ObserveCountChanged() { return count ?? (count = new Subject<int>()); }
 
         public void Dispose()
         {

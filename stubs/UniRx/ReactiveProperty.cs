@@ -58,7 +58,6 @@ namespace UniRx
     {
         readonly List<IObserver<T>> observers = new List<IObserver<T>>();
         bool stopped; Exception error;
-        public bool HasObservers { get { lock (observers) return observers.Count > 0; } }
 
         IObserver<T>[] Snapshot() { lock (observers) return observers.ToArray(); }
         public void OnNext(T value) { if (stopped) return; foreach (var o in Snapshot()) o.OnNext(value); }

@@ -10,18 +10,12 @@ namespace UnityEngine.UI
     {
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
-        public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
         string m_Text = "";
         int m_Limit;
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-        public ContentType contentType { get; set; }
-        public LineType lineType { get; set; }
-        public bool readOnly { get; set; }
         public bool isFocused { get; private set; }
         public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
         public int characterLimit { get => m_Limit; set { m_Limit = Math.Max(0, value); text = m_Text; } }
 
         public string text
@@ -37,19 +31,8 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-
-        public void ActivateInputField() => isFocused = true;
         public void DeactivateInputField() { if (isFocused) { isFocused = false; onEndEdit.Invoke(m_Text); } }
         public virtual void OnSubmit(BaseEventData eventData) => DeactivateInputField();
-
-        /// <summary>Stub-only: the user types <paramref name="value"/> and ends the edit (what the Player's `type` command does).</summary>
-        public void SubmitText(string value)
-        {
-            if (!Usable || readOnly) return;
-            isFocused = true;
-            text = value;
-            DeactivateInputField();
-        }
     }
 
     public class Dropdown : Selectable, IPointerClickHandler, ISubmitHandler, ICancelHandler
@@ -87,8 +70,6 @@ namespace UnityEngine.UI
         public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
         public List<OptionData> options { get => m_Options; set { m_Options = value ?? new List<OptionData>(); RefreshShownValue(); } }
         public Image captionImage { get; set; }
-        public Text itemText { get; set; }
-        public Image itemImage { get; set; }
         // A prefab would link these; a blank one gets a "Label" child and a hidden "Template" child.
         public Text captionText
         {
@@ -108,10 +89,8 @@ namespace UnityEngine.UI
             }
             set => m_Template = value;
         }
-        public bool IsExpanded => m_List != null;
 
         public int value { get => m_Value; set => Set(value, true); }
-        public void SetValueWithoutNotify(int input) => Set(input, false);
         void Set(int input, bool notify)
         {
             int v = Mathf.Clamp(input, 0, Math.Max(0, m_Options.Count - 1));
@@ -127,11 +106,7 @@ namespace UnityEngine.UI
             captionText.text = o?.text ?? "";
             if (captionImage != null) { captionImage.sprite = o?.image; captionImage.enabled = o?.image != null; }
         }
-
-        public void AddOptions(List<OptionData> list) { m_Options.AddRange(list); RefreshShownValue(); }
         public void AddOptions(List<string> list) { foreach (var s in list) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void AddOptions(List<Sprite> list) { foreach (var s in list) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void ClearOptions() { m_Options.Clear(); m_Value = 0; RefreshShownValue(); }
 
         public virtual void OnPointerClick(PointerEventData eventData) => Show();
         public virtual void OnSubmit(BaseEventData eventData) => Show();

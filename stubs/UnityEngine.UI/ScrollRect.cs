@@ -30,23 +30,16 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
-        public enum MovementType { Unrestricted, Elastic, Clamped }
         RectTransform m_Content, m_Viewport;
         Vector2 m_Normalized = new Vector2(0, 1);
 
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
-        public MovementType movementType { get; set; } = MovementType.Elastic;
-        public bool inertia { get; set; } = true;
-        public float horizontalScrollbarSpacing { get; set; }
         public float verticalScrollbarSpacing { get; set; }
-        public Vector2 velocity { get; set; }
         // A prefab would link these; a blank one gets "Viewport" and "Viewport/Content" children.
         public RectTransform viewport { get { if (m_Viewport == null) m_Viewport = UiUtil.Child(transform, "Viewport"); return m_Viewport; } set => m_Viewport = value; }
         public RectTransform content { get { if (m_Content == null) m_Content = UiUtil.Child(viewport, "Content"); return m_Content; } set => m_Content = value; }
-
-        public Vector2 normalizedPosition { get => m_Normalized; set => SetNormalized(value); }
         public float horizontalNormalizedPosition { get => m_Normalized.x; set => SetNormalized(new Vector2(value, m_Normalized.y)); }
         public float verticalNormalizedPosition { get => m_Normalized.y; set => SetNormalized(new Vector2(m_Normalized.x, value)); }
         protected virtual void SetNormalized(Vector2 v)
@@ -55,51 +48,27 @@ namespace UnityEngine.UI
             m_Normalized = v;
             onValueChanged.Invoke(v);
         }
-        public void StopMovement() => velocity = Vector2.zero;
     }
 
     [RequireComponent(typeof(RectTransform))]
-    public abstract class LayoutGroup : UIBehaviour
-    {
-        public TextAnchor childAlignment { get; set; }
-    }
-    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
-    {
-        public float spacing { get; set; }
-        public bool childForceExpandWidth { get; set; } = true;
-        public bool childForceExpandHeight { get; set; } = true;
-        public bool childControlWidth { get; set; }
-        public bool childControlHeight { get; set; }
-    }
+    public abstract class LayoutGroup : UIBehaviour { }
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup { }
     public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
     public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class GridLayoutGroup : LayoutGroup
-    {
-        public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
-        public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        public Vector2 spacing { get; set; }
-        public Constraint constraint { get; set; }
-        public int constraintCount { get; set; } = 2;
-    }
+    public class GridLayoutGroup : LayoutGroup { }
 
     // Nothing is laid out or drawn, so a rebuild has nothing to do.
     public static class LayoutRebuilder
     {
         public static void MarkLayoutForRebuild(RectTransform rect) { }
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
     }
 
     [RequireComponent(typeof(RectTransform))]
-    public class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic { get; set; } = true;
-        public RectTransform rectTransform => transform as RectTransform;
-    }
+    public class Mask : UIBehaviour { }
 
     // Nothing is drawn, so there is nothing under a screen point to hit.
     public class GraphicRaycaster : BaseRaycaster
     {
-        public bool ignoreReversedGraphics { get; set; } = true;
         public override Camera eventCamera => null;
         public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
     }

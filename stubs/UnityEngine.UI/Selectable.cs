@@ -22,7 +22,6 @@ namespace UnityEngine.UI
             }
             set => m_Target = value;
         }
-        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
 
         // Interactable unless switched off here or by a CanvasGroup above it.
         public virtual bool IsInteractable()
@@ -37,7 +36,6 @@ namespace UnityEngine.UI
             return true;
         }
         protected bool Usable => IsActive() && IsInteractable();
-        public virtual void Select() { if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject); }
     }
 
     public class Button : Selectable, IPointerClickHandler, ISubmitHandler
@@ -55,11 +53,9 @@ namespace UnityEngine.UI
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
-        public enum ToggleTransition { None, Fade }
         ToggleGroup m_Group;
         bool m_IsOn;
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
-        public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
         public Graphic graphic { get; set; }
 
         public ToggleGroup group
@@ -130,34 +126,18 @@ namespace UnityEngine.UI
         }
         public bool AnyTogglesOn() => m_Toggles.Any(t => t.isOn);
         internal bool AnyTogglesOn(Toggle except) => m_Toggles.Any(t => t != except && t.isOn);
-        public IEnumerable<Toggle> ActiveToggles() => m_Toggles.Where(t => t.isOn).ToList();
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool keep = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (var t in m_Toggles.ToArray()) { if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false); }
-            allowSwitchOff = keep;
-        }
     }
 
     public class Slider : Selectable
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
         float m_Min, m_Max = 1, m_Value;
         bool m_Whole;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        public Direction direction { get; set; }
         public float minValue { get => m_Min; set { m_Min = value; Set(m_Value, true); } }
         public float maxValue { get => m_Max; set { m_Max = value; Set(m_Value, true); } }
         public bool wholeNumbers { get => m_Whole; set { m_Whole = value; Set(m_Value, true); } }
         public virtual float value { get => m_Whole ? Mathf.Round(m_Value) : m_Value; set => Set(value, true); }
-        public float normalizedValue
-        {
-            get => Mathf.Approximately(m_Min, m_Max) ? 0 : Mathf.InverseLerp(m_Min, m_Max, value);
-            set => this.value = Mathf.Lerp(m_Min, m_Max, value);
-        }
-        public void SetValueWithoutNotify(float input) => Set(input, false);
 
         protected virtual void Set(float input, bool notify)
         {

@@ -73,7 +73,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -82,49 +81,18 @@ namespace UnityEngine
         public bool MoveNext() => keepWaiting;
         public virtual void Reset() { }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        double deadline = -1;
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (deadline < 0) deadline = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < deadline) return true;
-                deadline = -1;
-                return false;
-            }
-        }
-    }
     public sealed class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
 
     public class AsyncOperation : YieldInstruction
     {
         bool done;
-        float progressValue;
         Action<AsyncOperation> onCompleted;
         public bool isDone => done;
-        public float progress { get => done ? 1f : progressValue; protected internal set => progressValue = value; }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed
-        {
-            add { if (done) value?.Invoke(this); else onCompleted += value; }
-            remove { onCompleted -= value; }
-        }
         /// <summary>Stub-only: marks the operation finished and raises completed.</summary>
         protected internal void SetDone()
         {

@@ -19,14 +19,9 @@ namespace UnityEngine
         public static event Action Resetting;
 
         public static IEnumerable<GameObject> Roots => roots.ToArray();
-        public static IEnumerable<GameObject> Objects
-        {
-            get { foreach (var r in roots.ToArray()) foreach (var t in r.transform.Walk()) yield return t.gameObject; }
-        }
 
         internal static void AddRoot(GameObject go) { if (!roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) => roots.Remove(go);
-        internal static int RootIndex(GameObject go) => roots.IndexOf(go);
 
         /// <summary>Brings the scripts under <paramref name="go"/> in line with their object's activation: Awake, OnEnable, OnDisable.</summary>
         internal static void Refresh(GameObject go)

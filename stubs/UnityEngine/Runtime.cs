@@ -12,10 +12,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float smoothDeltaTime => deltaTime;
-        public static float timeSinceLevelLoad => time;
         public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; private set; }
 
@@ -41,16 +37,6 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1, Mouse2
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch
-    {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
-    }
-
     /// <summary>No device is read: keys come from the Player through PressKey, true during the next frame.</summary>
     public static class Input
     {
@@ -64,37 +50,15 @@ namespace UnityEngine
         }
         internal static void ResetKeys() { lock (pending) pending.Clear(); down.Clear(); up.Clear(); }
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKey(KeyCode key) => down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool GetKeyDown(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKeyDown(k);
-        public static bool GetKey(string name) => Enum.TryParse(name, true, out KeyCode k) && GetKey(k);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static bool GetButtonDown(string name) => false;
-        public static float GetAxis(string name) => 0f;
-        public static Vector3 mousePosition => Vector3.zero;
-        public static bool anyKeyDown => down.Count > 0;
-        public static bool anyKey => down.Count > 0;
-        public static int touchCount => 0;
-        public static Touch GetTouch(int index) => default;
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported => false;
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
 
     public static class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi => 96f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static Rect safeArea => new Rect(0, 0, width, height);
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public enum RuntimePlatform
@@ -110,7 +74,6 @@ namespace UnityEngine
         Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
         Hungarian = Hugarian
     }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -118,7 +81,6 @@ namespace UnityEngine
         static string persistent;
         public static string dataPath => Env("XGAME_DATA") ?? Path.Combine(AppContext.BaseDirectory, "Data");
         public static string streamingAssetsPath => dataPath + "/StreamingAssets";
-        public static string temporaryCachePath => Path.Combine(Path.GetTempPath(), "xgame-cache");
         public static string persistentDataPath
         {
             get
@@ -129,20 +91,10 @@ namespace UnityEngine
             }
         }
         public static string version => Env("XGAME_VERSION") ?? "1.0.0";
-        public static string unityVersion => "2018.4.0f1";
-        public static string productName => "XGame";
-        public static string companyName => "XGame";
-        public static string identifier => "com.xgame.poker";
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
-        public static bool isPlaying => true;
-        public static bool isFocused => true;
         public static bool isDebugBuild => Env("XGAME_DEBUG") == "1";
         public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
         public static event LowMemoryCallback lowMemory;
         /// <summary>Raised by Quit(); the Player stops its frame loop.</summary>
         public static event Action quitting;
@@ -156,20 +108,8 @@ namespace UnityEngine
             QuitRequested = true;
             quitting?.Invoke();
         }
-        public static void OpenURL(string url) => Console.WriteLine("Application.OpenURL: " + url);
-        /// <summary>Stub-only: raises lowMemory as the system would.</summary>
-        public static void RaiseLowMemory() => lowMemory?.Invoke();
         internal static void ResetState() { QuitRequested = false; }
         static string Env(string name) { var v = Environment.GetEnvironmentVariable(name); return string.IsNullOrEmpty(v) ? null : v; }
-    }
-
-    public static class SystemInfo
-    {
-        public static string deviceUniqueIdentifier => Environment.MachineName;
-        public static string deviceModel => "PC";
-        public static string deviceName => Environment.MachineName;
-        public static string operatingSystem => Environment.OSVersion.ToString();
-        public static int systemMemorySize => 4096;
     }
 
     // Stand-in for UnityEngine.Gizmos (Unity engine): nothing is drawn.
@@ -177,7 +117,5 @@ namespace UnityEngine
     {
         public static Color color { get; set; }
         public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 }

@@ -34,14 +34,8 @@ namespace UnityEngine
         static string Get(string key, char kind) => Values.TryGetValue(key, out var v) && v.Length > 1 && v[0] == kind ? v.Substring(2) : null;
 
         public static void SetInt(string key, int value) => Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture));
-        public static void SetString(string key, string value) => Set(key, "s:" + value);
         public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string v ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, 'f') is string v ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
@@ -64,8 +58,6 @@ namespace UnityEngine
             foreach (var f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*")) if (!f.EndsWith(".meta")) return f;
             return null;
         }
-
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
         {
@@ -97,15 +89,12 @@ namespace UnityEngine
         static bool IsImage(string f) { var e = Path.GetExtension(f).ToLowerInvariant(); return e == ".png" || e == ".jpg" || e == ".jpeg"; }
 
         public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             var r = new ResourceRequest { asset = Load(path, type) };
             r.SetDone();
             return r;
         }
-        public static T[] LoadAll<T>(string path) where T : Object { var a = Load<T>(path); return a == null ? new T[0] : new[] { a }; }
-        public static void UnloadAsset(Object asset) { }
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.SetDone(); return op; }
     }
 
@@ -116,12 +105,5 @@ namespace UnityEngine
         static readonly JsonSerializerOptions Pretty = new JsonSerializerOptions { IncludeFields = true, WriteIndented = true };
         public static string ToJson(object obj) => ToJson(obj, false);
         public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), prettyPrint ? Pretty : Options);
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, Options);
-        public static object FromJson(string json, Type type) => JsonSerializer.Deserialize(json, type, Options);
-        public static void FromJsonOverwrite(string json, object target)
-        {
-            var copy = FromJson(json, target.GetType());
-            foreach (var f in target.GetType().GetFields()) { var v = f.GetValue(copy); f.SetValue(target, v); }
-        }
     }
 }

@@ -44,7 +44,6 @@ namespace UnityEngine
         public bool isDone => done;
         public override bool keepWaiting => !done;
         public float progress => done ? 1f : 0f;
-        public float uploadProgress => done ? 1f : 0f;
         public int bytesDownloaded => done && data != null ? data.Length : 0;
         public string error => done ? err : null;
         public byte[] bytes => done ? data ?? new byte[0] : new byte[0];
@@ -57,17 +56,12 @@ namespace UnityEngine
                 return tex;
             }
         }
-        public Dictionary<string, string> responseHeaders => new Dictionary<string, string>();
         public void Dispose() { }
-        public static string EscapeURL(string s) => Uri.EscapeDataString(s);
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
     }
 
     public class WWWForm
     {
         readonly List<string> fields = new List<string>();
-        public void AddField(string fieldName, string value) => fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value ?? ""));
-        public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
         public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
     }
 }
