@@ -104,7 +104,6 @@ namespace UniRx
         Subject<DictionaryReplaceEvent<TKey, TValue>> replace; Subject<Unit> reset; Subject<int> count;
 
         public ReactiveDictionary() { }
-        public ReactiveDictionary(IDictionary<TKey, TValue> items) { inner = new Dictionary<TKey, TValue>(items); }
 
         public TValue this[TKey key]
         {

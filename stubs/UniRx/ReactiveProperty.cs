@@ -98,10 +98,6 @@ namespace UniRx
         public ReactiveProperty() : this(default(T)) { }
         public ReactiveProperty(T initialValue) { value = initialValue; hasValue = true; }
         public ReactiveProperty(IObservable<T> source) { this.source = source.Subscribe(new AnonymousObserver<T>(v => Value = v, subject.OnError, subject.OnCompleted)); }
-        public ReactiveProperty(IObservable<T> source, T initialValue) : this(initialValue)
-        {
-            this.source = source.Subscribe(new AnonymousObserver<T>(v => Value = v, subject.OnError, subject.OnCompleted));
-        }
 
         public bool HasValue { get { return hasValue; } }
         public T Value

@@ -46,8 +46,6 @@ namespace UnityEngine.UI
             public Sprite image { get; set; }
             public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
 
         protected internal class DropdownItem : MonoBehaviour, IPointerEnterHandler, ICancelHandler

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine asset types (Unity engine): TextAsset, Texture, Sprite, AudioClip, Material, Shader, Font; nothing is drawn.
+// Stand-in for UnityEngine asset types (Unity engine): TextAsset, Texture, Sprite, AudioClip; nothing is drawn.
 using System;
 using System.Text;
 
@@ -14,7 +14,7 @@ namespace UnityEngine
         public byte[] bytes => data;
         public override string ToString() => text;
     }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGBA32 = 4 }
 
     public class Texture : Object
     {

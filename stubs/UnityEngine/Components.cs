@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's built-in components (Unity engine): audio, canvas, camera, animation, renderers; silent and undrawn.
+// Stand-in for UnityEngine's built-in components (Unity engine): audio, canvas, camera; silent and undrawn.
 using System;
 
 namespace UnityEngine
@@ -34,7 +34,7 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft, MiddleCenter, MiddleRight }
 
     public class TextMesh : Component
     {

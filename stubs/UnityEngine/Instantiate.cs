@@ -44,7 +44,7 @@ namespace UnityEngine
         {
             var dst = new GameObject(src.name, false, src.transform is RectTransform ? RectTypes : null)
             {
-                tag = src.tag, layer = src.layer, IsPlaceholder = src.IsPlaceholder, hideFlags = src.hideFlags
+                tag = src.tag, layer = src.layer, IsPlaceholder = src.IsPlaceholder
             };
             dst.SetActiveRaw(src.activeSelf);
             dst.transform.CopyFrom(src.transform);

@@ -4,15 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         static int nextId;
         int instanceId = ++nextId;
         string objName;
         internal bool destroyed;
-        public HideFlags hideFlags { get; set; }
         public virtual string name { get => objName; set => objName = value; }
         internal Object CloneShallow() { var o = (Object)MemberwiseClone(); o.instanceId = ++nextId; return o; }
         public override string ToString() => name + " (" + GetType().FullName + ")";

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.WWW (Unity engine): a real HTTP GET (or POST) through HttpClient, yieldable in coroutines.
+// Stand-in for UnityEngine.WWW (Unity engine): a real HTTP GET through HttpClient, yieldable in coroutines.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,9 +17,7 @@ namespace UnityEngine
         Texture2D tex;
         public string url { get; }
 
-        public WWW(string url) : this(url, (byte[])null) { }
-        public WWW(string url, WWWForm form) : this(url, form?.data) { }
-        public WWW(string url, byte[] postData)
+        public WWW(string url)
         {
             this.url = url;
             Task.Run(async () =>
@@ -29,7 +27,7 @@ namespace UnityEngine
                     if (url.StartsWith("file://")) data = File.ReadAllBytes(new Uri(url).LocalPath);
                     else
                     {
-                        using (var resp = postData == null ? await client.GetAsync(url) : await client.PostAsync(url, new ByteArrayContent(postData)))
+                        using (var resp = await client.GetAsync(url))
                         {
                             data = await resp.Content.ReadAsByteArrayAsync();
                             if (!resp.IsSuccessStatusCode) err = (int)resp.StatusCode + " " + resp.ReasonPhrase;
@@ -57,11 +55,5 @@ namespace UnityEngine
             }
         }
         public void Dispose() { }
-    }
-
-    public class WWWForm
-    {
-        readonly List<string> fields = new List<string>();
-        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
     }
 }
