@@ -1,6 +1,5 @@
 // Stand-in for UniRx.Diagnostics (Logger, ObservableLogger): log entries go to a listener that LogToUnityDebug prints through UnityEngine.Debug.
 using System;
-using UnityEngine;
 
 namespace UniRx.Diagnostics
 {

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine asset types (Unity engine): TextAsset, Texture, Sprite, AudioClip; nothing is drawn.
-using System;
 using System.Text;
 
 namespace UnityEngine

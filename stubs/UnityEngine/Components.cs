@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's built-in components (Unity engine): audio, canvas, camera; silent and undrawn.
-using System;
 
 namespace UnityEngine
 {

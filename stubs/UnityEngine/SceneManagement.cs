@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.SceneManagement (Unity engine): one scene made by the Player; loading a scene raises sceneLoaded.
-using System;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement

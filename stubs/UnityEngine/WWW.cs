@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.WWW (Unity engine): a real HTTP GET through HttpClient, yieldable in coroutines.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
