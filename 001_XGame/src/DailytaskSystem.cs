@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
-using XGame.MessageIds;
 using XGame.MessageTypes;
 using System.Linq;
 

@@ -30,18 +30,3 @@ public enum eGameMessageId : short
 {
     G2CSendDrawAdInfoMessage = 20481,
 }
-
-namespace XGame.MessageIds
-{
-    /// <summary>
-    /// Daily task ids, as the XGame.MessageTypes daily task messages return them.
-    /// </summary>
-    public enum EDailytaskSystem : short
-    {
-        SendDailyTaskPanel = 3328,
-        ReqDailyTaskPanel = 3330,
-        ReqGetDailyTaskAward = 3331,
-        GetDailyTaskAwardResult = 3332,
-        SendCompleteDailyTask = 3333,
-    }
-}

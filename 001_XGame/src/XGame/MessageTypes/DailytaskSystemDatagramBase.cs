@@ -1,5 +1,4 @@
 using UnityEngine;
-using XGame.MessageIds;
 using System.Collections.Generic;
 
 namespace XGame.MessageTypes{
