@@ -63,13 +63,11 @@ public class LoginSystem : KernelSystem
     }
 
     /// <summary>
-    /// 检查名字结果: 0 accepts the name (the player info follows); another result keeps the panel open for a new name.
+    /// 检查名字结果: 0 accepts the name (the player info follows and closes the panel); another result keeps the panel open for a new name.
     /// </summary>
     public void G2CResCheckNameResult(G2CResCheckNameResultMessage msg)
     {
-        if (msg.Result == 0)
-            GameApp.Gui.CloseUI("Panel_CreateName", false);
-        else
+        if (msg.Result != 0)
             Panel_SystemNotice.ShowTopTips(XLocale.Format(LocaleStr.name_not_available__ID, msg.Result));
     }
 

@@ -78,9 +78,9 @@ public class LoginTests
             Assert.True(h.RunUntil(() => h.Received<C2GReqCheckNameMessage>().Length == 2));
             Assert.Equal("Alice", h.Received<C2GReqCheckNameMessage>().Last().NickName);
             h.Send(new G2CResCheckNameResultMessage { Result = 0 });
-            Assert.True(h.RunUntil(() => h.Panel<Panel_CreateName>() == null));
             h.Send(new G2CSendMyPlayerInfoMessage { MyPlayerInfo = new MyPlayerInfo { PlayerId = 1002, PlayerName = "Alice", Level = 1, HeadIcon = "1", TraniningStage = 9 } });
             Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null));
+            Assert.Null(h.Panel<Panel_CreateName>());
             Assert.Equal("Alice", h.Text("RoleName"));
         }
     }
