@@ -5,6 +5,6 @@ public class ActivitySystemMessagePool : IMessagePool
 {
     public void Register(XMessagePool pool)
     {
-        pool.RegisterMessage<G2CSendActivityDetailMessage>(G2CSendActivityDetailMessage.OP, m => GameApp.ActivitySystem.G2CSendActivityDetail((G2CSendActivityDetailMessage)m));
+        pool.RegisterMessage<G2CSendActivityDetailMessage>(G2CSendActivityDetailMessage.OP, ActivitySystemHandler.G2CSendActivityDetailHandler);
     }
 }

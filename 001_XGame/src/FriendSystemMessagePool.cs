@@ -5,6 +5,6 @@ public class FriendSystemMessagePool : IMessagePool
 {
     public void Register(XMessagePool pool)
     {
-        pool.RegisterMessage<G2CSendFriendListMessage>(G2CSendFriendListMessage.OP, m => GameApp.FriendSystem.G2CSendFriendList((G2CSendFriendListMessage)m));
+        pool.RegisterMessage<G2CSendFriendListMessage>(G2CSendFriendListMessage.OP, FriendSystemHandler.G2CSendFriendListHandler);
     }
 }

@@ -5,7 +5,7 @@ public class MailSystemMessagePool : IMessagePool
 {
     public void Register(XMessagePool pool)
     {
-        pool.RegisterMessage<G2CSendMailListMessage>(G2CSendMailListMessage.OP, m => GameApp.MailSystem.G2CSendMailList((G2CSendMailListMessage)m));
-        pool.RegisterMessage<G2CSendNewMailMessage>(G2CSendNewMailMessage.OP, m => GameApp.MailSystem.G2CSendNewMail((G2CSendNewMailMessage)m));
+        pool.RegisterMessage<G2CSendMailListMessage>(G2CSendMailListMessage.OP, MailSystemHandler.G2CSendMailListHandler);
+        pool.RegisterMessage<G2CSendNewMailMessage>(G2CSendNewMailMessage.OP, MailSystemHandler.G2CSendNewMailHandler);
     }
 }

@@ -5,6 +5,6 @@ public class RankSystemMessagePool : IMessagePool
 {
     public void Register(XMessagePool pool)
     {
-        pool.RegisterMessage<G2CSendRankListMessage>(G2CSendRankListMessage.OP, m => GameApp.RankSystem.G2CSendRankList((G2CSendRankListMessage)m));
+        pool.RegisterMessage<G2CSendRankListMessage>(G2CSendRankListMessage.OP, RankSystemHandler.G2CSendRankListHandler);
     }
 }

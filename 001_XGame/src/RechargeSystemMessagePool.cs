@@ -5,6 +5,6 @@ public class RechargeSystemMessagePool : IMessagePool
 {
     public void Register(XMessagePool pool)
     {
-        pool.RegisterMessage<G2CSendRechargeChipListMessage>(G2CSendRechargeChipListMessage.OP, m => GameApp.RechargeSystem.G2CSendRechargeChipList((G2CSendRechargeChipListMessage)m));
+        pool.RegisterMessage<G2CSendRechargeChipListMessage>(G2CSendRechargeChipListMessage.OP, RechargeSystemHandler.G2CSendRechargeChipListHandler);
     }
 }

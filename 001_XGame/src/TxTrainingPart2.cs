@@ -204,7 +204,7 @@ public class TxTrainingPart2 : ITraining
             {
                 new TxPokerInfo
                 {
-                    // The board slot is addressed with TX_INVALID_POS.SEAT instead of a real seat
+                    // The board slot is addressed with seat 127 (the table's BOARD_SEAT_NO) instead of a real seat
                     // number. The same convention is used for every community card update below.
                     SeatNo=127,
                     Cards=0,
@@ -291,7 +291,7 @@ public class TxTrainingPart2 : ITraining
             CurState = (int)PlayerState.Playing
         });
 
-        // Betting stages are written as offsets from ROUND. Here +0 is the first betting round,
+        // Betting stages are written as offsets from BETTING_ROUND_PRE_FLOP. Here +0 is the first betting round,
         // and the offsets that follow alternate between a deal stage and a betting stage up to +6.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {

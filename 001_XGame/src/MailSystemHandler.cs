@@ -1,0 +1,18 @@
+/// <summary>
+/// Casts each incoming datagram to its message type and forwards it to MailSystem; a datagram of the
+/// wrong type is ignored.
+/// </summary>
+public class MailSystemHandler
+{
+    public static void G2CSendMailListHandler(XDatagramMessage param)
+    {
+        var obj = param as G2CSendMailListMessage;
+        if (obj != null) GameApp.MailSystem.G2CSendMailList(obj);
+    }
+
+    public static void G2CSendNewMailHandler(XDatagramMessage param)
+    {
+        var obj = param as G2CSendNewMailMessage;
+        if (obj != null) GameApp.MailSystem.G2CSendNewMail(obj);
+    }
+}
