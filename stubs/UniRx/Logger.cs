@@ -1,6 +1,5 @@
 // Stand-in for UniRx.Diagnostics (Logger, ObservableLogger): log entries go to a listener that LogToUnityDebug prints through UnityEngine.Debug.
 using System;
-using UnityEngine;
 
 namespace UniRx.Diagnostics
 {
@@ -20,10 +19,8 @@ namespace UniRx.Diagnostics
             ObservableLogger.Publish(new LogEntry { LoggerName = Name, Level = type, Message = message == null ? "" : message.ToString(), Exception = e });
         }
         public void Debug(object message) { Write("Log", message); }
-        public void Log(object message) { Write("Log", message); }
         public void Warning(object message) { Write("Warning", message); }
         public void Error(object message) { Write("Error", message); }
-        public void Exception(Exception exception) { Write("Exception", exception.Message, exception); }
     }
 
     public static class ObservableLogger

@@ -58,7 +58,6 @@ namespace UniRx
     {
         readonly List<IObserver<T>> observers = new List<IObserver<T>>();
         bool stopped; Exception error;
-        public bool HasObservers { get { lock (observers) return observers.Count > 0; } }
 
         IObserver<T>[] Snapshot() { lock (observers) return observers.ToArray(); }
         public void OnNext(T value) { if (stopped) return; foreach (var o in Snapshot()) o.OnNext(value); }
@@ -99,10 +98,6 @@ namespace UniRx
         public ReactiveProperty() : this(default(T)) { }
         public ReactiveProperty(T initialValue) { value = initialValue; hasValue = true; }
         public ReactiveProperty(IObservable<T> source) { this.source = source.Subscribe(new AnonymousObserver<T>(v => Value = v, subject.OnError, subject.OnCompleted)); }
-        public ReactiveProperty(IObservable<T> source, T initialValue) : this(initialValue)
-        {
-            this.source = source.Subscribe(new AnonymousObserver<T>(v => Value = v, subject.OnError, subject.OnCompleted));
-        }
 
         public bool HasValue { get { return hasValue; } }
         public T Value
