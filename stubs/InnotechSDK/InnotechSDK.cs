@@ -20,13 +20,12 @@ public static class InnotechSDK
         });
     }
 
-    // Stub-only: a test sets this to make Login answer OnLoginFail with it.
-    public static string LoginFailure;
-
-    // Signs in the account from XGAME_ACCOUNT (default player1) with a token made up here.
+    // Signs in the account from XGAME_ACCOUNT (default player1) with a token made up here; with XGAME_LOGIN_FAILURE set,
+    // answers OnLoginFail with that reason, as a cancelled sign-in does.
     public static void Login()
     {
-        if (LoginFailure != null) { Answer("OnLoginFail", LoginFailure); return; }
+        string failure = Environment.GetEnvironmentVariable("XGAME_LOGIN_FAILURE");
+        if (!string.IsNullOrEmpty(failure)) { Answer("OnLoginFail", failure); return; }
         string account = Environment.GetEnvironmentVariable("XGAME_ACCOUNT");
         if (string.IsNullOrEmpty(account)) account = "player1";
         string token = Guid.NewGuid().ToString("N");

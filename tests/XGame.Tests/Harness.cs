@@ -56,13 +56,13 @@ public sealed class Harness : IDisposable
         Environment.SetEnvironmentVariable("XGAME_DATA", data);
         Environment.SetEnvironmentVariable("XGAME_PERSISTENT", persistent ?? Path.Combine(Folder, "persistent"));
         Environment.SetEnvironmentVariable("XGAME_DEBUG", debug ? "1" : null);
+        Environment.SetEnvironmentVariable("XGAME_LOGIN_FAILURE", null);
 
         // Fresh systems, as a new process has: GameApp's are static, and Init on used ones would subscribe twice.
         var systems = new KernelSystemMgr();
         GameApp.Inject(systems);
         typeof(GameApp).GetField("kernelSystemMgr", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, systems);
         GameApp.MainPlayer = null;
-        InnotechSDK.LoginFailure = null;
         InnotechSDK.PayAnswersPaid = false;
         // Empty tables, as a new process has: ConfigSystem.Read adds to the D_* classes' static rows.
         foreach (var t in typeof(D_Global).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(XDatagramBean)) && t.Name.StartsWith("D_")))

@@ -103,7 +103,7 @@ public class LoginTests
     {
         using (var h = new Harness())
         {
-            InnotechSDK.LoginFailure = "cancelled";
+            System.Environment.SetEnvironmentVariable("XGAME_LOGIN_FAILURE", "cancelled");
             Assert.True(h.RunUntil(() => TopTip(h) == XLocale.Lan(10) + "cancelled", 20), TopTip(h));
             Assert.Empty(h.Received<C2GLoginGameMessage>());
         }
