@@ -59,6 +59,7 @@ namespace UnityEngine
                 if (type == typeof(RectTransform) && !(transform is RectTransform)) transform.BecomeRect();
                 return transform;
             }
+            if (Conflicts(type)) { Debug.LogError("Can't add component '" + type.Name + "' to " + name + " because it conflicts with an existing one"); return null; }
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             FillSerializedFields(c);
@@ -128,14 +129,21 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
+        // Unity holds one component of a [DisallowMultipleComponent] class (e.g. one Graphic) per object.
+        bool Conflicts(Type type)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+                if (t.IsDefined(typeof(DisallowMultipleComponent), false) && FindComponent(t) != null) return true;
+            return false;
+        }
+        // A blank prefab's component made on first look-up, where Unity could hold it.
+        Component Make(Type type) => IsPlaceholder && CanMake(type) && !Conflicts(type) ? AddComponent(type) : null;
         internal static bool CanMake(Type type) =>
             typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters && type.GetConstructor(Type.EmptyTypes) != null;
 
         public Component GetComponent(Type type)
         {
-            var c = FindComponent(type);
-            if (c == null && IsPlaceholder && CanMake(type)) c = AddComponent(type);
-            return c;
+            return FindComponent(type) ?? Make(type);
         }
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(string type)
@@ -159,7 +167,7 @@ namespace UnityEngine
                 var c = t.gameObject.FindComponent(type);
                 if (c != null) return c;
             }
-            return IsPlaceholder && CanMake(type) ? AddComponent(type) : null;
+            return Make(type);
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) { var l = new List<T>(); GetComponentsInChildren(includeInactive, l); return l.ToArray(); }

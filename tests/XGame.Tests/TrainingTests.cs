@@ -186,6 +186,8 @@ public class TrainingTests
             h.Do("click " + Badge);
             Assert.NotNull(h.Panel<Panel_TxCombination>());
             Assert.Equal("Straight", h.Text(Chart + "MyCombination/MyCombinationText"));
+            Assert.True(h.Find(Chart + "MyCombination/MyCombinationText").activeSelf);
+            Assert.Equal(new[] { "poker_S_D_8", "poker_S_S_7", "poker_S_C_6", "poker_S_C_5", "poker_S_C_4" }, Cards(h, Chart + "MyCombination"));
             Assert.False(h.Find(Chart + "Combinations").transform.GetChild(10 - (int)TextasPokerCombination.STRAIGHT).gameObject.activeSelf);  // the lit row stands in its place
             Assert.True(h.Find(Chart + "Combinations").transform.GetChild(0).gameObject.activeSelf);
         }
