@@ -61,6 +61,9 @@ namespace UnityEngine.UI
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
         public ToggleTransition toggleTransition { get; set; } = ToggleTransition.Fade;
         public Graphic graphic { get; set; }
+        GameObject m_Shows;
+        /// <summary>Stand-in only: the prefab's persistent listener <c>Shows.SetActive</c> (the toggle's value), shown only while on.</summary>
+        public GameObject Shows { get => m_Shows; set { m_Shows = value; value.SetActive(m_IsOn); } }
 
         public ToggleGroup group
         {
@@ -96,6 +99,7 @@ namespace UnityEngine.UI
             m_IsOn = value;
             if (value && m_Group != null) m_Group.NotifyToggleOn(this, notify);
             if (graphic != null) graphic.enabled = value;
+            if (notify && m_Shows != null) m_Shows.SetActive(value);
             if (notify) onValueChanged.Invoke(value);
         }
 

@@ -1,7 +1,8 @@
 // Part of the UnityEngine stand-in (Unity engine): what a missing prefab holds as lists of art, read from
-// Resources/<path>.json beside it. Each key is a path under the prefab; its last part is made "count" times (1 if
-// not given) under every object that the rest of the path names, with the components named in "add" and the
-// field or property values in "set" (one value for all copies, or an array of one value per copy).
+// Resources/<path>.json beside it. Each key is a path under the prefab; its last part is made
+// "count" times (1 if not given) under every object that the rest of the path names, with the components named in
+// "add" and the field or property values in "set" (one value for all copies, or an array of one value per copy; an
+// object is given by its path under the prefab).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,7 +32,7 @@ namespace UnityEngine
                             go.transform.SetParent(parent, false);
                             foreach (var type in types) go.AddComponent(type);
                             if (spec.TryGetProperty("set", out var set))
-                                foreach (var value in set.EnumerateObject()) Set(go, value.Name, value.Value.ValueKind == JsonValueKind.Array ? value.Value[i] : value.Value);
+                                foreach (var value in set.EnumerateObject()) Set(root, go, value.Name, value.Value.ValueKind == JsonValueKind.Array ? value.Value[i] : value.Value);
                         }
                 }
         }
@@ -39,15 +40,19 @@ namespace UnityEngine
         static Type FindType(string name) =>
             AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
 
-        static void Set(GameObject go, string member, JsonElement value)
+        static void Set(GameObject root, GameObject go, string member, JsonElement value)
         {
             foreach (var c in go.components)
             {
                 var f = c.GetType().GetField(member);
-                if (f != null) { f.SetValue(c, JsonSerializer.Deserialize(value.GetRawText(), f.FieldType)); return; }
+                if (f != null) { f.SetValue(c, Value(root, value, f.FieldType)); return; }
                 var p = c.GetType().GetProperty(member);
-                if (p != null && p.CanWrite) { p.SetValue(c, JsonSerializer.Deserialize(value.GetRawText(), p.PropertyType)); return; }
+                if (p != null && p.CanWrite) { p.SetValue(c, Value(root, value, p.PropertyType)); return; }
             }
         }
+
+        // An object reference is the path of that object under the prefab.
+        static object Value(GameObject root, JsonElement value, Type type) =>
+            type == typeof(GameObject) ? root.transform.Find(value.GetString()).gameObject : JsonSerializer.Deserialize(value.GetRawText(), type);
     }
 }

@@ -137,8 +137,11 @@ public class TableSocialTests
             h.Send(new F2CResSendDefaultMessage { Type = 1, Id = 1, SourceId = 7, SourceName = "Ann" });
             Assert.True(h.RunUntil(() => h.Find(Seats + "4/Widget_SeatPlayer/ChatNode/Emoji").GetComponent<Image>().sprite?.name == "emoji_1"));
             OpenChat(h);
+            h.Send(new F2CResSendMySentenceMessage { SourceId = 7, SourceName = "Ann", Content = "hi" });  // on another tab: shown once in the history
+            Assert.True(h.RunUntil(() => h.Text(Seats + "4/Widget_SeatPlayer/ChatNode/ChatBg/ChatText") == "hi"));
             h.Do("set Panel_Chat/ToggleGroup/HistoryToggle 1");
             Assert.Equal("Bob: hello", h.Text(FirstCell(h, "Panel_Chat/ChatContent") + "/ChatText"));
+            Assert.Equal(3, h.Find("Panel_Chat/ChatContent/Viewport/Content").transform.Cast<Transform>().Count(c => c.gameObject.activeSelf));
             h.Do("set Panel_Chat/ToggleGroup/PhraseToggle 1");
             Assert.Equal("Good luck!", h.Text(FirstCell(h, "Panel_Chat/PhraseContent") + "/ChatText"));
             h.Do("click " + FirstCell(h, "Panel_Chat/PhraseContent"));
