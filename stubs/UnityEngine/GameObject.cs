@@ -102,7 +102,7 @@ namespace UnityEngine
                         f.SetValue(c, Activator.CreateInstance(ft));
                     // A blank prefab's reference to another prefab: named like one (cWidget_X), or a game script (on its own prefab).
                     else if (blank && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
-                        f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
+                        f.SetValue(c, Resources.Load<GameObject>("GUI/Prefabs/" + f.Name.Substring(1)));
                     else if (blank && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
                         f.SetValue(c, Resources.Load<GameObject>("GUI/Prefabs/" + ft.Name).GetComponent(ft));
                     // Its other references (objects and components) are its objects of the field's name, else children made with it.

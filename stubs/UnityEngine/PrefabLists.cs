@@ -1,5 +1,5 @@
 // Part of the UnityEngine stand-in (Unity engine): what a missing prefab holds as lists of art, read from
-// Resources/<path>.json beside it. Each key is a path under the prefab; its last part is made
+// Resources/<path>.json beside it. Each key is a path under the prefab ("" the prefab itself); its last part is made
 // "count" times (1 if not given) under every object that the rest of the path names, with the components named in
 // "add" and the field or property values in "set" (one value for all copies, or an array of one value per copy; an
 // object is given by its path under the prefab).
@@ -28,8 +28,8 @@ namespace UnityEngine
                     foreach (var parent in parents)
                         for (int i = 0; i < count; i++)
                         {
-                            var go = new GameObject(parts.Last(), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
-                            go.transform.SetParent(parent, false);
+                            var go = entry.Name.Length == 0 ? root : new GameObject(parts.Last(), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true };
+                            if (go != root) go.transform.SetParent(parent, false);
                             foreach (var type in types) go.AddComponent(type);
                             if (spec.TryGetProperty("set", out var set))
                                 foreach (var value in set.EnumerateObject()) Set(root, go, value.Name, value.Value.ValueKind == JsonValueKind.Array ? value.Value[i] : value.Value);

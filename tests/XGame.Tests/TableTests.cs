@@ -119,6 +119,9 @@ public class TableTests
         {
             GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable(1, 12, 9);
             EnterTable(h);
+            Menu(h, 1); Menu(h, 2); Menu(h, 0);  // a watcher can neither be away nor stand up
+            Assert.Empty(h.Received<C2FAFKTableToFightMessage>());
+            Assert.Empty(h.Received<C2FStandUpTableToFightMessage>());
             h.Do("click " + Slot(3) + "SitDown");
             Assert.Equal(3, h.WaitFor<C2FSitTableToFightMessage>().SeatIndex);
             h.Send(new F2CAddSeatInfoMessage { SeatInfo = Player(1001, "Bob", 3, 40000) });
@@ -145,11 +148,11 @@ public class TableTests
         }
     }
 
-    /// <summary>The table menu (cancel, away, stand up, leave) opened and an entry chosen.</summary>
+    /// <summary>The table menu (cancel, away, stand up, leave) opened and an entry clicked (after the hidden item template).</summary>
     static void Menu(Harness h, int entry)
     {
         h.Do("click " + T + "UpperLeftLayout/Widget_BackOperate");
-        h.Do("set " + T + "UpperLeftLayout/Widget_BackOperate " + entry);
+        h.Do("click " + T + "UpperLeftLayout/Widget_BackOperate/Dropdown List/[" + (entry + 1) + "]");
         h.Run(0.2);
     }
 
