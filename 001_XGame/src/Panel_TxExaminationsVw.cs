@@ -16,8 +16,6 @@ public class Panel_TxExaminationsVw : XUIController
 		OkBtn = transform.FindInChild("BG/OkBtn").GetComponent<Button>();
 		BtnText = transform.FindInChild("BG/OkBtn/BtnText").GetComponent<Text>();
 		ToggleGroup = transform.FindInChild("BG/ToggleGroup").GetComponent<XToggleGroup>();
-		// The prefab's three answer toggles (each with its label), which the panel reaches only through the group.
-		for (int i = 0; i < 3; i++) transform.FindInChild("BG/ToggleGroup/Toggle" + i + "/Label").GetComponent<Text>().transform.parent.GetComponent<Toggle>();
 		QuestionText = transform.FindInChild("BG/QuestionText").GetComponent<Text>();
 	}
 }

@@ -23,11 +23,5 @@ public class Widget_TexasSeatPosVw : XUIWidget
 		OperateNode = XTransform.FindInChild(transform, "OperateNode").GetComponent<RectTransform>();
 		Banker = XTransform.FindInChild(transform, "Banker").GetComponent<Image>();
         PokerShowStateNode = XTransform.FindInChild(transform, "PokerShowStateNode").GetComponent<RectTransform>();
-        // The prefab's seat slots and bet chips, one per seat (5 or 9, as the prefab's name says), in seat order.
-        for (int i = 0; i < (name.Contains("5") ? 5 : 9); i++)
-        {
-            XTransform.FindInChild(transform, "OperateNode/Widget_SeatOperation" + i).GetComponent<Widget_SeatOperation>();
-            XTransform.FindInChild(transform, "ChipNode/Widget_TexasChip" + i).GetComponent<Widget_TexasChip>();
-        }
 	}
 }

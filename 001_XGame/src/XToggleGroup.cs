@@ -20,12 +20,6 @@ public class XToggleGroup : ToggleGroup
     public Toggle GetToggle(int index)
     {
         HookToggles();
-        if (index >= m_toggles.Count)
-        {
-            // Not hooked yet: the toggle at that place among the children, as the prefab orders them.
-            transform.GetChild(index).GetComponent<Toggle>();
-            HookToggles();
-        }
         return index >= 0 && index < m_toggles.Count ? m_toggles[index] : null;
     }
 

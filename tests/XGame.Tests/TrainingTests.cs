@@ -22,7 +22,7 @@ public class TrainingTests
 
     static void Answer(Harness h, int pick)
     {
-        h.Do("set " + Quiz + "ToggleGroup/Toggle" + pick + " 1");
+        h.Do("set " + Quiz + "ToggleGroup/Toggle[" + pick + "] 1");
         h.Do("click " + Quiz + "OkBtn");
     }
 
@@ -49,7 +49,7 @@ public class TrainingTests
             Assert.Equal("Welcome! Answer three questions about Texas Hold'em.", h.Text(Quiz + "QuestionText"));
             h.Do("click " + Quiz + "OkBtn");
             Assert.Equal("How many hole cards does each player get?", h.Text(Quiz + "QuestionText"));
-            Assert.Equal("2", h.Text(Quiz + "ToggleGroup/Toggle1/Label"));
+            Assert.Equal("2", h.Text(Quiz + "ToggleGroup/Toggle[1]/Label"));
             foreach (int pick in new[] { 1, 2, 0 }) Answer(h, pick);
             Assert.Equal("Well done! You know the basics of Texas Hold'em.", h.Text(Quiz + "QuestionText"));
             Assert.Equal(0, h.WaitFor<C2GReqReceiveTrainingRewardMessage>().Stage);
