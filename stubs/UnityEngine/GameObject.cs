@@ -53,6 +53,7 @@ namespace UnityEngine
                 if (type == typeof(RectTransform) && !(transform is RectTransform)) transform.BecomeRect();
                 return transform;
             }
+            if (Conflicts(type)) { Debug.LogError("Can't add component '" + type.Name + "' to " + name + " because it conflicts with an existing one"); return null; }
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             FillSerializedFields(c);
@@ -94,7 +95,7 @@ namespace UnityEngine
                         f.SetValue(c, Activator.CreateInstance(ft));
                     // A blank prefab's reference to another prefab: named like one (cWidget_X), or a game script (on its own prefab).
                     else if (blank && ft == typeof(GameObject) && f.Name.Length > 1 && f.Name[0] == 'c' && char.IsUpper(f.Name[1]))
-                        f.SetValue(c, new GameObject(f.Name.Substring(1), false, new[] { typeof(RectTransform) }) { IsPlaceholder = true });
+                        f.SetValue(c, Resources.Load<GameObject>("GUI/Prefabs/" + f.Name.Substring(1)));
                     else if (blank && ft.Assembly != typeof(GameObject).Assembly && typeof(MonoBehaviour).IsAssignableFrom(ft) && CanMake(ft))
                         f.SetValue(c, Resources.Load<GameObject>("GUI/Prefabs/" + ft.Name).GetComponent(ft));
                     // Its other references (objects and components) are its objects of the field's name, else children made with it.
@@ -121,14 +122,21 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
+        // Unity holds one component of a [DisallowMultipleComponent] class (e.g. one Graphic) per object.
+        bool Conflicts(Type type)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+                if (t.IsDefined(typeof(DisallowMultipleComponent), false) && FindComponent(t) != null) return true;
+            return false;
+        }
+        // A blank prefab's component made on first look-up, where Unity could hold it.
+        Component Make(Type type) => IsPlaceholder && CanMake(type) && !Conflicts(type) ? AddComponent(type) : null;
         internal static bool CanMake(Type type) =>
             typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.ContainsGenericParameters && type.GetConstructor(Type.EmptyTypes) != null;
 
         public Component GetComponent(Type type)
         {
-            var c = FindComponent(type);
-            if (c == null && IsPlaceholder && CanMake(type)) c = AddComponent(type);
-            return c;
+            return FindComponent(type) ?? Make(type);
         }
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public T[] GetComponents<T>() { var l = new List<T>(); GetComponents(l); return l.ToArray(); }
@@ -144,7 +152,7 @@ namespace UnityEngine
                 var c = t.gameObject.FindComponent(type);
                 if (c != null) return c;
             }
-            return IsPlaceholder && CanMake(type) ? AddComponent(type) : null;
+            return Make(type);
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) { var l = new List<T>(); GetComponentsInChildren(includeInactive, l); return l.ToArray(); }

@@ -10,7 +10,7 @@ public class TrainingTests
 
     static void Answer(Harness h, int pick)
     {
-        h.Do("set " + Quiz + "ToggleGroup/Toggle" + pick + " 1");
+        h.Do("set " + Quiz + "ToggleGroup/Toggle[" + pick + "] 1");
         h.Do("click " + Quiz + "OkBtn");
     }
 
@@ -37,7 +37,7 @@ public class TrainingTests
             Assert.Equal("Welcome! Answer three questions about Texas Hold'em.", h.Text(Quiz + "QuestionText"));
             h.Do("click " + Quiz + "OkBtn");
             Assert.Equal("How many hole cards does each player get?", h.Text(Quiz + "QuestionText"));
-            Assert.Equal("2", h.Text(Quiz + "ToggleGroup/Toggle1/Label"));
+            Assert.Equal("2", h.Text(Quiz + "ToggleGroup/Toggle[1]/Label"));
             foreach (int pick in new[] { 1, 2, 0 }) Answer(h, pick);
             Assert.Equal("Well done! You know the basics of Texas Hold'em.", h.Text(Quiz + "QuestionText"));
             Assert.Equal(0, h.WaitFor<C2GReqReceiveTrainingRewardMessage>().Stage);
@@ -174,6 +174,8 @@ public class TrainingTests
             h.Do("click " + Badge);
             Assert.NotNull(h.Panel<Panel_TxCombination>());
             Assert.Equal("Straight", h.Text(Chart + "MyCombination/MyCombinationText"));
+            Assert.True(h.Find(Chart + "MyCombination/MyCombinationText").activeSelf);
+            Assert.Equal(new[] { "poker_S_D_8", "poker_S_S_7", "poker_S_C_6", "poker_S_C_5", "poker_S_C_4" }, Cards(h, Chart + "MyCombination"));
             Assert.False(h.Find(Chart + "Combinations").transform.GetChild(10 - (int)TextasPokerCombination.STRAIGHT).gameObject.activeSelf);  // the lit row stands in its place
             Assert.True(h.Find(Chart + "Combinations").transform.GetChild(0).gameObject.activeSelf);
             h.Do("click " + Chart + "CloseBtn");
