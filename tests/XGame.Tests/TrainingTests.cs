@@ -112,6 +112,7 @@ public class TrainingTests
             h.Do("click " + Quiz + "OkBtn");
             TapUntil(h, null);
             Assert.Equal("Part passed! You earned 3000 chips.", h.Text(Quiz + "QuestionText"));
+            Assert.True(h.RunUntil(() => h.Received<C2GReqReceiveTrainingRewardMessage>().Length == 3));  // the stand-in reads on its own thread
             Assert.Equal(new[] { 1, 2, 3 }, h.Received<C2GReqReceiveTrainingRewardMessage>().Select(m => m.Stage));
             h.Do("click " + Quiz + "OkBtn");
             Assert.True(h.RunUntil(() => h.Panel<Panel_TexasTable>() == null && h.Panel<Panel_MainMenu>() != null));
