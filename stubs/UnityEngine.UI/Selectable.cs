@@ -55,8 +55,8 @@ namespace UnityEngine.UI
         {
             for (var t = transform; OnClickCall != null && t != null; t = t.parent)
             {
-                var target = t.gameObject.GetComponents<MonoBehaviour>().FirstOrDefault(m => m.GetType().GetMethod(OnClickCall, Type.EmptyTypes) != null);
-                if (target != null) { target.GetType().GetMethod(OnClickCall, Type.EmptyTypes).Invoke(target, null); break; }
+                var target = t.gameObject.GetComponents<MonoBehaviour>().Select(m => (m, call: m.GetType().GetMethod(OnClickCall, Type.EmptyTypes))).FirstOrDefault(x => x.call != null);
+                if (target.call != null) { target.call.Invoke(target.m, null); break; }
             }
             onClick.Invoke();
         }
