@@ -1,4 +1,4 @@
-// The user's mouse and keyboard for the Player: click, drag, type, set, key, wait, dump, quit; and object paths.
+// The user's mouse and keyboard for the Player: click, drag, type, set, key, wait, dump, quit; the editor's open; and object paths.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -31,11 +31,21 @@ namespace XGame.Player
                     case "type": Type(rest); break;
                     case "set": Set(rest); break;
                     case "dump": Dump(rest); break;
-                    default: Console.WriteLine("player: unknown command; use click, drag, type, set, key, wait, dump, quit"); break;
+                    case "open": Open(rest); break;
+                    default: Console.WriteLine("player: unknown command; use click, drag, type, set, key, wait, dump, open, quit"); break;
                 }
             }
             catch (Exception e) { Console.WriteLine("player: " + verb + " failed: " + e.Message); }
             return true;
+        }
+
+        // open PANEL: the panel of that name opened through GameGui.OpenUI, as a developer opens one from the editor
+        // (its prefab holds the script of the same name).
+        static void Open(string name)
+        {
+            Type type = typeof(GameApp).Assembly.GetType(name);
+            if (type == null || !type.IsSubclassOf(typeof(XUIController))) throw new ArgumentException("no panel " + name);
+            typeof(GameGui).GetMethod("OpenUI", new[] { typeof(string), typeof(XTable) }).MakeGenericMethod(type).Invoke(GameApp.Gui, new object[] { name, null });
         }
 
         static void Click(GameObject go)

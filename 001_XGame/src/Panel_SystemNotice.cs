@@ -28,14 +28,18 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
     [Tooltip("顶部下拉时间")]
     public float TopTipsMoveDuration = 1.0f;
 
+    [Tooltip("横向滚动速度（每秒）")]
+    public float ScrollSpeed = 100.0f;
+
     protected override void Awake()
     {
         base.Awake();
-        // Dialog, float text and top banner start hidden and are shown only by their own Show
-        // methods.
+        // Dialog, float text, top banner and scroll text start hidden and are shown only by their
+        // own Show methods.
         XTransform.ActiveGameobject(Panel, false);
         XTransform.ActiveGameobject(FloatNoticeText, false);
         XTransform.ActiveGameobject(TopTipsBG, false);
+        XTransform.ActiveGameobject(ScrollNoticeText, false);
 
         OkButton.onClick.AddListener(OnClickOkButton);
         CancelButton.onClick.AddListener(OnClickCancelButton);
@@ -122,8 +126,18 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
         FloatNoticeText.rectTransform.DOPlayForward();
     }
 
+    /// <summary>
+    /// Moves the text from just past the band's right edge until its end has passed the left edge;
+    /// a new notice kills the running crossing and starts again with its own text.
+    /// </summary>
     void ShowScrollText(string text)
     {
+        ScrollNoticeText.text = text;
+        RectTransform rt = ScrollNoticeText.rectTransform;
+        rt.DOKill(false);
+        float x = (((RectTransform)rt.parent).rect.width + ScrollNoticeText.preferredWidth) / 2;
+        rt.anchoredPosition = new Vector2(x, rt.anchoredPosition.y);
+        rt.DOAnchorPosX(-x, 2 * x / ScrollSpeed).SetEase(Ease.Linear).OnPlay(() => { XTransform.ActiveGameobject(ScrollNoticeText, true); }).OnComplete(() => { XTransform.ActiveGameobject(ScrollNoticeText, false); });
     }
 
     /// <summary>

@@ -23,6 +23,9 @@ public class Panel_SystemNoticeVw : XUIController
 
 	protected Text TopTips;
 
+	// 横向滚动信息。
+	protected Text ScrollNoticeText;
+
 	// 初始化控件。
 	protected override void Awake()
 	{
@@ -37,6 +40,7 @@ public class Panel_SystemNoticeVw : XUIController
 		FloatNoticeText = XTransform.FindInChild(transform, "FloatNoticeText").GetComponent<Text>();
 		TopTipsBG = XTransform.FindInChild(transform, "TopTipsBG").GetComponent<RectTransform>();
 		TopTips = XTransform.FindInChild(transform, "TopTipsBG/TopTips").GetComponent<Text>();
+		ScrollNoticeText = XTransform.FindInChild(transform, "ScrollNoticeText").GetComponent<Text>();
 	}
 
 

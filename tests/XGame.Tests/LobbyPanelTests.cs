@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-/// <summary>Jobs 35, 40, 42, 43: the chip shop, friends, mail and rank panels opened from the lobby.</summary>
+/// <summary>Jobs 35, 40, 42, 43, 49: the chip shop, friends, mail and rank panels opened from the lobby; the card-code converter.</summary>
 [Collection("Game")]
 public class LobbyPanelTests
 {
@@ -193,6 +193,25 @@ public class LobbyPanelTests
             Assert.Equal((int)RankSystem.ERankType.Chips, h.WaitFor<C2GReqRankListMessage>().RankType);
             Assert.Null(h.Panel<Panel_ChampionTable>());
             Assert.True(h.Find("Panel_Rank/Group/ChipToggle").GetComponent<UnityEngine.UI.Toggle>().isOn);
+        }
+    }
+
+    [Fact]
+    public void CardCodeConverterTurnsACodeIntoCardsAndPickedCardsIntoACode()
+    {
+        using (var h = Harness.InLobby())
+        {
+            const string P = "GameGUI/PopUpLayer/Panel_PokerConverter/";
+            h.Do("open Panel_PokerConverter");
+            h.Do("type " + P + "PokerInput " + 0x3A2D1E);  // from the low byte: A of spades, K of hearts, 10 of diamonds
+            h.Do("click " + P + "Long2PokerBtn");
+            var widgets = h.Find(P + "PokerLayout").GetComponentsInChildren<Widget_SinglePokerConverter>();
+            Assert.Equal(new sbyte[] { 0x1E, 0x2D, 0x3A }, widgets.Select(w => w.poker.Code));
+            h.Do("set " + P + "PokerLayout/[0]/SuitDropdown 3");  // clubs
+            h.Do("set " + P + "PokerLayout/[0]/NumberDropdown 3");  // 5
+            h.Do("click " + P + "MinusButton");  // the last card goes
+            h.Do("click " + P + "Poker2LongBtn");
+            Assert.Equal(0x2D45.ToString(), h.Find(P + "PokerInput").GetComponent<UnityEngine.UI.InputField>().text);
         }
     }
 }

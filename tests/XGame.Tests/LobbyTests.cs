@@ -250,6 +250,23 @@ public class LobbyTests
     }
 
     [Fact]
+    public void AScrollingNoticeCrossesWithItsFormattedTextAndHides()
+    {
+        using (var h = Harness.InLobby(chips: 5000))
+        {
+            var note = Note(102, (int)SystemNoticeTpye.HORIZONTAL_SCROLL, "Jackpot won by {0}!");
+            note.Params.Add("Ann");
+            h.Send(new G2CsendNoticeMessage { NoticeInfo = note });
+            Assert.True(h.RunUntil(() => Shown(h, Notice + "ScrollNoticeText")));
+            Assert.Equal("Jackpot won by Ann!", h.Text(Notice + "ScrollNoticeText"));
+            var text = h.Find(Notice + "ScrollNoticeText").transform as UnityEngine.RectTransform;
+            Assert.True(text.anchoredPosition.x > 0);  // enters from the right
+            Assert.True(h.RunUntil(() => !Shown(h, Notice + "ScrollNoticeText")));
+            Assert.True(text.anchoredPosition.x < 0);  // hidden once it has passed the left edge
+        }
+    }
+
+    [Fact]
     public void DroppedConnectionAsksToRestartAndRestartsToTheVersionCheck()
     {
         using (var h = Harness.InLobby(chips: 5000))
