@@ -273,6 +273,8 @@ public partial class AssetManagerSystem : KernelSystem
                 continue;
             }
 
+            // Each request counts its bytes from 0.
+            m_markDownloadBytes = 0;
             yield return mCurDownloadTask.Download();
             int count = 0;
 
@@ -281,6 +283,7 @@ public partial class AssetManagerSystem : KernelSystem
             while (count <= 3 && !string.IsNullOrEmpty(mCurDownloadTask.www.error))
             {
                 count++;
+                m_markDownloadBytes = 0;
                 yield return mCurDownloadTask.Download();
             }
 
@@ -323,6 +326,7 @@ public partial class AssetManagerSystem : KernelSystem
                 {
                     string error = string.Format("Bundle download successfully but file format is invalid. \n url : {0} \n bundleName : {1} \n error : {2}", mCurDownloadTask.url, taskName, V3.error);
                     Debug.LogError(error);
+                    mCurDownloadTask.Done();
                 }
             }
         }

@@ -120,22 +120,23 @@ public class EventCenterSystem : MonoBehaviour
     {
         if (EventHandlerDic.TryGetValue(type, out List<Action<object>> functionList))
         {
-            // The index only advances after a call; removing a null delegate leaves i on the next
-            // entry.
+            // The index only advances past a listener still at it after its call; removing a null
+            // delegate, or a listener removing itself, leaves i on the next entry.
             for (int i = 0; i < functionList.Count;)
             {
-                if (functionList[i] != null && functionList[i].Method != null)
+                Action<object> function = functionList[i];
+                if (function != null && function.Method != null)
                 {
                     try
                     {
                         // One throwing listener is logged and does not stop the others.
-                        functionList[i](param);
+                        function(param);
                     }
                     catch (Exception ex)
                     {
                         XDebug.LogError(ex.ToString());
                     }
-                    ++i;
+                    if (i < functionList.Count && functionList[i] == function) ++i;
                 }
                 else
                 {
@@ -156,17 +157,18 @@ public class EventCenterSystem : MonoBehaviour
         {
             for (int i = 0; i < functionList.Count;)
             {
-                if (functionList[i] != null && functionList[i].Method != null)
+                Action<object> function = functionList[i];
+                if (function != null && function.Method != null)
                 {
                     try
                     {
-                        functionList[i](param);
+                        function(param);
                     }
                     catch (Exception ex)
                     {
                         XDebug.LogError(ex.ToString());
                     }
-                    ++i;
+                    if (i < functionList.Count && functionList[i] == function) ++i;
                 }
                 else
                 {

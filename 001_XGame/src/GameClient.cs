@@ -59,18 +59,21 @@ public class GameClient : KernelSystem
         return true;
     }
     /// <summary>
-    /// The queues are emptied before disconnecting, so messages received before the reset are
+    /// The queues are emptied after disconnecting, so messages received before the reset are
     /// dropped rather than handled afterwards.
     /// </summary>
     public override void Clear()
     {
-        mMessageQueue.Clear();
-
-        tempQueue.Clear();
-
         Disconnec2Room();
 
         Disconnec2Game();
+
+        lock (lockObj)
+        {
+            mMessageQueue.Clear();
+        }
+
+        tempQueue.Clear();
     }
     public override void OnQuit()
     {
@@ -112,9 +115,10 @@ public class GameClient : KernelSystem
             // once and carries 0.1s forward.
             tick--;
 
-            if (mGameClient != null)
+            var gameClient = mGameClient;
+            if (gameClient != null)
             {
-                mGameClient.ServerTime ++;
+                gameClient.ServerTime ++;
             }
         }
 
@@ -194,6 +198,7 @@ public class GameClient : KernelSystem
             {
                 XDebug.LogError(eResponse.ContentType);
                 XDebug.LogError(eResponse.ContentLength);
+                eResponse.Close();
             }
 
             return false;
@@ -209,8 +214,17 @@ public class GameClient : KernelSystem
         XDebug.Log("base64:" + cfg);
 
         // The response body is Base64 text holding UTF-8 JSON; a body that is not valid Base64
-        // throws here, outside the try block.
-        var outputb =Convert.FromBase64String(cfg);
+        // is a failed request.
+        byte[] outputb;
+        try
+        {
+            outputb =Convert.FromBase64String(cfg);
+        }
+        catch (FormatException e)
+        {
+            XDebug.LogError(e.Message);
+            return false;
+        }
         cfg = Encoding.UTF8.GetString(outputb);
         XDebug.Log("json:" + cfg);
 
@@ -230,7 +244,8 @@ public class GameClient : KernelSystem
         mGameClient.OnSendMessage += OnGameSendMessage;
         mGameClient.OnRecvFailure += OnGameRecvFailure;
         mGameClient.OnRecvMessage += OnRecvMessage;
-        mGameClient.OnDisconnect += OnGameDisconnect;
+        var client = mGameClient;
+        mGameClient.OnDisconnect += () => OnGameDisconnect(client);
         XDebug.Log(string.Format("Connect to Game with [key]:{0} [ip]:{1} [prot]:{2}", "***", ip, port));
         // The fourth argument, 30, is passed the same way for both the game and room connections.
         mGameClient.Connect(new ClientConfig(key, ip, port, 30));
@@ -255,7 +270,8 @@ public class GameClient : KernelSystem
         mRoomClient.OnSendMessage += OnRoomSendMessage;
         mRoomClient.OnRecvFailure += OnRoomRecvFailure;
         mRoomClient.OnRecvMessage += OnRecvMessage;
-        mRoomClient.OnDisconnect += OnRoomDisconnect;
+        var client = mRoomClient;
+        mRoomClient.OnDisconnect += () => OnRoomDisconnect(client);
         XDebug.Log(string.Format("Connect to Rome with [key]:{0} [ip]:{1} [prot]:{2}", "***", json.String("ip", string.Empty), json.Int("port", 0)));
         // Missing fields fall back to an empty string or port 0, so the connect is still
         // attempted.
@@ -291,14 +307,16 @@ public class GameClient : KernelSystem
 
     public void Send2Game(XDatagramMessage msg)
     {
-        if (mGameClient != null)
-            mGameClient.Send(msg);
+        var gameClient = mGameClient;
+        if (gameClient != null)
+            gameClient.Send(msg);
     }
 
     public void Send2Room(XDatagramMessage msg)
     {
-        if (mRoomClient != null)
-            mRoomClient.Send(msg);
+        var roomClient = mRoomClient;
+        if (roomClient != null)
+            roomClient.Send(msg);
     }
 
     /// <summary>
@@ -309,12 +327,13 @@ public class GameClient : KernelSystem
     {
         get
         {
-            if (mGameClient == null || mGameClient.CheckConnect() == false)
+            var gameClient = mGameClient;
+            if (gameClient == null || gameClient.CheckConnect() == false)
             {
                 return TimeUtility.GetTimestamp(DateTimeKind.Local);
             }
 
-            return mGameClient.ServerTime;
+            return gameClient.ServerTime;
         }
     }
 
@@ -379,7 +398,7 @@ public class GameClient : KernelSystem
 		showDisconnectNotice = true;
     }
 
-    private void OnGameDisconnect()
+    private void OnGameDisconnect(XAsyncTcpClient client)
     {
         GameApp.logger.Debug("OnGameDisconnect!!");
         if (showDisconnectNotice)
@@ -388,7 +407,8 @@ public class GameClient : KernelSystem
 			// path shows it.
 			OnRecvMessage(new G2CsendNoticeMessage(){NoticeInfo=new NoticeInfo(){NoticeId = 6,NoticeType = 2,CustomContent = null,Params = new List<string>()}});
         }
-        mGameClient = null;
+        // Only this client is forgotten: a newer one made since stays.
+        System.Threading.Interlocked.CompareExchange(ref mGameClient, null, client);
         isOnConnectGameSuccess.Value = false;
     }
 
@@ -417,10 +437,10 @@ public class GameClient : KernelSystem
         isOnConnectRoomSuccess.Value = true;
     }
 
-    private void OnRoomDisconnect()
+    private void OnRoomDisconnect(XAsyncTcpClient client)
     {
         GameApp.logger.Warning("OnRoomDisconnect!!");
-        mRoomClient = null;
+        System.Threading.Interlocked.CompareExchange(ref mRoomClient, null, client);
         isOnConnectRoomSuccess.Value = false;
     }
 }

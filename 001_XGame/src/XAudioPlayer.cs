@@ -72,6 +72,12 @@ public class XAudioPlayer : MonoBehaviour
             {
                 EndPlay();
             }
+            else if (!m_Started)
+            {
+                // Passes are left: the clip plays again.
+                m_AudioSource.PlayDelayed(0f);
+                m_Started = true;
+            }
         }
     }
 

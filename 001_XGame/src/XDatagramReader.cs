@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -176,7 +177,7 @@ public class XDatagramReader : IDisposable
     public string ReadString()
     {
         //判断长度  大于等于0 开始读取数据   小于0 写入的时候为null
-        short count = ReadShort();
+        int count = ReadInt();
 
         // A count of 0 gives an empty string. The writer never emits -1, so null strings come back
         // as empty.
@@ -286,9 +287,10 @@ public class XDatagramReader : IDisposable
     /// <returns></returns>
     public float ReadFloat()
     {
-        // An empty string from the stream makes float.Parse throw FormatException.
+        // The writer's culture-independent text; an empty string makes float.Parse throw
+        // FormatException.
         string val = ReadString();
-        return float.Parse(val);
+        return float.Parse(val, CultureInfo.InvariantCulture);
     }
     #endregion
     #region Double
@@ -300,7 +302,7 @@ public class XDatagramReader : IDisposable
     {
 
         string val = ReadString();
-        return double.Parse(val);
+        return double.Parse(val, CultureInfo.InvariantCulture);
     }
     #endregion
     #region 写入对象的方法（Out）

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -130,9 +131,8 @@ public class XDatagramWriter : IDisposable
         {
             //得出字符串长度 
             byte[] buffer = System.Text.Encoding.UTF8.GetBytes(data);
-            // The length is cut to ushort. Strings longer than 65535 UTF-8 bytes would have a
-            // prefix that no longer matches the bytes written.
-            ushort len = (ushort)buffer.Length;
+            // The whole UTF-8 byte length is the prefix, so it always matches the bytes written.
+            int len = buffer.Length;
             //写入
             Write(len);
             mWriter.Write(buffer, 0, len);
@@ -330,9 +330,9 @@ public class XDatagramWriter : IDisposable
     /// <param name="data"></param>
     public void Write(float data)
     {
-        // Floats travel as their ToString() text, which depends on the current culture. The reader
-        // parses them with float.Parse under its own culture.
-        Write(data.ToString());
+        // Floats travel as their round-trip text in the invariant culture, which the reader parses
+        // with the same culture.
+        Write(data.ToString("R", CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// 写入单精度浮点类型列表
@@ -354,7 +354,7 @@ public class XDatagramWriter : IDisposable
     /// <param name="data"></param>
     public void Write(double data)
     {
-        Write(data.ToString());
+        Write(data.ToString("R", CultureInfo.InvariantCulture));
     }
     /// <summary>
     /// 写入双精度浮点列表

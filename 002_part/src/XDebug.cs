@@ -22,7 +22,7 @@ public class XDebug
     {
         // Uses local time with millisecond precision; a null message leaves only the bracketed
         // stamp followed by a space.
-        return "[" + System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss:fff") + "] " + message;
+        return "[" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff") + "] " + message;
     }
     #region 重写的方法
     /// <summary> 在Scene视图中绘制用于可视化调试的线条 </summary>

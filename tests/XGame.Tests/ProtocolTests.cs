@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -56,6 +57,25 @@ public class ProtocolTests
 
         var empty = RoundTrip<G2CSendMyPlayerInfoMessage>(pool, new G2CSendMyPlayerInfoMessage());
         Assert.Null(empty.MyPlayerInfo);
+    }
+
+    [Fact]
+    public void FloatsAndDoublesReadBackUnderACommaCulture()
+    {
+        var stream = new MemoryStream();
+        var writer = new XDatagramWriter(stream);
+        writer.Write(1.5f);
+        writer.Write(0.25);
+        writer.Flush();
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");  // its decimal separator is a comma
+        try
+        {
+            var reader = new XDatagramReader(new MemoryStream(stream.ToArray()));
+            Assert.Equal(1.5f, reader.ReadFloat());
+            Assert.Equal(0.25, reader.ReadDouble());
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

@@ -73,6 +73,15 @@ public class VersionCheckTests
             Assert.Equal("Cancel", h.Text("GameGUI/TopLayer/Panel_SystemNotice/Panel/CancelButton /CancelText"));  // Quit
         }
 
+        string errorPage = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(errorPage, "gate"), "<html>Server error</html>");  // served at /gate with 200
+        using (var h = new Harness(res: errorPage))
+        {
+            Assert.True(h.RunUntil(() => h.Panel<Panel_SystemNotice>() != null, 15), "no notice");
+            Assert.Equal("Cannot connect to the server. Please try again later.", h.Text(Notice));
+        }
+        Directory.Delete(errorPage, true);
+
         using (var h = new Harness(gate: "{\"version\": \"9.0.0\", \"apkurl\": \"http://127.0.0.1/game.apk\"}"))
         {
             Assert.True(h.RunUntil(() => h.Panel<Panel_SystemNotice>() != null, 15), "no notice");  // the forced update
