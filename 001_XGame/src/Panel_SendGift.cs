@@ -102,8 +102,10 @@ public class Panel_SendGift : Panel_SendGiftVw
     /// </summary>
     private void UpdateContent(int type)
     {
-        if (GiftTypeDic.TryGetValue(type, out curDataList))
+        List<D_Gift> list;
+        if (GiftTypeDic.TryGetValue(type, out list))
         {
+            curDataList = list;
             Widget_SingleGift.CurrentSelect = 0;
             GiftContent.ClearCells();
             GiftContent.totalCount = curDataList.Count;

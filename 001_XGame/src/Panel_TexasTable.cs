@@ -573,7 +573,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
             // The Call label shows the amount owed only when it is owed and smaller than the
             // stack, e.g. target 300, bet 100, stack 1000 shows 200.
-            XUIUtility.Format(mWidget_TexasOperation.GetButton(TexasButton.Call).Text, (callTarget > betNum && callTarget < sumNum) ? TexasUtility.ToChipString(callTarget - betNum, true) : string.Empty);
+            XUIUtility.Format(mWidget_TexasOperation.GetButton(TexasButton.Call).Text, (callTarget > betNum && callTarget - betNum < sumNum) ? TexasUtility.ToChipString(callTarget - betNum, true) : string.Empty);
         }
         else
         {
@@ -939,12 +939,14 @@ public class Panel_TexasTable : Panel_TexasTableVw
         m_TableData.Init(type, stage, turn, turnInterval);
 
         // Swapping table size destroys and recreates the seat widget, so its table model must be
-        // set again after that.
+        // set again after that (the first widget gets it at the end of SetModel).
         m_TableData.Size.Select(x => x == TexasPokerTableCapacity.Five).Subscribe(x =>
         {
+            bool swapped = mWidget_TexaSeatPos != null;
             XTransform.DestroyChildren(SetPosNode);
 
             mWidget_TexaSeatPos = XTransform.AddChild<Widget_TexasSeatPos>(SetPosNode.gameObject, x ? cWidget_Texas5SeatPos : cWidget_Texas9SeatPos, true, true);
+            if (swapped) mWidget_TexaSeatPos.SetTableModel(m_TableData);
 
             XTransform.ActiveGameobject(NormalChair5Node, x);
             XTransform.ActiveGameobject(DushChair5Node, x);

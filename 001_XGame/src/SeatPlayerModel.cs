@@ -61,10 +61,12 @@ public class SeatPlayerModel
         PlayerState.Where(_ => IsMainPlayer.Value).Subscribe(x => GameApp.MainPlayer.State = x);
         // Counts down once per frame by the frame's delta. For example, 10 at 0.02 s per frame
         // becomes 9.98 on the next frame. Each write emits again, which keeps the loop running
-        // while the value exceeds the delta.
+        // while the value exceeds the delta; a last remainder below the delta ends it at 0.
         OperateTimer.SampleFrame(1).Subscribe(x => {
             if (UnityEngine.Time.deltaTime < x)
                 OperateTimer.Value = x - UnityEngine.Time.deltaTime;
+            else if (x > 0)
+                OperateTimer.Value = 0;
         });
     }
 

@@ -145,8 +145,9 @@ public static class TexasUtility
         var pokers = TexasPoker.ParsePoker(poker);
         foreach (var item in pokers)
         {
-            // ParsePoker yields null for a face-down card, and calling ToString on it would throw.
-            sb.Append(item.ToString(withColor));
+            // ParsePoker yields null for a face-down card, which has no text and is left out.
+            if (item != null)
+                sb.Append(item.ToString(withColor));
         }
         return sb.ToString();
     }

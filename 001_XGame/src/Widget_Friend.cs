@@ -29,8 +29,9 @@ public class Widget_Friend : Widget_FriendVw
             XTransform.ActiveGameobject(DeleteBtn, value);
             // 已经邀请过的都不可以邀请
             XTransform.ActiveGameobject(JoinBtn, !value && (state == eState.Playing || (isInvite && state == eState.Rest)));
-            // The button stays visible but disabled for friends already invited this session.
-            XTransform.IsEnable(JoinBtn, InvitedList.IndexOf(info.PlayerId) == -1);
+            // In invite mode the button stays visible but disabled for friends already invited this
+            // session.
+            XTransform.IsEnable(JoinBtn, !isInvite || InvitedList.IndexOf(info.PlayerId) == -1);
         }
     }
 

@@ -20,9 +20,11 @@ public class Widget_RiseBlinds : Widget_RiseBlindsVw {
 
 
         // Every positive value is re-emitted one second later, minus one, and written back, so the
-        // countdown keeps feeding itself until it reaches zero.
+        // countdown keeps feeding itself until it reaches zero. A value replaced during its second
+        // is dropped, so only the latest countdown writes back.
         RiseBlindTime.Where((x) => { return x > 0; }).Delay(System.TimeSpan.FromSeconds(1)).Subscribe(x =>
         {
+            if (x != RiseBlindTime.Value) return;
             x--;
             long time = x;
             if (time > 0)

@@ -408,9 +408,9 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
         }
         if (m_SeatPlayerModel.PlayerId.Value == GameApp.MainPlayer.ID)
         {
-            // The local player's cards flip after (Count - 1) * 100 ms, i.e. 100 ms for two cards;
-            // this wait does not include the delay argument.
-            Observable.Timer(TimeSpan.FromMilliseconds((PokerCards.Count - 1) * 100)).Subscribe(_ => TurnOver()).AddTo(this);
+            // The local player's cards flip (Count - 1) * 100 ms after the delay argument, i.e. as
+            // the last of two cards leaves.
+            Observable.Timer(TimeSpan.FromSeconds(delay + (PokerCards.Count - 1) * 0.1f)).Subscribe(_ => TurnOver()).AddTo(this);
         }
     }
 

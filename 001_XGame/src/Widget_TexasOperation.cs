@@ -50,14 +50,18 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
                 // The label is in minutes and seconds, so 75 shows as 01:15.
                 XUIUtility.Format(RemainTimeText, TimeUtility.ToTimerString(mAFKtime, "mm\\:ss"));
                 // Each set schedules one more one-second tick that sets the value one lower, so
-                // the countdown runs down to zero by re-entering this setter. A second set while a
-                // tick is pending starts a second chain, and the count then falls two a second.
-                Observable.Timer(TimeSpan.FromSeconds(1d)).Subscribe((_) => { AFKtime--; }).AddTo(this);
+                // the countdown runs down to zero by re-entering this setter. A set while a tick is
+                // pending drops that tick, so only one chain counts down.
+                if (this.afkTick != null)
+                    this.afkTick.Dispose();
+                this.afkTick = Observable.Timer(TimeSpan.FromSeconds(1d)).Subscribe((_) => { AFKtime--; }).AddTo(this);
             }
         }
     }
 
     private long mAFKtime;
+
+    private IDisposable afkTick;
 
     public float OutTime
     {
@@ -350,9 +354,10 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
         get { return RiseBG.gameObject.activeInHierarchy; }
         set
         {
-            // The label is written only on a real change. While the slider is open the Raise
-            // button shows the confirm text (locale 12), otherwise text 1039.
-            if (IsShowSlider != value)
+            // The label is written only on a real change, judged by RiseBG itself so that a close
+            // while the panel is hidden still takes. While the slider is open the Raise button
+            // shows the confirm text (locale 12), otherwise text 1039.
+            if (RiseBG.gameObject.activeSelf != value)
             {
                 XTransform.ActiveGameobject(RiseBG, value);
                 if (value)

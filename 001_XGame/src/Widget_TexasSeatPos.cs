@@ -43,6 +43,9 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
 
     private TableModel m_Table;
 
+    // The model's subscriptions, dropped when the model is set again or the widget is destroyed.
+    private CompositeDisposable m_Disposeres = new CompositeDisposable();
+
     protected override void Awake()
     {
         base.Awake();
@@ -67,6 +70,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
     protected override void OnDestroy()
     {
         base.OnDestroy();
+        m_Disposeres.Dispose();
     }
 
     void ClickSitDown(int index)
@@ -114,7 +118,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_Chips[value.SeatIndex.Value].Chip = x;
             }
-        });
+        }).AddTo(m_Disposeres);
 
         value.PokerCombin.Subscribe(x =>
         {
@@ -133,7 +137,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 combin.ShowCombineType(x);
             }
-        });
+        }).AddTo(m_Disposeres);
 
         value.HasPlayer.Subscribe(x =>
         {
@@ -142,7 +146,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatPlayers[value.SeatIndex.Value].SeatPlayer = value;
             }
-        });
+        }).AddTo(m_Disposeres);
         // On a seat index change the chip, player and showdown marker are redrawn at the new
         // index; the widgets at the old index are not reset here.
         value.SeatIndex.Subscribe(x =>
@@ -161,16 +165,17 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             // Poker state 2 is the state that shows the seat's showdown marker, here and in the
             // subscription below.
             XTransform.ActiveGameobject(PokerShowStateNode.GetChild(value.SeatIndex.Value), value.PokerState.Value == 2);
-        });
+        }).AddTo(m_Disposeres);
 
         value.PokerState.Select(x => x == 2).Subscribe(x =>
         {
             XTransform.ActiveGameobject(PokerShowStateNode.GetChild(value.SeatIndex.Value), x);
-        });
+        }).AddTo(m_Disposeres);
     }
 
     public void SetTableModel(TableModel model)
     {
+        m_Disposeres.Clear();
         m_Table = model;
 
         // A value of true means the local player is seated and training progress is 0; slots then
@@ -185,7 +190,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatOperations[i].ShowType = type;
             }
-        });
+        }).AddTo(m_Disposeres);
         // Any training progress above 0 hides every slot, overriding the choice made above.
         m_Table.TrainingProgress.Where(x => x > 0).Subscribe(_ =>
         {
@@ -193,7 +198,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatOperations[i].ShowType = Widget_SeatOperation.OperateType.Hide;
             }
-        });
+        }).AddTo(m_Disposeres);
         m_Table.BankerIndex.Subscribe(x =>
         {
             SeatPlayerModel iModel;
@@ -219,7 +224,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
                 // at Awake.
                 Banker.rectTransform.anchoredPosition = m_BankerInitialPos;
             }
-        });
+        }).AddTo(m_Disposeres);
 
         // Must run after the subscriptions above are in place and after Awake has filled the chip
         // and slot lists.
@@ -299,9 +304,9 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             chip.transform.position = from.transform.position;
             chip.Chip = chipNum;
             chip.ShowChipBGNNumer = false;
-            // The target is turned into the chip node's local space, but the chip's local move is
-            // in the space of its own parent, the operate node.
-            Vector3 to = ChipNode.transform.InverseTransformPoint(m_SeatPlayers[toPos.SeatIndex.Value].HeadIconTransform.position);
+            // The target is turned into the local space of the chip's own parent, the operate node,
+            // where its local move runs.
+            Vector3 to = OperateNode.transform.InverseTransformPoint(m_SeatPlayers[toPos.SeatIndex.Value].HeadIconTransform.position);
             chip.transform.DOLocalMove(to, ChipSpeed).SetDelay(i * 0.05f).OnComplete(() =>
             {
                 XTransform.ActiveGameobject(chip, false);
@@ -324,7 +329,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
         XTransform.ActiveGameobject(chip, true);
         chip.Chip = chipNum;
         chip.transform.position = m_SeatPlayers[toPos.SeatIndex.Value].HeadIconTransform.position;
-        Vector3 to = ChipNode.transform.InverseTransformPoint(PokerStart.transform.position);
+        Vector3 to = OperateNode.transform.InverseTransformPoint(PokerStart.transform.position);
         chip.transform.DOLocalMove(to, 1.0f).OnComplete(() =>
         {
             XTransform.ActiveGameobject(chip, false);

@@ -152,6 +152,27 @@ public class LobbyPanelTests
     }
 
     [Fact]
+    public void AFriendInvitedEarlierCanBeJoinedFromTheLobby()
+    {
+        using (var h = AtTable())
+        {
+            var dan = new FriendBrief { PlayerId = 12, Name = "Dan", Level = 2, HeadIcon = "1", OnlineState = 1 };
+            h.Do("click Panel_TexasTable/MiddelCenterLayout/SetPosNode/Widget_Texas5SeatPos/OperateNode/Widget_SeatOperation1/Invite");
+            h.Do("click " + Friends(h, dan) + "JoinBtn");
+            h.WaitFor<C2FInviteFriendJoinTableClientToFightMessage>();
+            h.Do("click Panel_Friend/CloseBtn");
+            h.Send(new G2CTellClientFightServerLeaveTableMessage());
+            Assert.True(h.RunUntil(() => h.Panel<Panel_MainMenu>() != null));
+            h.Do("click FriendBtn");
+            dan.FightServerId = 2; dan.TableToken = "tk12";  // now playing
+            string row = Friends(h, dan);
+            Assert.True(h.RunUntil(() => h.Find(row + "FriendInfo").activeSelf));
+            h.Do("click " + row + "JoinBtn");
+            Assert.Equal("tk12", h.WaitFor<C2GReqJoinTableDirectlyMessage>().TableToken);
+        }
+    }
+
+    [Fact]
     public void FacebookInviteSendsTheSelectedFriends()
     {
         using (var h = Harness.InLobby())

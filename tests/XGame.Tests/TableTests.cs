@@ -129,6 +129,10 @@ public class TableTests
             h.WaitFor<C2FAFKTableToFightMessage>();
             h.Send(new F2CUpdatePlayerStateMessage { PlayerId = 1001, CurState = (int)PlayerState.AFK });
             Assert.True(h.RunUntil(() => h.Text(Op + "AFKBG/RemainTimeText") == "00:30"));
+            h.Run(0.5);
+            h.Send(new F2CUpdatePlayerStateMessage { PlayerId = 1001, CurState = (int)PlayerState.AFK });  // again, during the countdown
+            h.Run(3.5);
+            Assert.Equal("00:27", h.Text(Op + "AFKBG/RemainTimeText"));  // still one a second
             h.Do("click " + Op + "AFKBG/ReturnBtn");
             h.WaitFor<C2FCancelAFKTableToFightMessage>();
             Assert.False(h.Find(Op + "AFKBG").activeSelf);
@@ -262,9 +266,28 @@ public class TableTests
             Assert.Equal("20", h.Text(T + "MiddelCenterLayout/Widget_AddExp"));
             Assert.Equal(4000L, h.Panel<Panel_TexasTable>().TableData.BigBlinds.Value);
             Assert.StartsWith("Blinds rise in 00:5", h.Text(T + "UpperRightLayout/Widget_RiseBlinds/RiseBlindsText"));
+            h.Send(new F2CUpdateBigBlindMessage { NowBigBlind = 4000, WaitSecToChange = 30 });  // a new time during the countdown
+            var rise = h.Panel<Panel_TexasTable>().TableData.RiseBlindTime;
+            Assert.True(h.RunUntil(() => rise.Value == 30));
+            Assert.False(h.RunUntil(() => rise.Value > 30, 1));  // the old countdown writes no more
             h.Send(new F2CNoticeGameEndMessage());
             Assert.True(h.RunUntil(() => !h.Find(T + "LowerRightLayout/Widget_Combination/CombinationText").activeSelf));
             Assert.DoesNotContain(h.Find(T + "MiddelCenterLayout/BoardLayout").GetComponentsInChildren<Widget_PokerCard>(), c => c.gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void AWinnerWhoseBestHandHoldsAFaceDownCardIsPaid()
+    {
+        using (var h = AtTable())
+        {
+            Deal(h);
+            h.Send(new F2CUpdatePotTurnInfosMessage { PotInfos = { new TxPotInfo { PotId = 0, ChipSum = 6000 } } });
+            Stage(h, TexasPokerTableProgress.CLEARING);
+            h.Send(new F2CSendGameResultByRankMessage {
+                Ranks = { new CardTypeRank { RankNo = 1, RoleDistributions = { new RoleDistribution { SeatNo = 2, RoleId = 1001, TotalBet = 2000, ChipAfterTax = 6000, PotDistributions = { new PotDistribution { PotId = 0, ChipNum = 6000 } } } } } },
+                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Sublime(0xFF, 0x1B, 0x1C, 0x1D, 0x1E), CardEvaluator = 1 } } });  // A K Q J of spades and a face-down card
+            Assert.True(h.RunUntil(() => h.Text(Seat(0) + "Chips") == "45,000"));
         }
     }
 
