@@ -89,11 +89,11 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
         GameApp.PlayerSystem.C2GReqPlayerBaseInfo(m_PlayerId);
     }
 
-    protected override void OnDisable()
+    protected override void OnDestroy()
     {
-        base.OnDisable();
-        // Listeners are added in Awake but removed here, so after one disable and re-enable the
-        // head and name events no longer reach this panel.
+        base.OnDestroy();
+        // Listeners are added in Awake and removed here, so a panel hidden and shown again still
+        // hears the head and name events.
         EventCenterSystem.RemoveEventLestener("MainPlayerHeadChange", MainPlayerHeadChangeListener);
         EventCenterSystem.RemoveEventLestener("MainPlayerNameChange", MainPlayerNameChangeListener);
     }
@@ -137,7 +137,9 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
             case EPanelType.Championships:
                 // Championships and Vip use data already held from the base-info reply, so they
                 // are built and shown at once. If that reply has not come yet, championInfo or
-                // vipInfo is still null.
+                // vipInfo is still null and SetBaseData builds the tab when it arrives.
+                if (championInfo == null)
+                    break;
                 if (ChampionshipsPanel.IsInstantiated == false)
                 {
                     InitChampionshipsPanel();
@@ -145,6 +147,8 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
                 ShowPanel(ChampionshipsPanel.gameObject);
                 break;
             case EPanelType.Vip:
+                if (vipInfo == null)
+                    break;
                 if (VipPanel.IsInstantiated == false)
                 {
                     InitVipPanel();
@@ -156,7 +160,10 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
 
     private void MainPlayerHeadChangeListener(object param)
     {
-        UpdateHeadIcon(GameApp.MainPlayer.Head);
+        if (m_PlayerId == GameApp.MainPlayer.ID)
+        {
+            UpdateHeadIcon(GameApp.MainPlayer.Head);
+        }
     }
 
     private void UpdateHeadIcon(string head)
@@ -176,7 +183,10 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
 
     private void MainPlayerNameChangeListener(object param)
     {
-        PlayerName.text = GameApp.MainPlayer.Name;
+        if (m_PlayerId == GameApp.MainPlayer.ID)
+        {
+            PlayerName.text = GameApp.MainPlayer.Name;
+        }
     }
 
     private void ShowPanel(GameObject panel)
@@ -231,6 +241,12 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
         {
             curPlayerType = EPlayerType.NotFriend;
             ShowNotFriend();
+        }
+
+        // A championships or vip tab chosen before this reply is built now.
+        if (curPanelType == EPanelType.Championships || curPanelType == EPanelType.Vip)
+        {
+            OnToggle(true, curPanelType);
         }
     }
 

@@ -112,7 +112,7 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
         XUIUtility.Format(BraceletTimes, info.ExchangeTimes);
         BraceletTimes.alignment = isSelf ? TextAnchor.MiddleRight : TextAnchor.MiddleCenter;
         XUIUtility.Format(GoldText, info.GoldenNum);
-        ShowBraceletToggle.isOn = info.Show == 1;
+        ShowBraceletToggle.SetIsOnWithoutNotify(info.Show == 1);  // the server's value, not a choice to send back
 
         XTransform.ActiveGameobject(GrayWatch, info.RemainTime <= 0);
         XTransform.ActiveGameobject(GoldWatch, info.RemainTime > 0);
@@ -123,11 +123,11 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
         XTransform.ActiveGameobject(JoinButton.gameObject, isSelf);
         XTransform.ActiveGameobject(TipsText.gameObject, !isSelf);
 
-        // Hides gold images from the end down to index GoldenNum, e.g. 5 images and 2 golds leave
+        // Shows the first GoldenNum gold images and hides the rest, e.g. 5 images and 2 golds leave
         // images 0 and 1 shown.
-        for (int i = GoldImgList.Count - 1; i >= info.GoldenNum; i--)
+        for (int i = GoldImgList.Count - 1; i >= 0; i--)
         {
-            GoldImgList[i].SetActive(false);
+            GoldImgList[i].SetActive(i < info.GoldenNum);
         }
 
         if (isSelf && info.RemainTime > 0)

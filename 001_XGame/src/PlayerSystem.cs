@@ -329,8 +329,11 @@ public class PlayerSystem : KernelSystem
     public void G2CSendPlayerBaseInfo(G2CSendPlayerBaseInfoMessage msg)
     {
         // Shows the watch only if the player has it enabled and time remains. A Show of 1 with
-        // RemainTime 0 hides it.
-        IsShowWatch = msg.ChampionInfo.Show == 1 && msg.ChampionInfo.RemainTime > 0;
+        // RemainTime 0 hides it. Another player's info leaves the main player's flag alone.
+        if (msg.PlayerId == GameApp.MainPlayer.ID)
+        {
+            IsShowWatch = msg.ChampionInfo.Show == 1 && msg.ChampionInfo.RemainTime > 0;
+        }
 
         Panel_PlayerInfo panel;
         if (GameApp.Gui.IsOpenUI("Panel_PlayerInfo", out panel))

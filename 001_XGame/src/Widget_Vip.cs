@@ -30,10 +30,10 @@ public class Widget_Vip : Widget_VipVw
             }
 
             Image image = obj.GetComponent<Image>();
-            Image image2 = obj.GetComponentInChildren<Image>();
+            // The first Image below the root: the root's own Image comes first in the list.
+            Image image2 = obj.GetComponentsInChildren<Image>()[1];
 
             // Rows alternate backgrounds by their row index, not their column.
-            // GetComponentInChildren also returns the root's own Image first if it has one.
             image.enabled = index % 2 == 0;
             image2.enabled = !(index % 2 == 0);
         }

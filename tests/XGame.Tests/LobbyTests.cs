@@ -118,6 +118,28 @@ public class LobbyTests
         }
     }
 
+    [Fact]
+    public void PlayerInfoOpenedOnALaterTabWaitsForTheBaseInfoAndAnothersInfoLeavesMyWatch()
+    {
+        using (var h = Harness.InLobby())
+        {
+            GameApp.PlayerSystem.OpenPlayerInfoPanel(1001, Panel_PlayerInfo.EPanelType.Championships);  // before its base info
+            h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 1001, BaseInfo = new PlayerBaseInfo { Level = 1 },
+                ChampionInfo = new PlayerChampionInfo { Show = 1, RemainTime = 600, GoldenNum = 3 }, VipInfo = new PlayerVipInfo() });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Championships")));
+            Assert.Equal("3", h.Text(Info + "RightContent/Panel_PlayerInfo_Championships/GoldText"));
+            Assert.Empty(h.Received<C2GReqUpdateShowWatchMessage>());  // the server's own choice is not sent back
+            Assert.True(Shown(h, Menu + "TitleBG/RoleIconBG/Watch"));
+            h.Do("click " + Info + "CloseBtn");
+            h.Run(0.5);
+            GameApp.PlayerSystem.OpenPlayerInfoPanel(5, Panel_PlayerInfo.EPanelType.Vip);
+            h.Send(new G2CSendPlayerBaseInfoMessage { PlayerId = 5, BaseInfo = new PlayerBaseInfo { Level = 1 }, ChampionInfo = new PlayerChampionInfo(), VipInfo = new PlayerVipInfo { VipLevel = 1, VipPoint = 50 } });
+            Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Vip")));
+            Assert.Equal("50 %", h.Text(Info + "RightContent/Panel_PlayerInfo_Vip/VipPointText/Background/ProgressText"));
+            Assert.True(Shown(h, Menu + "TitleBG/RoleIconBG/Watch"));  // another player's info leaves mine
+        }
+    }
+
     const string Head = "GameGUI/PopUpLayer/Panel_ChangeHead/";
 
     [Fact]

@@ -208,6 +208,9 @@ public class RewardsTests
             // The privileges table: a row per privilege, its name then a cell per VIP level from 1.
             Assert.Equal(new[] { "Bonus on chips bought 5% 10% 20%", "Free championship entry 5,000 50,000 50,000", "Emoji pack Basic emojis Deluxe emojis Deluxe emojis",
                 "Head frame Bronze Silver Gold", "Slot machine bonus x1.2 x1.5 x2" }, h.Panel<Panel_VIP>().GetComponentsInChildren<Widget_Vip>().Select(w => string.Join(" ", w.LevelInfoList.Select(c => c.GetComponentInChildren<Text>().text))));
+            // Rows alternate their cells' own background and the one below it.
+            Assert.Equal(new[] { "True False", "False True", "True False", "False True", "True False" }, h.Panel<Panel_VIP>().GetComponentsInChildren<Widget_Vip>()
+                .Select(w => w.LevelInfoList[1].GetComponent<Image>().enabled + " " + w.LevelInfoList[1].transform.Find("Bg").GetComponent<Image>().enabled));
             // A reward noticed while the panel is open, then marked claimed (4612), does not pop up.
             h.Send(new G2CSendVipCardRewardMessage { ReturnCount = 5000, RemainDays = 19 });
             h.Send(new G2CSendReceiveVipResultMessage());
