@@ -90,14 +90,14 @@ public class Panel_PokerConverter : Panel_PokerConverterVw
 
         if (long.TryParse(PokerInput.text.Trim(), out code))
         {
-            // Fills the existing widgets first, then clears and hides any extras, then creates
-            // widgets for any cards still left.
+            // Fills and shows the existing widgets first, then clears and hides any extras, then
+            // creates widgets for any cards still left.
             var pokers = TexasPoker.ParsePoker(code);
             int i = 0;
             for (; i < convers.Count && i < pokers.Count; i++)
             {
                 convers[i].poker = pokers[i];
-                
+                XTransform.ActiveGameobject(convers[i], true);
             }
 
             for (; i < convers.Count; i++)

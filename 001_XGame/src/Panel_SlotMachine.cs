@@ -47,10 +47,10 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
 
         //底池赋值
         m_ChipPot = new ReactiveProperty<long>();
-        // Whenever the pot is positive, it is shown and then raised by one a second later; that
-        // raise fires the chain again, so the figure ticks up once per second until the server
-        // sends a new value.
-        m_ChipPot.Where(x => x > 0).Do(x => TotalPrizePool.text = x.ToString("N0")).Delay(System.TimeSpan.FromSeconds(1)).Subscribe(_ => m_ChipPot.Value++).AddTo(this);
+        // Whenever the pot is positive, it is shown and then raised by one a second later, unless
+        // the server sent a new value meanwhile; that raise fires the chain again, so the figure
+        // ticks up once per second from the latest value.
+        m_ChipPot.Where(x => x > 0).Do(x => TotalPrizePool.text = x.ToString("N0")).Delay(System.TimeSpan.FromSeconds(1)).Subscribe(x => { if (m_ChipPot.Value == x) m_ChipPot.Value++; }).AddTo(this);
 
         XTransform.ActiveGameobject(Effect_Arrow, true);
     }
@@ -203,9 +203,9 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
     {
         rollBonusNum = 0;
         // The award is split over RollBonusTime / 0.05 steps; with RollBonusTime 2 that is 40
-        // steps, so an award of 1000 rises by 25 each step. Awards under 40 give a step of 0, and
-        // the count never reaches the award.
-        rollBonusAddNum = (int)(resultInfo.Award / (RollBonusTime / rollBonusSpaceTime));
+        // steps, so an award of 1000 rises by 25 each step. Awards under 40 rise by 1 each step, so
+        // the count still reaches the award.
+        rollBonusAddNum = Mathf.Max(1, (int)(resultInfo.Award / (RollBonusTime / rollBonusSpaceTime)));
         isRollBonus = true;
         GameAudio.Play(GlobalConstValue.AudioConfigID_26);
     }

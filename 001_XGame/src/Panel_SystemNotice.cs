@@ -181,15 +181,15 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
     /// </summary>
     static void ShowNoticePanel()
     {
-        // Opens the UI when there is no instance yet; the static callers then use instance
-        // directly.
+        // Opens the UI when there is no instance yet, and again when the kept instance was closed;
+        // the static callers then use instance directly.
         if (instance == null)
         {
             GameApp.Gui.OpenUI<Panel_SystemNotice>("Panel_SystemNotice");
         }
         else
         {
-            if (instance.gameObject.activeInHierarchy)
+            if (!instance.gameObject.activeInHierarchy)
             {
                 GameApp.Gui.OpenUI<Panel_SystemNotice>("Panel_SystemNotice");
             }

@@ -105,13 +105,14 @@ public class SlotRow : MonoBehaviour
 
     private void ResetPos()
     {
-        // Integer division first: 5 items start at −2 × itemHeight and stack upward, putting the
-        // middle one at y = 0.
-        var posY = -showItemList.Count / 2 * itemHeight;
+        // Integer division first: 5 items start at −2 × itemHeight and stack upward (downward for
+        // UP, so the first item is the one that leaves first), putting the middle one at y = 0.
+        var step = RollDirection == Direction.DOWN ? itemHeight : -itemHeight;
+        var posY = -showItemList.Count / 2 * step;
         foreach (var item in showItemList)
         {
             item.transform.localPosition = new Vector3(0, posY, 0);
-            posY += itemHeight;
+            posY += step;
             XTransform.ActiveGameobject(item, true);
         }
     }

@@ -212,6 +212,10 @@ public class LobbyPanelTests
             h.Do("click " + P + "MinusButton");  // the last card goes
             h.Do("click " + P + "Poker2LongBtn");
             Assert.Equal(0x2D45.ToString(), h.Find(P + "PokerInput").GetComponent<UnityEngine.UI.InputField>().text);
+            h.Do("type " + P + "PokerInput " + 0x3A2D1E);  // three cards again: the hidden card shows
+            h.Do("click " + P + "Long2PokerBtn");
+            h.Do("click " + P + "Poker2LongBtn");
+            Assert.Equal(0x3A2D1E.ToString(), h.Find(P + "PokerInput").GetComponent<UnityEngine.UI.InputField>().text);
         }
     }
 }

@@ -242,6 +242,7 @@ public class LobbyTests
             h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(99999, 2) });  // an unknown id with no text: shown as its id
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText") == "#99999"));
             h.Do("click " + Notice + "Panel/OkButton");
+            GameApp.Gui.CloseUI("Panel_SystemNotice");  // kept hidden: the next notice opens it again
             h.Send(new G2CsendNoticeMessage { NoticeInfo = Note(6, 2) });  // maintenance: its own text, and OK restarts
             Assert.True(h.RunUntil(() => Panel_SystemNotice.IsShowingNotice && h.Text(Notice + "Panel/BG/PanelNoticeText").StartsWith("Lost connection to the server")));
             h.Do("click " + Notice + "Panel/OkButton");

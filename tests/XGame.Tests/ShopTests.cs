@@ -43,19 +43,21 @@ public class ShopTests
     static void PullLever(Harness h) => h.Do("drag Panel_SlotMachine/Joystick/Ball 0 -100");
 
     [Theory]
-    [InlineData(2, "1,500")]  // times VIP 2's 1.5
-    [InlineData(0, "1,000")]  // VIP 0 has no bonus row: the award as it is
-    public void SlotMachineSpinsAndCountsTheAward(int vip, string bonus)
+    [InlineData(2, 1000, "1,500", SlotRow.Direction.DOWN)]  // times VIP 2's 1.5
+    [InlineData(0, 1000, "1,000", SlotRow.Direction.DOWN)]  // VIP 0 has no bonus row: the award as it is
+    [InlineData(2, 20, "30", SlotRow.Direction.UP)]  // an award under 40 counts up too; reels rolling up
+    public void SlotMachineSpinsAndCountsTheAward(int vip, long award, string bonus, SlotRow.Direction direction)
     {
         using (var h = SlotMachine(2, vip))
         {
+            foreach (var row in h.Panel<Panel_SlotMachine>().GetComponentsInChildren<SlotRow>()) { row.RollDirection = direction; row.ResetSlot(); }
             Assert.Equal("5,000", h.Text("Panel_SlotMachine/TotalPrizePool"));
             Assert.Equal("700", h.Text("Panel_SlotMachine/HeadBg/PlayerBonus"));
             Assert.Equal("2", h.Text("Panel_SlotMachine/Bg/Times"));
             Assert.Equal("$2.99", h.Text("Panel_SlotMachine/BuyBtnList[1]/Money"));
             PullLever(h);
             h.WaitFor<C2GBlasterToGameMessage>();
-            h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 5, Third = 8, Award = 1000 } });
+            h.Send(new G2CBlasterResultToClientMessage { BlasterResult = new BlasterResult { First = 1, Second = 5, Third = 8, Award = award } });
             h.Do("click Panel_SlotMachine/CloseBtn");  // ignored while the reels turn
             Assert.True(h.RunUntil(() => h.Text("Panel_SlotMachine/Bg/Bonus") == bonus));  // reels stopped, counted up, times the VIP bonus
             h.Run(1.5);  // past the flashing that ends with the bonus applied
