@@ -1,4 +1,4 @@
-// Makes the game's data: each 001_XGame/Data/tables/<Table>[.<language>].json (an array of rows with the D_* class's
+// Makes the game's data: each XGame/Data/tables/<Table>[.<language>].json (an array of rows with the D_* class's
 // field names) becomes a binary table (type name, then rows by the class's own Serialize) in Data/AssetBundles:
 // config/<table> or, for D_Lan.<language>.json, lan.<language>/d_lan. Then the example server's signed config bundle.
 // --sign FOLDER VERSION OUT: zips a bundle folder and signs it (V3) into OUT.
@@ -16,7 +16,7 @@ static class MakeData
     {
         if (args.Length == 4 && args[0] == "--sign") { Sign(args[1], int.Parse(args[2]), args[3]); return; }
         string root = args.Length > 0 ? args[0] : FindRoot();
-        string data = Path.Combine(root, "001_XGame", "Data"), bundles = Path.Combine(data, "AssetBundles");
+        string data = Path.Combine(root, "XGame", "Data"), bundles = Path.Combine(data, "AssetBundles");
         foreach (var src in Directory.GetFiles(Path.Combine(data, "tables"), "*.json").OrderBy(f => f, StringComparer.Ordinal))
         {
             string[] name = Path.GetFileNameWithoutExtension(src).Split('.');
