@@ -18,7 +18,7 @@ public class XDebug
     /// <summary>
     /// 添加一个时间戳
     /// </summary>
-    private static string AddTimer(object message)
+    private static string AddTimestamp(object message)
     {
         // Uses local time with millisecond precision; a null message leaves only the bracketed
         // stamp followed by a space.
@@ -47,7 +47,7 @@ public class XDebug
     public static void Log(object message)
     {
         if (mEnable)
-            Debug.Log(AddTimer(message));
+            Debug.Log(AddTimestamp(message));
     }
     /// <summary>
     /// Object here resolves to UnityEngine.Object, since only UnityEngine is imported, so the
@@ -56,27 +56,27 @@ public class XDebug
     public static void Log(object message, Object context)
     {
         if (mEnable)
-            Debug.Log(AddTimer(message), context);
+            Debug.Log(AddTimestamp(message), context);
     }
     public static void LogError(object message)
     {
         if (mEnable)
-            Debug.LogError(AddTimer(message));
+            Debug.LogError(AddTimestamp(message));
     }
     public static void LogError(object message, Object context)
     {
         if (mEnable)
-            Debug.LogError(AddTimer(message), context);
+            Debug.LogError(AddTimestamp(message), context);
     }
     public static void LogWarning(object message)
     {
         if (mEnable)
-            Debug.LogWarning(AddTimer(message));
+            Debug.LogWarning(AddTimestamp(message));
     }
     public static void LogWarning(object message, Object context)
     {
         if (mEnable)
-            Debug.LogWarning(AddTimer(message), context);
+            Debug.LogWarning(AddTimestamp(message), context);
     }
     /// <summary>
     /// Exceptions go to the engine log without a timestamp because this overload takes no message
