@@ -60,7 +60,7 @@ public static class TexasUtility
         }
         return string.Empty;
     }
-    public static string GetPlayerSateString(PlayerState state)
+    public static string GetPlayerStateString(PlayerState state)
     {
         switch (state)
         {

@@ -118,7 +118,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
             XTransform.ActiveGameobject(PlayerStateBg, x);
             if (x)
             {
-                PlayerStateText.text = TexasUtility.GetPlayerSateString(m_SeatPlayerModel.PlayerState.Value);
+                PlayerStateText.text = TexasUtility.GetPlayerStateString(m_SeatPlayerModel.PlayerState.Value);
             }
         }).AddTo(m_Disposeres);
 
