@@ -183,11 +183,11 @@ public class TexasPokerSystem : KernelSystem
         }
         else
         {
-            Panel_LoseMatch wait = GameApp.Gui.OpenUI<Panel_LoseMatch>("Panel_LoseMatch");
+            Panel_LoseMatch losePanel = GameApp.Gui.OpenUI<Panel_LoseMatch>("Panel_LoseMatch");
             // The Unity object test skips a missing or destroyed panel.
-            if (wait)
+            if (losePanel)
             {
-                wait.SetNoInfo(msg.TableStage,msg.TurnNo,msg.ChampionRank,msg.ChipAwards,msg.GoldenNum,msg.IsTie == 1);
+                losePanel.SetNoInfo(msg.TableStage,msg.TurnNo,msg.ChampionRank,msg.ChipAwards,msg.GoldenNum,msg.IsTie == 1);
             }
         }
     }

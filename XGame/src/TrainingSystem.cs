@@ -12,10 +12,10 @@ public class TrainingSystem : KernelSystem
         // clear it.
         get
         {
-            return m_nowTraing != null;
+            return m_nowTraining != null;
         }
     }
-    private ITraining m_nowTraing = default;
+    private ITraining m_nowTraining = default;
     #region 基础接口
     /// <summary>
     /// 清除
@@ -51,25 +51,25 @@ public class TrainingSystem : KernelSystem
     /// </summary>
     public void BreakTraining()
     {
-        if (m_nowTraing != null)
+        if (m_nowTraining != null)
         {
-            m_nowTraing.BreakTraining();
+            m_nowTraining.BreakTraining();
         }
         // The field is reset even when it was already null, so the call is harmless to repeat.
-        m_nowTraing = default;
+        m_nowTraining = default;
     }
     /// <summary>
     /// 完成
     /// </summary>
     public void CompletedTraining()
     {
-        if (m_nowTraing != null)
+        if (m_nowTraining != null)
         {
             // The reference is cleared after the callback, so IsTraining is still true inside the
             // training's CompletedTraining.
-            m_nowTraing.CompletedTraining();
+            m_nowTraining.CompletedTraining();
         }
-        m_nowTraing = default;
+        m_nowTraining = default;
     }
     /// <summary>
     /// 启动训练
@@ -79,7 +79,7 @@ public class TrainingSystem : KernelSystem
         // Any running training is broken off before the new one starts, so only one can be active
         // at a time.
         BreakTraining();
-        m_nowTraing = training.StartTraining();
+        m_nowTraining = training.StartTraining();
     }
     #endregion
 

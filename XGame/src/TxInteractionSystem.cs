@@ -66,13 +66,13 @@ public class TxinteractionSystem : KernelSystem
             emojiDic = new Dictionary<int, List<D_Emoj>>();
             for (int i = 0; i < D_Emoj.List.Count; i++)
             {
-                List<D_Emoj> tem;
-                if (!emojiDic.TryGetValue(D_Emoj.List[i].VipLevel, out tem))
+                List<D_Emoj> emojis;
+                if (!emojiDic.TryGetValue(D_Emoj.List[i].VipLevel, out emojis))
                 {
-                    tem = new List<D_Emoj>();
-                    emojiDic[D_Emoj.List[i].VipLevel] = tem;
+                    emojis = new List<D_Emoj>();
+                    emojiDic[D_Emoj.List[i].VipLevel] = emojis;
                 }
-                tem.Add(D_Emoj.List[i]);
+                emojis.Add(D_Emoj.List[i]);
             }
         }
 
@@ -157,12 +157,12 @@ public class TxinteractionSystem : KernelSystem
             data = tPanel.AddChatLog(PushChatInfo(type, sourceid, sourcename, id, content, true));
         }
         //往牌桌系统推一把
-        Panel_TexasTable tInteractionPanel;
+        Panel_TexasTable tablePanel;
         // A sender id of 0 skips the table bubble, so only chat from a real sender appears at the
         // seat.
-        if (sourceid != 0 && GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out tInteractionPanel))
+        if (sourceid != 0 && GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out tablePanel))
         {
-            tInteractionPanel.ShowChatText(data);
+            tablePanel.ShowChatText(data);
         }
     }
 
