@@ -37,9 +37,9 @@ public class Widget_Combination : Widget_CombinationVw
         XTransform.ActiveGameobject(CombinationText, calc != null);
 		CombinationText.text = calc == null ? string.Empty:  TexasPoker.GetCombinationName(calc.Rank);
         // Broadcasts the iconic cards one second later through the event center.
-        SetTimeOut(1f, DespatchEvent);
+        SetTimeOut(1f, DispatchEvent);
     }
-    void DespatchEvent()
+    void DispatchEvent()
     {
         EventCenterSystem.DespatchEvent("UpdatePlayerCarCombinationShow", calc == null ? new sbyte[] { } : calc.IconicCards);
     }

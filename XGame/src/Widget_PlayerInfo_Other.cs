@@ -89,10 +89,10 @@ public class Widget_PlayerInfo_Other : Widget_PlayerInfo_OtherVw
     /// <summary>
     /// Runs when the report panel confirms. The button locks before the request is sent.
     /// </summary>
-    void OnReportBack(int reson)
+    void OnReportBack(int reason)
     {
         IsReported = true;
-        GameApp.PlayerSystem.C2GReqReportPlayer(m_PlayerId, reson);
+        GameApp.PlayerSystem.C2GReqReportPlayer(m_PlayerId, reason);
     }
 
     void OnChat()
