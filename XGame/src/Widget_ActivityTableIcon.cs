@@ -38,7 +38,7 @@ public class Widget_ActivityTableIcon : Widget_ActivityTableIconVw
     {
         // Fill is finished stages over total, e.g. on stage 3 of 4 it is (3 - 1) / 4 = 0.5, and 1
         // once all are finished.
-        MaskImg.fillAmount = (float)(vo.IsAllFinished ? vo.TotalStage : vo.CurStage - 1)/ (float)vo.TotalStage;
+        MaskImg.fillAmount = (float)(vo.IsAllFinished ? vo.TotalStage : vo.CurStage - 1)/ vo.TotalStage;
     }
 
     void OpenActivityPanel()

@@ -11,6 +11,6 @@ public class Widget_ActivityTableIconContentVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        Content = ((Component)XTransform.FindInChild(((Component)this).transform, "Content")).GetComponent<HorizontalLayoutGroup>();
+        Content = XTransform.FindInChild(transform, "Content").GetComponent<HorizontalLayoutGroup>();
     }
 }

@@ -15,10 +15,10 @@ public class Widget_ActivityTableIconVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        BgImg = ((Component)XTransform.FindInChild(((Component)this).transform, "BgImg")).GetComponent<Image>();
-        MaskImg = ((Component)XTransform.FindInChild(((Component)this).transform, "MaskImg")).GetComponent<Image>();
+        BgImg = XTransform.FindInChild(transform, "BgImg").GetComponent<Image>();
+        MaskImg = XTransform.FindInChild(transform, "MaskImg").GetComponent<Image>();
         // The button is taken from this object itself rather than a child, so the component must
         // be on the widget root.
-        Widget_ActivityTableIcon = ((Component)((Component)this).transform).GetComponent<Button>();
+        Widget_ActivityTableIcon = transform.GetComponent<Button>();
     }
 }

@@ -11,6 +11,6 @@ public class Widget_CombinationVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        CombinationText = ((Component)XTransform.FindInChild(((Component)this).transform, "CombinationText")).GetComponent<Text>();
+        CombinationText = XTransform.FindInChild(transform, "CombinationText").GetComponent<Text>();
     }
 }

@@ -27,7 +27,7 @@ public class Widget_PlayerInfo_Self : Widget_PlayerInfo_SelfVw
         // The open check uses the same exact key, "Panel_CHangeName", as the open call.
         if (!GameApp.Gui.IsOpenUI("Panel_CHangeName"))
         {
-            Panel_CHangeName panel = GameApp.Gui.OpenUI<Panel_CHangeName>("Panel_CHangeName");
+            GameApp.Gui.OpenUI<Panel_CHangeName>("Panel_CHangeName");
         }
     }
 
