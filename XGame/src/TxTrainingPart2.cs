@@ -37,7 +37,7 @@ public class TxTrainingPart2 : ITraining
         GameApp.Client.OnRecvMessage(new F2CSendTxTableInfosMessage
         {
             DIndex = pos3,
-            Type = 1,
+            Type = (int)TexasPokerModel.Normal,
             Turn = 0,
             TurnInterval = 10,
             Stage = 23,
@@ -55,7 +55,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerName=GameApp.MainPlayer.Name,
                     PlayerId=GameApp.MainPlayer.ID,
                     SeatNo=pos0,
-                    Operate=2,
+                    Operate=(int)TexasPokerOperation.None,
                     PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
@@ -67,7 +67,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerName =XLocale.Lan(1301),
                     PlayerId=-1,
                     SeatNo=pos1,
-                    Operate=2,
+                    Operate=(int)TexasPokerOperation.None,
                     PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
@@ -79,7 +79,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerName=XLocale.Lan(1302),
                     PlayerId=-2,
                     SeatNo=pos2,
-                    Operate=2,
+                    Operate=(int)TexasPokerOperation.None,
                     PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
@@ -91,7 +91,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerName=XLocale.Lan(1303),
                     PlayerId=-3,
                     SeatNo=pos3,
-                    Operate=2,
+                    Operate=(int)TexasPokerOperation.None,
                     PlayerState=(int)PlayerState.Playing,
                 },
                 new SeatInfo
@@ -103,7 +103,7 @@ public class TxTrainingPart2 : ITraining
                     PlayerName=XLocale.Lan(1304),
                     PlayerId=-4,
                     SeatNo=pos4,
-                    Operate=2,
+                    Operate=(int)TexasPokerOperation.None,
                     PlayerState=(int)PlayerState.Playing,
                 },
             },
@@ -291,11 +291,9 @@ public class TxTrainingPart2 : ITraining
             CurState = (int)PlayerState.Playing
         });
 
-        // Betting stages are written as offsets from BETTING_ROUND_PRE_FLOP. Here +0 is the first betting round,
-        // and the offsets that follow alternate between a deal stage and a betting stage up to +6.
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 0
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP
         });
 
         // In the first betting round, each bot calls 100 in seat order, 1.5 seconds apart, until
@@ -418,7 +416,7 @@ public class TxTrainingPart2 : ITraining
         //发公共牌
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 1
+            State = (int)TexasPokerTableProgress.FLOP_ROUND
         });
 
         // The board value grows with each street. Every later deal repeats the earlier board cards
@@ -440,7 +438,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 2,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_FLOP_ROUND,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -563,7 +561,7 @@ public class TxTrainingPart2 : ITraining
         //第三轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 3,
+            State = (int)TexasPokerTableProgress.TURN_ROUND,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -583,7 +581,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 4,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_TURN_ROUND,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage
@@ -652,7 +650,7 @@ public class TxTrainingPart2 : ITraining
         //第四轮
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 5,
+            State = (int)TexasPokerTableProgress.RIVER_ROUND,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
@@ -672,7 +670,7 @@ public class TxTrainingPart2 : ITraining
 
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
-            State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP + 6,
+            State = (int)TexasPokerTableProgress.BETTING_ROUND_RIVER_ROUND,
         });
 
         GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage

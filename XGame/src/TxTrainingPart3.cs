@@ -39,11 +39,11 @@ public class TxTrainingPart3 : ITraining
             BigBlind = 100,
             SeatInfos = new List<SeatInfo>()
             {
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "1",PlayerLevel = GameApp.MainPlayer.Level,VipLevel  = GameApp.MainPlayer.Vip,PlayerName = GameApp.MainPlayer.Name,PlayerId = GameApp.MainPlayer.ID,SeatNo=p1,Operate=2,PlayerState=(int)PlayerState.Playing },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "2",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1301),PlayerId = -1,SeatNo=p2,Operate=2,PlayerState=(int)PlayerState.Playing },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "4",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1302),PlayerId = -2,SeatNo=p3,Operate=2,PlayerState=(int)PlayerState.Playing },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "3",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1303),PlayerId = -3,SeatNo=p4,Operate=2,PlayerState=(int)PlayerState.Playing },
-                new SeatInfo() { ChipSum = 5000,PlayerIcon = "65",PlayerLevel = Random.Range(1,50),VipLevel = 1,PlayerName = XLocale.Lan(1304),PlayerId = -4,SeatNo=p5,Operate=2,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "1",PlayerLevel = GameApp.MainPlayer.Level,VipLevel  = GameApp.MainPlayer.Vip,PlayerName = GameApp.MainPlayer.Name,PlayerId = GameApp.MainPlayer.ID,SeatNo=p1,Operate=(int)TexasPokerOperation.None,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "2",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1301),PlayerId = -1,SeatNo=p2,Operate=(int)TexasPokerOperation.None,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "4",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1302),PlayerId = -2,SeatNo=p3,Operate=(int)TexasPokerOperation.None,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "3",PlayerLevel = Random.Range(1,50),VipLevel  = 1,PlayerName = XLocale.Lan(1303),PlayerId = -3,SeatNo=p4,Operate=(int)TexasPokerOperation.None,PlayerState=(int)PlayerState.Playing },
+                new SeatInfo() { ChipSum = 5000,PlayerIcon = "65",PlayerLevel = Random.Range(1,50),VipLevel = 1,PlayerName = XLocale.Lan(1304),PlayerId = -4,SeatNo=p5,Operate=(int)TexasPokerOperation.None,PlayerState=(int)PlayerState.Playing },
             },
             PotInfos = new List<TxPotInfo>(),
             PokerInfos = new List<TxPokerInfo>(),
