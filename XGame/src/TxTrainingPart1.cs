@@ -101,7 +101,7 @@ public class TxTrainingPart1 : ITraining
         };
 
         // 首先发送一包配置（table主要信息+player主要信息）
-        var message1 = new F2CSendTxTableInfosMessage
+        var tableInfos = new F2CSendTxTableInfosMessage
         {
             DIndex         = 2,
             Type           = (int)TexasPokerModel.Normal,
@@ -115,14 +115,13 @@ public class TxTrainingPart1 : ITraining
         };
         // The table configuration must be received before any other message, because the chip,
         // turn and card messages below only name seats that this message creates.
-        GameApp.Client.OnRecvMessage(message1);
+        GameApp.Client.OnRecvMessage(tableInfos);
 
-        var message2 = new F2CUpdateBigBlindMessage
+        GameApp.Client.OnRecvMessage(new F2CUpdateBigBlindMessage
         {
             NowBigBlind       = 100,
             WaitSecToChange   = -1,
-        };
-        GameApp.Client.OnRecvMessage(message2);
+        });
         GameApp.Client.OnRecvMessage(new F2CTxUpdateTableProgressMessage
         {
             State = (int)TexasPokerTableProgress.WAIT_FOR_START,
@@ -185,7 +184,7 @@ public class TxTrainingPart1 : ITraining
 
         yield return new WaitUntil(m_PanelGuide.CanMoveNext);
 
-        var message4 = new F2CTxSendPokerInfosMessage
+        GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
         {
             PokerInfos = new List<TxPokerInfo>
             {
@@ -229,14 +228,13 @@ public class TxTrainingPart1 : ITraining
                     PokerState      = 0,
                 },
             },
-        };
-        GameApp.Client.OnRecvMessage(message4);
+        });
 
         yield return new WaitForSeconds(1f);
 
         // The second card message marks the deal finished (EFinGet) for the opponents, one second
         // after the dealing began, so the dealing animation has time to play.
-        var message5 = new F2CTxSendPokerInfosMessage
+        GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
         {
             PokerInfos = new List<TxPokerInfo>
             {
@@ -271,8 +269,7 @@ public class TxTrainingPart1 : ITraining
                     PokerState      = 1,
                 },
             },
-        };
-        GameApp.Client.OnRecvMessage(message5);
+        });
 
         yield return new WaitForSeconds(1f);
         m_PanelGuide.ContinueGuide();
@@ -291,12 +288,11 @@ public class TxTrainingPart1 : ITraining
             State = (int)TexasPokerTableProgress.BETTING_ROUND_PRE_FLOP,
         });
 
-        var message86 = new F2CTxSendTurnChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
             RemainTime      = 10,
             SeatNo          = pos0,
-        };
-        GameApp.Client.OnRecvMessage(message86);
+        });
 
         m_PanelGuide.ContinueGuide();
 
@@ -304,7 +300,7 @@ public class TxTrainingPart1 : ITraining
 
         // Each turn below follows the same order: the player's or opponent's chip change, then the
         // turn moves to the next seat, then a 1.5 s pause before that seat acts.
-        var message860 = new F2CTxNotifyChipChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
             ChipInfo = new TxPlayerChipInfo()
             {
@@ -313,19 +309,17 @@ public class TxTrainingPart1 : ITraining
                 SeatNo       = pos0,
             },
             Operate = (int)TexasPokerOperation.Call,
-        };
-        GameApp.Client.OnRecvMessage(message860);
+        });
 
-        var message87 = new F2CTxSendTurnChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
             RemainTime      = 10,
             SeatNo          = pos1,
-        };
-        GameApp.Client.OnRecvMessage(message87);
+        });
 
         yield return new WaitForSeconds(1.5f);
 
-        var message870 = new F2CTxNotifyChipChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
             ChipInfo = new TxPlayerChipInfo()
             {
@@ -334,19 +328,17 @@ public class TxTrainingPart1 : ITraining
                 SeatNo       = pos1,
             },
             Operate = (int)TexasPokerOperation.Call,
-        };
-        GameApp.Client.OnRecvMessage(message870);
+        });
 
-        var message88 = new F2CTxSendTurnChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
             RemainTime      = 10,
             SeatNo          = pos2,
-        };
-        GameApp.Client.OnRecvMessage(message88);
+        });
 
         yield return new WaitForSeconds(1.5f);
 
-        var message880 = new F2CTxNotifyChipChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
             ChipInfo = new TxPlayerChipInfo()
             {
@@ -355,19 +347,17 @@ public class TxTrainingPart1 : ITraining
                 SeatNo       = pos2,
             },
             Operate = (int)TexasPokerOperation.Call,
-        };
-        GameApp.Client.OnRecvMessage(message880);
+        });
 
-        var message89 = new F2CTxSendTurnChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
             RemainTime      = 10,
             SeatNo          = pos3,
-        };
-        GameApp.Client.OnRecvMessage(message89);
+        });
 
         yield return new WaitForSeconds(1.5f);
 
-        var message890 = new F2CTxNotifyChipChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
             ChipInfo = new TxPlayerChipInfo()
             {
@@ -376,19 +366,17 @@ public class TxTrainingPart1 : ITraining
                 SeatNo       = pos3,
             },
             Operate = (int)TexasPokerOperation.Call,
-        };
-        GameApp.Client.OnRecvMessage(message890);
+        });
 
-        var message90 = new F2CTxSendTurnChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxSendTurnChangeMessage()
         {
             RemainTime      = 10,
             SeatNo          = pos4,
-        };
-        GameApp.Client.OnRecvMessage(message90);
+        });
 
         yield return new WaitForSeconds(1.5f);
 
-        var message900 = new F2CTxNotifyChipChangeMessage()
+        GameApp.Client.OnRecvMessage(new F2CTxNotifyChipChangeMessage()
         {
             ChipInfo = new TxPlayerChipInfo()
             {
@@ -397,11 +385,10 @@ public class TxTrainingPart1 : ITraining
                 SeatNo       = pos4,
             },
             Operate = (int)TexasPokerOperation.Check,
-        };
-        GameApp.Client.OnRecvMessage(message900);
+        });
 
         // Preflop pot: five seats each put in 100, so 5 x 100 = 500.
-        var message91 = new F2CUpdatePotTurnInfosMessage()
+        GameApp.Client.OnRecvMessage(new F2CUpdatePotTurnInfosMessage()
         {
             PotInfos = new List<TxPotInfo>
             {
@@ -411,8 +398,7 @@ public class TxTrainingPart1 : ITraining
                     PotId         = 0,
                 }
             }
-        };
-        GameApp.Client.OnRecvMessage(message91);
+        });
 
         yield return new WaitForSeconds(1f);
 
@@ -424,7 +410,7 @@ public class TxTrainingPart1 : ITraining
         {
             State = (int)TexasPokerTableProgress.FLOP_ROUND,
         });
-        var message92 = new F2CTxSendPokerInfosMessage
+        GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
         {
             PokerInfos = new List<TxPokerInfo>
             {
@@ -435,8 +421,7 @@ public class TxTrainingPart1 : ITraining
                     PokerState      = 0,
                 },
             },
-        };
-        GameApp.Client.OnRecvMessage(message92);
+        });
 
         yield return new WaitForSeconds(1.5f);
 
@@ -565,7 +550,7 @@ public class TxTrainingPart1 : ITraining
         {
             State = (int)TexasPokerTableProgress.TURN_ROUND,
         });
-        var message105 = new F2CTxSendPokerInfosMessage
+        GameApp.Client.OnRecvMessage(new F2CTxSendPokerInfosMessage
         {
             PokerInfos = new List<TxPokerInfo>
             {
@@ -576,8 +561,7 @@ public class TxTrainingPart1 : ITraining
                     PokerState      = 0,
                 },
             },
-        };
-        GameApp.Client.OnRecvMessage(message105);
+        });
 
         yield return new WaitForSeconds(1f);
 
@@ -908,8 +892,8 @@ public class TxTrainingPart1 : ITraining
     {
         // Opens the exam screen and marks part one passed. This runs after the scripted hand
         // finishes and does not check the hand's outcome.
-        var aPanel = GameApp.Gui.OpenUI<Panel_TxExaminations>("Panel_TxExaminations");
-        aPanel.PassPart1();
+        var panel = GameApp.Gui.OpenUI<Panel_TxExaminations>("Panel_TxExaminations");
+        panel.PassPart1();
         return this;
     }
 }

@@ -142,14 +142,14 @@ public class TxTrainingPart2 : ITraining
         }
         m_PanelGuide.StartGuide(2);
 
-        Panel_TexasTable panel1;
+        Panel_TexasTable table;
         // TrainingProgress is set only when the table panel is already open. If it is not, the
         // round still continues without it.
-        if (GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out panel1))
+        if (GameApp.Gui.IsOpenUI<Panel_TexasTable>("Panel_TexasTable", out table))
         {
             // The value 2 matches the guide step set passed to StartGuide above, so the table and
             // the guide refer to the same tutorial part.
-            panel1.TableData.TrainingProgress.Value = 2;
+            table.TableData.TrainingProgress.Value = 2;
         }
 
         //等待发牌
