@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Betting panel: a raise slider over [Min, Max] in SteepValue steps, quick pot-fraction buttons,
+/// Betting panel: a raise slider over [Min, Max] in StepValue steps, quick pot-fraction buttons,
 /// the action buttons keyed by TexasButton flags, and an away countdown that replaces the buttons.
 /// </summary>
 public class Widget_TexasOperation : Widget_TexasOperationVw
@@ -19,7 +19,7 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
 
     private long Max;
 
-    private long SteepValue;
+    private long StepValue;
 
     private long Pots;
 
@@ -130,25 +130,25 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     //底池
     private void OnClickSPotsBtn()
     {
-        // Pots / SteepValue is integer division before the cast, so Ceiling has nothing to round
+        // Pots / StepValue is integer division before the cast, so Ceiling has nothing to round
         // and the step is floored, e.g. 250 / 100 gives step 2. The step is counted from Min, as
         // the slider's are. Setting the slider raises OnSliderValueChange, and the line below then
         // overwrites the shown value with the exact pot.
-        RiseSlider.value = (long) Math.Ceiling((decimal) ((Pots - Min) / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((Pots - Min) / StepValue));
         Value = Pots;
     }
 
     //3/4池筹码 
     private void OnClickSThreeQuartersBtn()
     {
-        RiseSlider.value = (long) Math.Ceiling((decimal) ((ThreeQuartersNum - Min) / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((ThreeQuartersNum - Min) / StepValue));
         Value = ThreeQuartersNum;
     }
 
     //半池筹码
     private void OnClickSHalfBtn()
     {
-        RiseSlider.value = (long) Math.Ceiling((decimal) ((HalfNum - Min) / SteepValue));
+        RiseSlider.value = (long) Math.Ceiling((decimal) ((HalfNum - Min) / StepValue));
         Value = HalfNum;
     }
 
@@ -164,7 +164,7 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     }
 
     /// <summary>
-    /// Step n maps to Min + n * SteepValue, e.g. Min 200, step 100, n 3 gives 500. Only the top
+    /// Step n maps to Min + n * StepValue, e.g. Min 200, step 100, n 3 gives 500. Only the top
     /// step maps to Max.
     /// </summary>
     private void OnSliderValueChange(float value)
@@ -175,7 +175,7 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
         }
         else
         {
-            Value = Min + (int) value * SteepValue;
+            Value = Min + (int) value * StepValue;
         }
     }
     private long CurValue;
@@ -373,20 +373,20 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     }
 
     /// <summary>
-    /// Opening the slider sets the range. steepValue and blinds must not be zero, because both are
+    /// Opening the slider sets the range. stepValue and blinds must not be zero, because both are
     /// divisors below.
     /// </summary>
-    public void ShowSlider(long min, long max, long steepValue, long blinds, long pots)
+    public void ShowSlider(long min, long max, long stepValue, long blinds, long pots)
     {
         IsShowSlider = true;
         Max = max;
         Min = min;
-        SteepValue = steepValue;
+        StepValue = stepValue;
         Pots = pots;
         Blinds = blinds;
-        // (max - min) / steepValue is integer division, so any remainder has no step of its own
+        // (max - min) / stepValue is integer division, so any remainder has no step of its own
         // and is reached only by the top step, which maps to Max.
-        long curNum = (long) Math.Ceiling((decimal) ((max - min) / steepValue));
+        long curNum = (long) Math.Ceiling((decimal) ((max - min) / stepValue));
         RiseSlider.maxValue = curNum;
         RiseSlider.value = 0;
         // Half and three-quarter pot are rounded down to a whole number of blinds, e.g. pot 1050
