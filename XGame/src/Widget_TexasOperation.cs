@@ -69,16 +69,16 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
         {
             // Only one turn timer is ever pending: the old one is dropped before a new one starts,
             // and zero or below just cancels it.
-            if (this.disposer != null)
-                this.disposer.Dispose();
+            if (this.turnTimer != null)
+                this.turnTimer.Dispose();
             if (value > 0)
             {
-                this.disposer = Observable.Timer(TimeSpan.FromSeconds(value)).Subscribe((_) => { this.OnPlayerTurnTimeEnd(); });
+                this.turnTimer = Observable.Timer(TimeSpan.FromSeconds(value)).Subscribe((_) => { this.OnPlayerTurnTimeEnd(); });
             }
         }
     }
 
-    private IDisposable disposer;
+    private IDisposable turnTimer;
 
     [HideInInspector] public UnityEngine.Events.UnityAction<long> OnRiseValueChange;
 
@@ -100,9 +100,9 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     protected override void OnDestroy()
     {
         base.OnDestroy();
-        if (this.disposer != null)
-            this.disposer.Dispose();
-        this.disposer = null;
+        if (this.turnTimer != null)
+            this.turnTimer.Dispose();
+        this.turnTimer = null;
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     {
         if (IsShowSlider)
         {
-            GameApp.TexasPokerSystem.C2FTXPokerOperation(6, CurValue);
+            GameApp.TexasPokerSystem.C2FTXPokerOperation((int)TexasPokerOperation.Raise, CurValue);
             IsShowSlider = false;
         }
     }
@@ -208,15 +208,15 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
     /// </summary>
     public void AddButtonsListener(TexasButton btns, UnityEngine.Events.UnityAction call)
     {
-        Widget_TexasOperateBtn temp;
+        Widget_TexasOperateBtn button;
         XCSharp.TraverseEnum<TexasButton>((t) =>
         {
             if ((t & btns) == t)
             {
-                temp = this.GetButton(t);
-                if (temp != null)
+                button = this.GetButton(t);
+                if (button != null)
                 {
-                    temp.Button.onClick.AddListener(call);
+                    button.Button.onClick.AddListener(call);
                 }
             }
         }
@@ -226,15 +226,15 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
 
     public void RemoveButtonsListener(TexasButton btns,UnityEngine.Events.UnityAction call)
     {
-        Widget_TexasOperateBtn temp;
+        Widget_TexasOperateBtn button;
         XCSharp.TraverseEnum<TexasButton>((t) =>
             {
                 if ((t & btns) == t)
                 {
-                    temp = this.GetButton(t);
-                    if (temp != null)
+                    button = this.GetButton(t);
+                    if (button != null)
                     {
-                        temp.Button.onClick.RemoveListener(call);
+                        button.Button.onClick.RemoveListener(call);
                     }
                 }
             }
@@ -245,25 +245,25 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
 
     public void InvokeButtonEvent(TexasButton btns)
     {
-        Widget_TexasOperateBtn temp;
+        Widget_TexasOperateBtn button;
         XCSharp.TraverseEnum<TexasButton>((t) =>
         {
             // t & btns is t when t is in the set and 0 otherwise, and 0 has no button, so only the
             // buttons in the set are invoked.
-            temp = this.GetButton(t & btns);
-            if (temp != null)
+            button = this.GetButton(t & btns);
+            if (button != null)
             {
-                temp.Button.onClick.Invoke();
+                button.Button.onClick.Invoke();
             }
         }
 
         );
     }
 
-    public void SetButtonsState(TexasButton btns, TexasButtonState state, bool enable, bool reversOther)
+    public void SetButtonsState(TexasButton btns, TexasButtonState state, bool enable, bool reverseOther)
     {
-        Widget_TexasOperateBtn temp;
-        // With an empty set every button would miss, and reversOther would then switch every
+        Widget_TexasOperateBtn button;
+        // With an empty set every button would miss, and reverseOther would then switch every
         // button, so an empty set does nothing.
         if ((int) btns == 0)
         {
@@ -272,27 +272,27 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
 
         XCSharp.TraverseEnum<TexasButton>((t) =>
         {
-            temp = this.GetButton(t & btns);
-            if (temp != null)
+            button = this.GetButton(t & btns);
+            if (button != null)
             {
-                temp.IsEnable = enable;
-                temp.State = state;
+                button.IsEnable = enable;
+                button.State = state;
             }
-            else if (reversOther)
+            else if (reverseOther)
             {
-                temp = this.GetButton(t);
-                if (temp != null)
+                button = this.GetButton(t);
+                if (button != null)
                 {
-                    temp.IsEnable = !enable;
+                    button.IsEnable = !enable;
                 }
             }
         }
         );
     }
 
-    public void SetButtonVisible(TexasButton btns, TexasButtonState state, bool visble, bool reversOther)
+    public void SetButtonVisible(TexasButton btns, TexasButtonState state, bool visible, bool reverseOther)
     {
-        Widget_TexasOperateBtn temp;
+        Widget_TexasOperateBtn button;
         if ((int) btns == 0)
         {
             return;
@@ -301,19 +301,19 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
         XCSharp.TraverseEnum<TexasButton>(
             (t) =>
             {
-                temp = this.GetButton(t & btns);
-                if (temp != null)
+                button = this.GetButton(t & btns);
+                if (button != null)
                 {
-                    XTransform.ActiveGameobject(temp, visble);
-                    temp.State = state;
+                    XTransform.ActiveGameobject(button, visible);
+                    button.State = state;
                 }
-                else if (reversOther)
+                else if (reverseOther)
                 {
-                    temp = this.GetButton(t);
-                    if (temp != null)
+                    button = this.GetButton(t);
+                    if (button != null)
                     {
-                        XTransform.ActiveGameobject(temp, !visble);
-                        temp.State = state;
+                        XTransform.ActiveGameobject(button, !visible);
+                        button.State = state;
                     }
                 }
             }
@@ -386,8 +386,7 @@ public class Widget_TexasOperation : Widget_TexasOperationVw
         Blinds = blinds;
         // (max - min) / stepValue is integer division, so any remainder has no step of its own
         // and is reached only by the top step, which maps to Max.
-        long curNum = (long) Math.Ceiling((decimal) ((max - min) / stepValue));
-        RiseSlider.maxValue = curNum;
+        RiseSlider.maxValue = (long) Math.Ceiling((decimal) ((max - min) / stepValue));
         RiseSlider.value = 0;
         // Half and three-quarter pot are rounded down to a whole number of blinds, e.g. pot 1050
         // and blind 100 give 500 and 700.
