@@ -14,7 +14,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
 
     private Sprite m_CachedSprite;
 
-    private CompositeDisposable m_Disposeres = new CompositeDisposable();
+    private CompositeDisposable m_Disposers = new CompositeDisposable();
 
     /// <summary>
     /// 交互靠左布局
@@ -78,19 +78,19 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
     {
         // Clearing first drops every subscription to the previous model, so rebinding a seat never
         // leaves old callbacks writing into this widget.
-        m_Disposeres.Clear();
+        m_Disposers.Clear();
         //订阅数据属性
-        m_SeatPlayerModel.PlayerName.SubscribeToText(this.PlayerName).AddTo(m_Disposeres);
+        m_SeatPlayerModel.PlayerName.SubscribeToText(this.PlayerName).AddTo(m_Disposers);
         //筹码数量
         m_SeatPlayerModel.ChipSum.Subscribe(x =>
         {
             Chips.text = x.ToString("N0");
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
         //玩家等级
         m_SeatPlayerModel.PlayerLevel.Subscribe(lv =>
         {
             LvText.text = "Lv." + lv;
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //玩家头像
 
@@ -107,7 +107,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
             {
                 HeadIcon.sprite = PlayerSystem.GetPlayerHeadIcon(iconId);
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //玩家状态
         m_SeatPlayerModel.PlayerState.Select(x => x == PlayerState.Sit ||
@@ -120,7 +120,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
             {
                 PlayerStateText.text = TexasUtility.GetPlayerSateString(m_SeatPlayerModel.PlayerState.Value);
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //玩家操作
         m_SeatPlayerModel.Operate.Where(x => x >= TexasPokerOperation.None)
@@ -146,7 +146,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                {
                    if (x) XTransform.ActiveGameobject(Mask, !x);
                })
-               .AddTo(m_Disposeres);
+               .AddTo(m_Disposers);
 
         //获得网赠的筹码
         m_SeatPlayerModel.NetWinChip.Delay(TimeSpan.FromSeconds(1)).Subscribe(x =>
@@ -165,7 +165,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                    // branch and hides the text, so the "+chips" label shows for about one second.
                    m_SeatPlayerModel.NetWinChip.Value = 0;
                })
-               .AddTo(m_Disposeres);
+               .AddTo(m_Disposers);
 
         // The won amount is added to ChipSum only after a one-second delay, then the value is
         // reset to 0; the Where filter drops that reset, so each win is added once.
@@ -178,12 +178,12 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                 m_SeatPlayerModel.ChipSum.Value += x;
                 m_SeatPlayerModel.GrossChipAfterTax.Value = 0;
             })
-            .AddTo(m_Disposeres);
+            .AddTo(m_Disposers);
 
         m_SeatPlayerModel.ShowEyes.Subscribe(x =>
         {
             UpdatePokerEyes(x);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         m_SeatPlayerModel.GiftId.Subscribe(x =>
         {
@@ -195,45 +195,45 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
             {
                 GiftBtn.GetComponent<Image>().sprite = m_CachedSprite;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //玩家背景
         m_SeatPlayerModel.VipLv.Subscribe(x =>
         {
             PlayerNode.sprite = GameApp.Gui.RoleBgAtlas.GetSprite("panel_role_bg_" + x);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //金表
         m_SeatPlayerModel.HasWatch.Subscribe(x =>
         {
             XTransform.ActiveGameobject(GoldenWatch, x);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //当前轮次
         m_SeatPlayerModel.IsTurning.Subscribe(x =>
         {
             if (x) TimerBar.ShowBar(m_SeatPlayerModel.OperateTimer.Value, SeatPlayerModel.TurnInterval);
             else TimerBar.HideBar();
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //赢牌效果
         m_SeatPlayerModel.ShowWin.Where(x => x).Subscribe(x =>
         {
             TimerBar.ShowBarStatic(Color.yellow);
-            // This timer is not added to m_Disposeres, so it still fires about one second later
+            // This timer is not added to m_Disposers, so it still fires about one second later
             // even if the widget is disabled or rebound in the meantime.
             Observable.Timer(TimeSpan.FromSeconds(1)).Subscribe(_ =>
             {
                 m_SeatPlayerModel.ShowWin.Value = false;
                 TimerBar.HideBar();
             });
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //显示玩家详细
         HeadIcon.GetComponent<Button>().OnClickAsObservable().Subscribe(_ =>
         {
             GameApp.PlayerSystem.OpenPlayerInfoPanel(m_SeatPlayerModel.PlayerId.Value, Panel_PlayerInfo.EPanelType.Info);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //礼物
         GiftBtn.OnClickAsObservable().Subscribe(_ =>
@@ -248,7 +248,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                     panel.TargetId = m_SeatPlayerModel.PlayerId.Value;
                 }
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         //显示手牌
         m_SeatPlayerModel.Cards.Where(x => x == 0)
@@ -256,17 +256,17 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
                                {
                                    ShowPokerStyle();
                                    ShowPokerCard(m_SeatPlayerModel.Cards.Value, true);
-                               }).AddTo(m_Disposeres);
+                               }).AddTo(m_Disposers);
 
         // Draws the current hand once at bind time, since the Cards filter above reacts only to 0.
         ShowPokerStyle();
         ShowPokerCard(m_SeatPlayerModel.Cards.Value, true);
     }
 
-    void ActivePokerCard(bool v)
+    void ActivePokerCard(bool active)
     {
-        XTransform.ActiveGameobject(PokerCards[0], v);
-        XTransform.ActiveGameobject(PokerCards[1], v);
+        XTransform.ActiveGameobject(PokerCards[0], active);
+        XTransform.ActiveGameobject(PokerCards[1], active);
     }
 
     void ShowdownStyle()
@@ -292,7 +292,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
         base.OnDisable();
         // Disabling the widget drops all model bindings; they come back only when SeatPlayer is
         // set again.
-        m_Disposeres.Clear();
+        m_Disposers.Clear();
     }
 
     /// <summary>
@@ -500,12 +500,12 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
     /// 显示礼物
     /// </summary>
     /// <param name="giftid"></param>
-    public void OnReciveGift(int giftid)
+    public void OnReceiveGift(int giftid)
     {
         SeatPlayer.GiftId.Value = giftid;
     }
 
-    public Transform ReciveGiftTransform
+    public Transform ReceiveGiftTransform
     {
         get { return GiftBtn.transform; }
     }

@@ -18,7 +18,7 @@ public class Widget_TexasChip : XUIWidget
         ChipNum = XTransform.FindInChild(transform, "ChipNum").GetComponent<Text>();
         ChipIcon = XTransform.FindInChild(transform, "ChipIcon").GetComponent<Image>();
         ChipBG = XTransform.FindInChild(transform, "ChipBG").GetComponent<Image>();
-        // Stores the starting anchored position that RestPos returns to after each tween.
+        // Stores the starting anchored position that ResetPos returns to after each tween.
         RecordPos();
     }
 
@@ -27,7 +27,7 @@ public class Widget_TexasChip : XUIWidget
         pos = rectTransform.anchoredPosition;
     }
 
-    public void RestPos()
+    public void ResetPos()
     {
         rectTransform.anchoredPosition = pos;
     }
@@ -59,12 +59,12 @@ public class Widget_TexasChip : XUIWidget
         {
             chip = value;
             ChipNum.text = TexasUtility.ToChipString(chip, true);
-            ShowChipBGNNumer = true;
+            ShowChipBGAndNumber = true;
             ChipIcon.sprite = TexasUtility.GetChipIconByNum(chip, true);
         }
     }
 
-    public bool ShowChipBGNNumer
+    public bool ShowChipBGAndNumber
     {
         get
         {
@@ -90,7 +90,7 @@ public class Widget_TexasChip : XUIWidget
             (
                 () =>
                 {
-                    RestPos();
+                    ResetPos();
                     XTransform.ActiveGameobject(this, false);
                     if (null == callback) return;
                     callback();
@@ -103,7 +103,7 @@ public class Widget_TexasChip : XUIWidget
             (
                 () =>
                 {
-                    RestPos();
+                    ResetPos();
                     XTransform.ActiveGameobject(this, false);
                     if (null == callback) return;
                     callback();

@@ -16,7 +16,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
     /// Duration in seconds of every chip tween to the pot or to a player; it is a time, not a
     /// speed.
     /// </summary>
-    private readonly float ChipSpeed = 0.6f;
+    private readonly float ChipFlyTime = 0.6f;
 
     public GameObject cWidget_FlyGift;
     public GameObject cWidget_TexasChip;
@@ -44,7 +44,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
     private TableModel m_Table;
 
     // The model's subscriptions, dropped when the model is set again or the widget is destroyed.
-    private CompositeDisposable m_Disposeres = new CompositeDisposable();
+    private CompositeDisposable m_Disposers = new CompositeDisposable();
 
     protected override void Awake()
     {
@@ -70,7 +70,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
     protected override void OnDestroy()
     {
         base.OnDestroy();
-        m_Disposeres.Dispose();
+        m_Disposers.Dispose();
     }
 
     void ClickSitDown(int index)
@@ -118,7 +118,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_Chips[value.SeatIndex.Value].Chip = x;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         value.PokerCombin.Subscribe(x =>
         {
@@ -137,7 +137,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 combin.ShowCombineType(x);
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         value.HasPlayer.Subscribe(x =>
         {
@@ -146,7 +146,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatPlayers[value.SeatIndex.Value].SeatPlayer = value;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
         // On a seat index change the chip, player and showdown marker are redrawn at the new
         // index; the widgets at the old index are not reset here.
         value.SeatIndex.Subscribe(x =>
@@ -165,17 +165,17 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             // Poker state 2 is the state that shows the seat's showdown marker, here and in the
             // subscription below.
             XTransform.ActiveGameobject(PokerShowStateNode.GetChild(value.SeatIndex.Value), value.PokerState.Value == 2);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         value.PokerState.Select(x => x == 2).Subscribe(x =>
         {
             XTransform.ActiveGameobject(PokerShowStateNode.GetChild(value.SeatIndex.Value), x);
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
     }
 
     public void SetTableModel(TableModel model)
     {
-        m_Disposeres.Clear();
+        m_Disposers.Clear();
         m_Table = model;
 
         // A value of true means the local player is seated and training progress is 0; slots then
@@ -190,7 +190,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatOperations[i].ShowType = type;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
         // Any training progress above 0 hides every slot, overriding the choice made above.
         m_Table.TrainingProgress.Where(x => x > 0).Subscribe(_ =>
         {
@@ -198,13 +198,13 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             {
                 m_SeatOperations[i].ShowType = Widget_SeatOperation.OperateType.Hide;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
         m_Table.BankerIndex.Subscribe(x =>
         {
-            SeatPlayerModel iModel;
-            if (m_Table.TryGetSeatInfoData(x, out iModel) && iModel.HasPlayer.Value)
+            SeatPlayerModel bankerSeat;
+            if (m_Table.TryGetSeatInfoData(x, out bankerSeat) && bankerSeat.HasPlayer.Value)
             {
-                var anchorPos = m_Chips[iModel.SeatIndex.Value].rectTransform.anchoredPosition;
+                var anchorPos = m_Chips[bankerSeat.SeatIndex.Value].rectTransform.anchoredPosition;
                 // The dealer button is pushed 40 outward horizontally and 25 toward the vertical
                 // centre from the dealer's bet chip, so it sits beside the chip instead of on it.
                 if (anchorPos.x <= 0)
@@ -224,7 +224,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
                 // at Awake.
                 Banker.rectTransform.anchoredPosition = m_BankerInitialPos;
             }
-        }).AddTo(m_Disposeres);
+        }).AddTo(m_Disposers);
 
         // Must run after the subscriptions above are in place and after Awake has filled the chip
         // and slot lists.
@@ -262,15 +262,15 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
         {
             if (m_Chips[i].gameObject.activeInHierarchy)
             {
-                m_Chips[i].ShowChipBGNNumer = false;
+                m_Chips[i].ShowChipBGAndNumber = false;
                 if (isFirst)
                 {
-                    m_Chips[i].TweenToTarget(target, ChipSpeed, false, callback);
+                    m_Chips[i].TweenToTarget(target, ChipFlyTime, false, callback);
                     isFirst = !isFirst;
                 }
                 else
                 {
-                    m_Chips[i].TweenToTarget(target, ChipSpeed);
+                    m_Chips[i].TweenToTarget(target, ChipFlyTime);
                 }
             }
         }
@@ -292,8 +292,8 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
 
     public void ChipFlyToPlayer(Widget_TexasChip from, long chipNum, int seatNo)
     {
-        SeatPlayerModel toPos;
-        if (!m_Table.TryGetSeatInfoData(seatNo, out toPos))
+        SeatPlayerModel toSeat;
+        if (!m_Table.TryGetSeatInfoData(seatNo, out toSeat))
             return;
 
         // Three chips are sent 0.05 s apart to look like a small stack sliding to the winner.
@@ -303,11 +303,11 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             XTransform.ActiveGameobject(chip, true);
             chip.transform.position = from.transform.position;
             chip.Chip = chipNum;
-            chip.ShowChipBGNNumer = false;
+            chip.ShowChipBGAndNumber = false;
             // The target is turned into the local space of the chip's own parent, the operate node,
             // where its local move runs.
-            Vector3 to = OperateNode.transform.InverseTransformPoint(m_SeatPlayers[toPos.SeatIndex.Value].HeadIconTransform.position);
-            chip.transform.DOLocalMove(to, ChipSpeed).SetDelay(i * 0.05f).OnComplete(() =>
+            Vector3 to = OperateNode.transform.InverseTransformPoint(m_SeatPlayers[toSeat.SeatIndex.Value].HeadIconTransform.position);
+            chip.transform.DOLocalMove(to, ChipFlyTime).SetDelay(i * 0.05f).OnComplete(() =>
             {
                 XTransform.ActiveGameobject(chip, false);
                 ReturnFlyChip(chip);
@@ -317,9 +317,9 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
 
     public void ChipFlyToShowGirl(int seatNo, long chipNum, UnityAction onComplete)
     {
-        SeatPlayerModel toPos;
+        SeatPlayerModel toSeat;
         // A missing seat still invokes the callback so the caller's sequence goes on.
-        if (!m_Table.TryGetSeatInfoData(seatNo, out toPos))
+        if (!m_Table.TryGetSeatInfoData(seatNo, out toSeat))
         {
             onComplete?.Invoke();
             return;
@@ -328,7 +328,7 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
         Widget_TipsChip chip = XTransform.AddChild<Widget_TipsChip>(OperateNode.gameObject, cWidget_TipsChip);
         XTransform.ActiveGameobject(chip, true);
         chip.Chip = chipNum;
-        chip.transform.position = m_SeatPlayers[toPos.SeatIndex.Value].HeadIconTransform.position;
+        chip.transform.position = m_SeatPlayers[toSeat.SeatIndex.Value].HeadIconTransform.position;
         Vector3 to = OperateNode.transform.InverseTransformPoint(PokerStart.transform.position);
         chip.transform.DOLocalMove(to, 1.0f).OnComplete(() =>
         {
@@ -384,8 +384,8 @@ public class Widget_TexasSeatPos : Widget_TexasSeatPosVw
             }
 
             fly.GiftId = giftId;
-            fly.OnFlyCompleted = toPlayers[i].OnReciveGift;
-            fly.Fly(fromTransform, toPlayers[i].ReciveGiftTransform);
+            fly.OnFlyCompleted = toPlayers[i].OnReceiveGift;
+            fly.Fly(fromTransform, toPlayers[i].ReceiveGiftTransform);
         }
     }
 
