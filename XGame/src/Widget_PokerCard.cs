@@ -26,7 +26,7 @@ public class Widget_PokerCard : XUIWidget {
     }
     protected Image PokerImage;
     protected Button PokerBtn;
-    protected Image HightLightImage;
+    protected Image HighLightImage;
     protected Image LowLightImage;
     protected Image EyeOpenImage;
     protected Image EyeClosedImage;
@@ -35,7 +35,7 @@ public class Widget_PokerCard : XUIWidget {
         base.Awake();
         PokerImage = XTransform.FindInChild(transform, "Poker").GetComponent<Image>();
         PokerBtn = XTransform.FindInChild(transform, "Poker").GetComponent<Button>();
-        HightLightImage = XTransform.FindInChild(transform, "HighLight").GetComponent<Image>();
+        HighLightImage = XTransform.FindInChild(transform, "HighLight").GetComponent<Image>();
         LowLightImage = XTransform.FindInChild(transform, "LowLight").GetComponent<Image>();
         EyeOpenImage = XTransform.FindInChild(transform, "Poker/EyeOpen").GetComponent<Image>();
         EyeClosedImage = XTransform.FindInChild(transform, "Poker/EyeClosed").GetComponent<Image>();
@@ -59,14 +59,14 @@ public class Widget_PokerCard : XUIWidget {
     /// </summary>
     protected override void OnEnable() {
         base.OnEnable();
-        EventCenterSystem.AddAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
+        EventCenterSystem.AddAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCardCombinationShow);
     }
 
     /// <summary>
     /// Highlights only cards whose Code appears in the payload. Any other payload, including null,
     /// leaves both overlays off.
     /// </summary>
-    private void UpdatePlayerCarCombinationShow(object obj) {
+    private void UpdatePlayerCardCombinationShow(object obj) {
         sbyte[] cards = obj as sbyte[];
         // Both overlays are reset first so a card dropped from the new combination loses its
         // highlight.
@@ -85,7 +85,7 @@ public class Widget_PokerCard : XUIWidget {
         mPoker = null;
         HighLight = false;
         LowLight = false;
-        EventCenterSystem.RemoveAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
+        EventCenterSystem.RemoveAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCardCombinationShow);
         base.OnDisable();
     }
 
@@ -112,8 +112,8 @@ public class Widget_PokerCard : XUIWidget {
     }
 
     public bool HighLight {
-        get { return HightLightImage.gameObject.activeInHierarchy; }
-        set { XTransform.ActiveGameobject(HightLightImage, value); }
+        get { return HighLightImage.gameObject.activeInHierarchy; }
+        set { XTransform.ActiveGameobject(HighLightImage, value); }
     }
 
     public bool LowLight {
