@@ -11,6 +11,6 @@ public class Widget_RiseBlindsVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        RiseBlindsText = ((Component)XTransform.FindInChild(((Component)this).transform, "RiseBlindsText")).GetComponent<Text>();
+        RiseBlindsText = XTransform.FindInChild(transform, "RiseBlindsText").GetComponent<Text>();
     }
 }

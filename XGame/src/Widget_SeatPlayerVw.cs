@@ -73,44 +73,44 @@ public class Widget_SeatPlayerVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        PlayerNode = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode")).GetComponent<Image>();
-        HeadIcon = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/HeadIcon")).GetComponent<Image>();
-        PlayerName = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/PlayerName")).GetComponent<Text>();
-        Chips = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/Chips")).GetComponent<Text>();
-        DebugText = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/DebugText")).GetComponent<Text>();
-        LvText = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/LvBG/LvText")).GetComponent<Text>();
-        Mask = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/Mask")).GetComponent<Image>();
+        PlayerNode = XTransform.FindInChild(transform, "PlayerNode").GetComponent<Image>();
+        HeadIcon = XTransform.FindInChild(transform, "PlayerNode/HeadIcon").GetComponent<Image>();
+        PlayerName = XTransform.FindInChild(transform, "PlayerNode/PlayerName").GetComponent<Text>();
+        Chips = XTransform.FindInChild(transform, "PlayerNode/Chips").GetComponent<Text>();
+        DebugText = XTransform.FindInChild(transform, "PlayerNode/DebugText").GetComponent<Text>();
+        LvText = XTransform.FindInChild(transform, "PlayerNode/LvBG/LvText").GetComponent<Text>();
+        Mask = XTransform.FindInChild(transform, "PlayerNode/Mask").GetComponent<Image>();
         // OperateText is a child of OperateBG, bound further down; both paths must change together
         // if OperateBG moves.
-        OperateText = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/OperateBG/OperateText")).GetComponent<Text>();
-        MyCardsNode = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCardsNode")).GetComponent<RectTransform>();
-        GiftBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/GiftBtn")).GetComponent<Button>();
+        OperateText = XTransform.FindInChild(transform, "PlayerNode/OperateBG/OperateText").GetComponent<Text>();
+        MyCardsNode = XTransform.FindInChild(transform, "MyCardsNode").GetComponent<RectTransform>();
+        GiftBtn = XTransform.FindInChild(transform, "PlayerNode/GiftBtn").GetComponent<Button>();
         // Each card node has two position anchors, Pos1 and Pos2, one per hole card; the own,
         // other-player and showdown sets are kept apart so each can be shown on its own.
-        ShowdownCardPos1 = ((Component)XTransform.FindInChild(((Component)this).transform, "ShowdownCardsNode/ShowdownCardPos1")).GetComponent<RectTransform>();
-        ShowdownCardPos2 = ((Component)XTransform.FindInChild(((Component)this).transform, "ShowdownCardsNode/ShowdownCardPos2")).GetComponent<RectTransform>();
-        ShowdownCardsNode = ((Component)XTransform.FindInChild(((Component)this).transform, "ShowdownCardsNode")).GetComponent<RectTransform>();
-        MyCardPos1 = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCardsNode/MyCardPos1")).GetComponent<RectTransform>();
-        MyCardPos2 = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCardsNode/MyCardPos2")).GetComponent<RectTransform>();
-        OtherCardPos1 = ((Component)XTransform.FindInChild(((Component)this).transform, "OtherCardsNode/OtherCardPos1")).GetComponent<RectTransform>();
-        OtherCardPos2 = ((Component)XTransform.FindInChild(((Component)this).transform, "OtherCardsNode/OtherCardPos2")).GetComponent<RectTransform>();
-        OtherCardsNode = ((Component)XTransform.FindInChild(((Component)this).transform, "OtherCardsNode")).GetComponent<RectTransform>();
+        ShowdownCardPos1 = XTransform.FindInChild(transform, "ShowdownCardsNode/ShowdownCardPos1").GetComponent<RectTransform>();
+        ShowdownCardPos2 = XTransform.FindInChild(transform, "ShowdownCardsNode/ShowdownCardPos2").GetComponent<RectTransform>();
+        ShowdownCardsNode = XTransform.FindInChild(transform, "ShowdownCardsNode").GetComponent<RectTransform>();
+        MyCardPos1 = XTransform.FindInChild(transform, "MyCardsNode/MyCardPos1").GetComponent<RectTransform>();
+        MyCardPos2 = XTransform.FindInChild(transform, "MyCardsNode/MyCardPos2").GetComponent<RectTransform>();
+        OtherCardPos1 = XTransform.FindInChild(transform, "OtherCardsNode/OtherCardPos1").GetComponent<RectTransform>();
+        OtherCardPos2 = XTransform.FindInChild(transform, "OtherCardsNode/OtherCardPos2").GetComponent<RectTransform>();
+        OtherCardsNode = XTransform.FindInChild(transform, "OtherCardsNode").GetComponent<RectTransform>();
         // XTimerBar is a project component; it must be attached to the TimerBar child or
         // GetComponent finds nothing there.
-        TimerBar = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/TimerBar")).GetComponent<XTimerBar>();
-        OperateBG = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/OperateBG")).GetComponent<Image>();
+        TimerBar = XTransform.FindInChild(transform, "PlayerNode/TimerBar").GetComponent<XTimerBar>();
+        OperateBG = XTransform.FindInChild(transform, "PlayerNode/OperateBG").GetComponent<Image>();
         // ChatText sits two levels down, under ChatNode and ChatBg, while Emoji sits directly
         // under ChatNode.
-        ChatText = ((Component)XTransform.FindInChild(((Component)this).transform, "ChatNode/ChatBg/ChatText")).GetComponent<Text>();
-        Emoji = ((Component)XTransform.FindInChild(((Component)this).transform, "ChatNode/Emoji")).GetComponent<Image>();
-        ChatNode = ((Component)XTransform.FindInChild(((Component)this).transform, "ChatNode")).GetComponent<RectTransform>();
-        ChatBg = ((Component)XTransform.FindInChild(((Component)this).transform, "ChatNode/ChatBg")).GetComponent<Image>();
-        GoldenWatch = ((Component)XTransform.FindInChild(((Component)this).transform, "GoldenWatch")).GetComponent<Image>();
+        ChatText = XTransform.FindInChild(transform, "ChatNode/ChatBg/ChatText").GetComponent<Text>();
+        Emoji = XTransform.FindInChild(transform, "ChatNode/Emoji").GetComponent<Image>();
+        ChatNode = XTransform.FindInChild(transform, "ChatNode").GetComponent<RectTransform>();
+        ChatBg = XTransform.FindInChild(transform, "ChatNode/ChatBg").GetComponent<Image>();
+        GoldenWatch = XTransform.FindInChild(transform, "GoldenWatch").GetComponent<Image>();
         // The state text and its background share the PlayerStateBg path; the background is bound
         // as a RectTransform rather than an Image.
-        PlayerStateText = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/PlayerStateBg/PlayerStateText")).GetComponent<Text>();
-        PlayerStateBg = ((Component)XTransform.FindInChild(((Component)this).transform, "PlayerNode/PlayerStateBg")).GetComponent<RectTransform>();
-        Effect_quanxia = ((Component)XTransform.FindInChild(((Component)this).transform, "Effect_quanxia")).GetComponent<Transform>();
-        AddChipText = ((Component)XTransform.FindInChild(((Component)this).transform, "AddChipText")).GetComponent<Text>();
+        PlayerStateText = XTransform.FindInChild(transform, "PlayerNode/PlayerStateBg/PlayerStateText").GetComponent<Text>();
+        PlayerStateBg = XTransform.FindInChild(transform, "PlayerNode/PlayerStateBg").GetComponent<RectTransform>();
+        Effect_quanxia = XTransform.FindInChild(transform, "Effect_quanxia").GetComponent<Transform>();
+        AddChipText = XTransform.FindInChild(transform, "AddChipText").GetComponent<Text>();
     }
 }

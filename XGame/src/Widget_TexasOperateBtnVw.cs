@@ -16,8 +16,8 @@ public class Widget_TexasOperateBtnVw : XUIWidget
     protected override void Awake()
     {
         base.Awake();
-        PreSettingBG = ((Component)XTransform.FindInChild(((Component)this).transform, "PreSettingBG")).GetComponent<Image>();
-        PreSettingFG = ((Component)XTransform.FindInChild(((Component)this).transform, "PreSettingBG/PreSettingFG")).GetComponent<Image>();
-        ShowText = ((Component)XTransform.FindInChild(((Component)this).transform, "ShowText")).GetComponent<Text>();
+        PreSettingBG = XTransform.FindInChild(transform, "PreSettingBG").GetComponent<Image>();
+        PreSettingFG = XTransform.FindInChild(transform, "PreSettingBG/PreSettingFG").GetComponent<Image>();
+        ShowText = XTransform.FindInChild(transform, "ShowText").GetComponent<Text>();
     }
 }
