@@ -414,7 +414,7 @@ public class XDatagramReader : IDisposable
     /// <param name="data"></param>
     public void Read(out ushort data)
     {
-        data = (ushort)ReadUShort();
+        data = ReadUShort();
     }
     /// <summary>
     /// 读取无符号短整型列表
@@ -458,7 +458,7 @@ public class XDatagramReader : IDisposable
     /// <param name="data"></param>
     public void Read(out uint data)
     {
-        data = (uint)ReadUInt();
+        data = ReadUInt();
     }
     /// <summary>
     /// 读取无符号整型列表
@@ -573,9 +573,9 @@ public class XDatagramReader : IDisposable
         data = null;
         // Only a flag of exactly 1 builds an object. Any other value leaves data null and reads no
         // body.
-        Byte isNullObj = ReadByte();
+        Byte objHeader = ReadByte();
 
-        if (isNullObj == 1)
+        if (objHeader == 1)
         {
             data = new T();
             data.Deserialize(this);

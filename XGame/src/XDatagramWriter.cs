@@ -379,10 +379,10 @@ public class XDatagramWriter : IDisposable
     {
         // A one-byte flag comes before each object: 0 means null with no body, and 1 means the
         // object's fields follow.
-        sbyte obj_header = ((object)data == null ? (sbyte)0 : (sbyte)1);
+        sbyte obj_header = (data == null ? (sbyte)0 : (sbyte)1);
         this.Write(obj_header);
 
-        if ((object)data != null)
+        if (data != null)
             data.Serialize(this);
     }
     /// <summary>
