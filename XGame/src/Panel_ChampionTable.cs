@@ -128,7 +128,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         XTransform.ActiveGameobject(Arrow, !(StartRound1Btn.interactable && StartRound2Btn.interactable));
         if (Arrow.gameObject.activeInHierarchy)
         {
-            XTransform.SetLocalScalY(Arrow.rectTransform, StartRound1Btn.interactable ? 1 : -1);
+            XTransform.SetLocalScaleY(Arrow.rectTransform, StartRound1Btn.interactable ? 1 : -1);
         }
 
         //奖励

@@ -95,7 +95,7 @@ public static class XTransform
         t.localPosition = p;
     }
 
-    public static void SetLocalScalY(this Transform t, float y)
+    public static void SetLocalScaleY(this Transform t, float y)
     {
         Vector3 s = t.localScale;
         s.y = y;
