@@ -22,10 +22,10 @@ public class Widget_TxPokerCombineType : XUIWidget
         this.CombineText.text = TexasPoker.GetCombinationName(type);
         // Combination values above 6 get the second background and yellow text. Those up to 6 get
         // the first background and black text.
-        this.CombineBG.sprite = (int) type > 6
+        this.CombineBG.sprite = type > TextasPokerCombination.FLUSH
             ? GameApp.Gui.CommonAtlas.GetSprite("bottom_17_2")
             : GameApp.Gui.CommonAtlas.GetSprite("bottom_17_1");
-        this.CombineText.color = ((int) type > 6
+        this.CombineText.color = (type > TextasPokerCombination.FLUSH
             ? Color.yellow
             : Color.black);
     }
