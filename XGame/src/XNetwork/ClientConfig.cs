@@ -1,4 +1,4 @@
-// The game's own connection settings for XAsyncTcpClient (written from its caller GameClient).
+// The game's own connection settings for XAsyncTcpClient.
 
 namespace XNetwork
 {

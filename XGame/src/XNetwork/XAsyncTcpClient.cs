@@ -1,4 +1,4 @@
-// The game's own asynchronous TCP client (written from its caller GameClient and from XMessagePool/InnerMessagePool).
+// The game's own asynchronous TCP client.
 using System;
 using System.IO;
 using System.Net;
