@@ -22,9 +22,9 @@ public class Widget_SingleGift : Widget_SingleGiftVw
         toggle.onValueChanged.AddListener(onValueChanged);
     }
 
-    private void onValueChanged(bool arg0)
+    private void onValueChanged(bool isOn)
     {
-        if (arg0) CurrentSelect = mGiftId;
+        if (isOn) CurrentSelect = mGiftId;
     }
 
     public void SetGift(int giftId)

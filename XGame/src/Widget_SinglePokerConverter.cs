@@ -33,14 +33,14 @@ public class Widget_SinglePokerConverter : Widget_SinglePokerConverterVw {
         NumberDropdown.options = numDatas;
     }
 
-    private void onChangeNum(int arg0) {
+    private void onChangeNum(int index) {
         // Both handlers rebuild the card from both dropdowns, so a change to either one keeps the
         // other's choice.
         Widget_PokerCard.Poker = TexasPoker.Parse((PokerSuit)SuitDropdown.value + 1, (PokerNum)NumberDropdown.value + 2);
         Widget_PokerCard.ShowPoker();
     }
 
-    private void onChangeSuit(int arg0) {
+    private void onChangeSuit(int index) {
         Widget_PokerCard.Poker = TexasPoker.Parse((PokerSuit)SuitDropdown.value + 1, (PokerNum)NumberDropdown.value + 2);
         Widget_PokerCard.ShowPoker();
     }

@@ -15,8 +15,8 @@ public class Widget_Vip : Widget_VipVw
     {
         for (int i = 0; i < LevelInfoList.Count; i++)
         {
-            GameObject obj = LevelInfoList[i];
-            Text text = obj.GetComponentInChildren<Text>();
+            GameObject cell = LevelInfoList[i];
+            Text text = cell.GetComponentInChildren<Text>();
 
             // Child 0 is the header cell holding the privilege name; child i shows the value for
             // VIP level i.
@@ -29,13 +29,13 @@ public class Widget_Vip : Widget_VipVw
                 text.text = GetVipPrivilegeName(type);
             }
 
-            Image image = obj.GetComponent<Image>();
+            Image image = cell.GetComponent<Image>();
             // The first Image below the root: the root's own Image comes first in the list.
-            Image image2 = obj.GetComponentsInChildren<Image>()[1];
+            Image childImage = cell.GetComponentsInChildren<Image>()[1];
 
             // Rows alternate backgrounds by their row index, not their column.
             image.enabled = index % 2 == 0;
-            image2.enabled = !(index % 2 == 0);
+            childImage.enabled = !(index % 2 == 0);
         }
     }
 

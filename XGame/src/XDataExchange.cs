@@ -13,10 +13,10 @@ public static class XDataExchange
     {
         public string GetString(XTable table)
         {
-            var obj = new JObject();
+            var json = new JObject();
             foreach (string key in table.Keys)
-                obj[key] = table[key] == null ? JValue.CreateNull() : JToken.FromObject(table[key]);
-            return obj.ToString(Formatting.None);
+                json[key] = table[key] == null ? JValue.CreateNull() : JToken.FromObject(table[key]);
+            return json.ToString(Formatting.None);
         }
 
         /// <summary>
@@ -25,11 +25,11 @@ public static class XDataExchange
         /// </summary>
         public XTable GetTable(string str)
         {
-            JObject obj;
-            try { obj = JObject.Parse(str); }
+            JObject json;
+            try { json = JObject.Parse(str); }
             catch (JsonException) { return null; }
             var table = new XTable();
-            foreach (KeyValuePair<string, JToken> field in obj)
+            foreach (KeyValuePair<string, JToken> field in json)
             {
                 var value = field.Value as JValue;
                 table[field.Key] = value != null ? value.Value : field.Value.ToString(Formatting.None);

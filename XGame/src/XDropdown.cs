@@ -49,11 +49,11 @@ public class XDropdown : Dropdown
     /// <summary>
     /// Index follows creation order; indexes past the end are ignored and negative ones throw.
     /// </summary>
-    public void SetItemEnable(int index, bool endable)
+    public void SetItemEnable(int index, bool enable)
     {
         if (index < list.Count)
         {
-            XTransform.IsEnable(list[index].toggle, endable);
+            XTransform.IsEnable(list[index].toggle, enable);
         }
     }
 

@@ -59,12 +59,12 @@ public class XEventPasser : MonoBehaviour, IPointerClickHandler, IPointerDownHan
         EventSystem.current.RaycastAll(data, results);
 
         //当前响应对象
-        GameObject tCurrentGo = data.pointerCurrentRaycast.gameObject;
+        GameObject currentGo = data.pointerCurrentRaycast.gameObject;
 
         for (int i = 0; i < results.Count; i++)
         {
             //检测对象是否相同
-            if (tCurrentGo != results[i].gameObject)
+            if (currentGo != results[i].gameObject)
             {
                 //检测目标名
                 if (results[i].gameObject.name == TargetName)
