@@ -56,7 +56,7 @@ public class FriendSystem : KernelSystem
     /// <summary>Asks to confirm, then deletes the friend and calls onDeleted.</summary>
     public void DeleteFriend(long playerId, string name, Action onDeleted = null)
     {
-        Panel_SystemNotice.ShowNotic(XLocale.Format(DELETE_FRIEND_LAN, name), () =>
+        Panel_SystemNotice.ShowNotice(XLocale.Format(DELETE_FRIEND_LAN, name), () =>
         {
             GameApp.Client.Send2Game(new C2GReqDeleteFriendMessage { PlayerId = playerId });
             Friends.RemoveAll(f => f.PlayerId == playerId);

@@ -41,7 +41,7 @@ public class MailSystem : KernelSystem
     {
         Mails.Insert(0, msg.Mail);
         NoticeNewMailQueue.Enqueue(msg.Mail);
-        Panel_MailNotice.CheckShowNotic();
+        Panel_MailNotice.CheckShowNotice();
         UpdateMailPanel();
     }
 

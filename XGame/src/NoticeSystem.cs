@@ -48,7 +48,7 @@ public class NoticeSystem : KernelSystem
         {
             // Both confirm and cancel restart the game, so the maintenance dialog has no way to
             // dismiss it and continue.
-            Panel_SystemNotice.ShowNotic(GetNoticeString(noticeInfo), GameApp.Instance.Restart, GameApp.Instance.Restart);
+            Panel_SystemNotice.ShowNotice(GetNoticeString(noticeInfo), GameApp.Instance.Restart, GameApp.Instance.Restart);
             return true;
         }
         return false;
@@ -76,7 +76,7 @@ public class NoticeSystem : KernelSystem
         }
         else
         {
-            Panel_SystemNotice.ShowNotic(GetNoticeString(msg.NoticeInfo), msg.NoticeInfo.Params.ToArray());
+            Panel_SystemNotice.ShowNotice(GetNoticeString(msg.NoticeInfo), msg.NoticeInfo.Params.ToArray());
         }
     }
 
@@ -100,7 +100,7 @@ public class NoticeSystem : KernelSystem
         }
         else
         {
-            Panel_SystemNotice.ShowNotic(GetNoticeString(msg.NoticeInfo), msg.NoticeInfo.Params.ToArray());
+            Panel_SystemNotice.ShowNotice(GetNoticeString(msg.NoticeInfo), msg.NoticeInfo.Params.ToArray());
         }
     }
 }

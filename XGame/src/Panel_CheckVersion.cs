@@ -105,13 +105,13 @@ public class Panel_CheckVersion : XUIController
             else
             {
                 XDebug.LogError(www.error);
-                Panel_SystemNotice.ShowNotic(XLocale.Lan(LocaleStr.failed_to_connect_server__ID), GameApp.Instance.Restart, () => { Application.Quit(); });
+                Panel_SystemNotice.ShowNotice(XLocale.Lan(LocaleStr.failed_to_connect_server__ID), GameApp.Instance.Restart, () => { Application.Quit(); });
             }
         }
         else
         {
             XDebug.LogError("无法连接服务器，请稍后再试！");
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(LocaleStr.failed_to_connect_server__ID), GameApp.Instance.Restart, () => { Application.Quit(); });
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(LocaleStr.failed_to_connect_server__ID), GameApp.Instance.Restart, () => { Application.Quit(); });
         }
     }
 

@@ -14,7 +14,7 @@ public class Panel_MailNotice : Panel_MailNoticeVw
         instance = this;
     }
 
-    public static void CheckShowNotic()
+    public static void CheckShowNotice()
     {
         if (!GameApp.Gui.IsOpenUI("Panel_TexasTable"))
         {
@@ -39,14 +39,14 @@ public class Panel_MailNotice : Panel_MailNoticeVw
                 //正在飘字的时候，等结束了再弹下一条信息，不能打断飘字
                 return;
             }
-            instance.ShowNotic();
+            instance.ShowNotice();
         }
     }
     void ResetPos()
     {
         instance.rectTransform.anchoredPosition = new Vector2(instance.startPosX, instance.rectTransform.anchoredPosition.y);
     }
-    void ShowNotic()
+    void ShowNotice()
     {
 
         Tweener t1 = rectTransform.DOAnchorPosX(targetPosX, 0.5f).SetAutoKill(false);
@@ -71,7 +71,7 @@ public class Panel_MailNotice : Panel_MailNoticeVw
 
             XTransform.ActiveGameobject(Bg, false);
             // Shows the next queued mail, or clears the queue if the table closed.
-            CheckShowNotic();
+            CheckShowNotice();
         });
 
     }

@@ -110,7 +110,7 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
         // With fewer than 20 chips, auto-match is blocked and a notice offers the buy-chip panel.
         if (GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < 20)
         {
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(1364), delegate
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(1364), delegate
             {
                 GameApp.RechargeSystem.ShowBuyChipPanel();
             });

@@ -70,7 +70,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     {
         // The account key is deleted only when the notice callback runs, then the app restarts
         // with no saved account.
-        Panel_SystemNotice.ShowNotic(XLocale.Lan(1333), () =>
+        Panel_SystemNotice.ShowNotice(XLocale.Lan(1333), () =>
         {
             PlayerPrefs.DeleteKey(CommonSettings.GetPlayerPrefsKey("Account"));
 

@@ -54,7 +54,7 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
         cvs.overrideSorting = true;
         // Its own sorting order puts the notices above other UI canvases.
         cvs.sortingOrder = 9999;
-        var raycaster = XUtility.FindOrCreateComponent<GraphicRaycaster>(this);
+        XUtility.FindOrCreateComponent<GraphicRaycaster>(this);
 
         mCanvasGroup = XUtility.FindOrCreateComponent<CanvasGroup>(this);
         // Raycasts are blocked only while the confirm dialog is open, so banners and float text do
@@ -144,7 +144,7 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
     /// Creates the blocker only once, so repeated notices while the dialog is open share one
     /// blocker.
     /// </summary>
-    void ShowNoticText(string text)
+    void ShowNoticeText(string text)
     {
         XTransform.ActiveGameobject(Panel, true);
         mCanvasGroup.blocksRaycasts = true;
@@ -261,7 +261,7 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
     /// Callbacks are set after the panel is shown and replace any set by an earlier dialog still
     /// open.
     /// </summary>
-    public static void ShowNotic(string text, UnityAction onConfirm = null, UnityAction onCancel = null)
+    public static void ShowNotice(string text, UnityAction onConfirm = null, UnityAction onCancel = null)
     {
         if (string.IsNullOrEmpty(text))
         {
@@ -269,14 +269,14 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
         }
 
         ShowNoticePanel();
-        instance.ShowNoticText(text);
+        instance.ShowNoticeText(text);
 
         instance.OnConfirm = onConfirm;
         instance.OnCancel = onCancel;
     }
 
 
-    public static void ShowNotic(string text, params object[] args)
+    public static void ShowNotice(string text, params object[] args)
     {
         if (string.IsNullOrEmpty(text))
         {
@@ -285,11 +285,11 @@ public class Panel_SystemNotice : Panel_SystemNoticeVw, ILocalization
 
         if (args == null)
         {
-            ShowNotic(text, null, null);
+            ShowNotice(text, null, null);
         }
         else
         {
-            ShowNotic(string.Format(text, args), null, null);
+            ShowNotice(string.Format(text, args), null, null);
         }
     }
 

@@ -200,7 +200,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     {
         if (GameApp.MainPlayer.State == PlayerState.Playing)
         {
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(1346), () =>
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(1346), () =>
             {
                 GameApp.RoomSystem.C2FLeaveTableToFight(false);
             }, null);
@@ -215,7 +215,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     {
         if (GameApp.MainPlayer.State == PlayerState.Playing)
         {
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(1346), () =>
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(1346), () =>
             {
                 GameApp.RoomSystem.C2FStandUpTableToFight();
             }, null);

@@ -49,11 +49,11 @@ public class SDKHandler : MonoBehaviour
 		int index = 0;
         if (int.TryParse(param, out index))
         {
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(index), GameApp.Instance.Restart, GameApp.Instance.Restart);
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(index), GameApp.Instance.Restart, GameApp.Instance.Restart);
         }
         else
         {
-            Panel_SystemNotice.ShowNotic(param, GameApp.Instance.Restart, GameApp.Instance.Restart);
+            Panel_SystemNotice.ShowNotice(param, GameApp.Instance.Restart, GameApp.Instance.Restart);
         }
     }
 
@@ -85,7 +85,7 @@ public class SDKHandler : MonoBehaviour
         .Subscribe(_ =>
         {
             if (!Panel_SystemNotice.IsShowingNotice)
-                Panel_SystemNotice.ShowNotic(XLocale.Lan(17), () =>
+                Panel_SystemNotice.ShowNotice(XLocale.Lan(17), () =>
                 {
                     Application.Quit();
                 }, null);

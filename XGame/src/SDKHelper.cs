@@ -77,11 +77,11 @@ public class SDKHelper
         if (!string.IsNullOrEmpty(url))
         {
             SDKInstance.Call("DownLoadAPK", url);
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(15), null, null);
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(15), null, null);
         }
         else
         {
-            Panel_SystemNotice.ShowNotic(XLocale.Lan(16), null, null);
+            Panel_SystemNotice.ShowNotice(XLocale.Lan(16), null, null);
         }
     }
 
