@@ -25,7 +25,7 @@ public class LikeSystem : KernelSystem
         // If the panel is closed, the result is dropped.
         if (GameApp.Gui.IsOpenUI<Panel_PlayerInfo>("Panel_PlayerInfo", out ui))
         {
-            ui.ReciveAddLike(msg.Liked);
+            ui.ReceiveAddLike(msg.Liked);
         }
     }
     public override void Clear()

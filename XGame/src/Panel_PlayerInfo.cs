@@ -309,7 +309,7 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
         curShowPanel = AnalyzePanel.gameObject;
     }
 
-    public void ReciveAddLike(long playerid)
+    public void ReceiveAddLike(long playerid)
     {
         if (playerid == m_PlayerId)
         {

@@ -8,8 +8,8 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
     public Action<bool> OnShowWatch;
 
     private PlayerChampionInfo info;
-    private float recordTime;
-    private float timeNode;
+    private float endTime;
+    private float elapsed;
     private long mLeftTime;
 
     public bool IsInstantiated { get; private set; }
@@ -20,11 +20,11 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
         // countdown.
         if (leftTime > 0)
         {
-            timeNode += Time.unscaledDeltaTime;
-            if(timeNode >= 1)
+            elapsed += Time.unscaledDeltaTime;
+            if(elapsed >= 1)
             {
                 leftTime--;
-                timeNode = 0;
+                elapsed = 0;
             }
         }
     }
@@ -36,7 +36,7 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
         // the real-time end point set in SetData.
         if (leftTime > 0)
         {
-            leftTime = (long)(recordTime - Time.realtimeSinceStartup);
+            leftTime = (long)(endTime - Time.realtimeSinceStartup);
         }
         if (leftTime < 0)
         {
@@ -135,7 +135,7 @@ public class Panel_PlayerInfo_Championships : Panel_PlayerInfo_ChampionshipsVw
             leftTime = info.RemainTime;
             // Stored as an end point in realtimeSinceStartup so OnEnable can correct for time
             // spent inactive.
-            recordTime = Time.realtimeSinceStartup + leftTime;
+            endTime = Time.realtimeSinceStartup + leftTime;
         }
     }
 }

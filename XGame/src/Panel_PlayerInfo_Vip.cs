@@ -28,8 +28,8 @@ public class Panel_PlayerInfo_Vip : Panel_PlayerInfo_VipVw
         int maxPoint = D_Vip.Find(info.VipLevel) != null ? D_Vip.Find(info.VipLevel).Point : 0;
         // Progress is points over the current level's point value, e.g. 300 / 1200 gives 0.25 and
         // "25%".
-        float precent = maxPoint <= 0 ? 0 : (float)info.VipPoint / maxPoint;
-        Progress.fillAmount = precent;
-        ProgressText.text = precent.ToString("p0");
+        float percent = maxPoint <= 0 ? 0 : (float)info.VipPoint / maxPoint;
+        Progress.fillAmount = percent;
+        ProgressText.text = percent.ToString("p0");
     }
 }

@@ -189,7 +189,7 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
         GameAudio.Play(GlobalConstValue.AudioConfigID_21);
 
         // Reels start before the result request, so the spin shows at once; the result reaches
-        // Binggo later.
+        // Bingo later.
         SlotMachine.StartRolls();
         isRolling = true;
         //向服务器请求老虎机中奖结果
@@ -234,7 +234,7 @@ public class Panel_SlotMachine : Panel_SlotMachineVw
     /// Stores the server result for the count-up and sends the three reel symbol IDs the reels must
     /// stop on.
     /// </summary>
-    public void Binggo(BlasterResult resultInfo)
+    public void Bingo(BlasterResult resultInfo)
     {
         this.resultInfo = resultInfo;
         var awards = new int[] { resultInfo.First, resultInfo.Second, resultInfo.Third };

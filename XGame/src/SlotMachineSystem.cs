@@ -66,7 +66,7 @@ public class SlotMachineSystem : KernelSystem
         // Results that arrive while the panel is closed are dropped.
         if (GameApp.Gui.IsOpenUI<Panel_SlotMachine>("Panel_SlotMachine", out Panel_SlotMachine panel))
         {
-            panel.Binggo(msg.BlasterResult);
+            panel.Bingo(msg.BlasterResult);
         }
     }
 
