@@ -8,52 +8,52 @@ using UnityEngine.UI;
 public class Panel_PokerConverter : Panel_PokerConverterVw
 {
     public GameObject cWidget_SinglePokerConverter;
-    private List<Widget_SinglePokerConverter> convers = new List<Widget_SinglePokerConverter>();
+    private List<Widget_SinglePokerConverter> converters = new List<Widget_SinglePokerConverter>();
 
     protected override void Awake()
     {
         base.Awake();
         Long2PokerBtn.onClick.AddListener(Long2Poker);
         Poker2LongBtn.onClick.AddListener(Poker2Long);
-        AddButton.onClick.AddListener(AddCoverter);
-        MinusButton.onClick.AddListener(MinusCoverter);
+        AddButton.onClick.AddListener(AddConverter);
+        MinusButton.onClick.AddListener(MinusConverter);
     }
 
     /// <summary>
-    /// Hides the last active widget instead of destroying it, so AddCoverter can reuse it later.
+    /// Hides the last active widget instead of destroying it, so AddConverter can reuse it later.
     /// </summary>
-    private void MinusCoverter()
+    private void MinusConverter()
     {
-        if (convers.Count == 0)
+        if (converters.Count == 0)
             return;
-        for (int i = convers.Count - 1; i >= 0; i--)
+        for (int i = converters.Count - 1; i >= 0; i--)
         {
-            if(convers[i].gameObject.activeInHierarchy)
+            if(converters[i].gameObject.activeInHierarchy)
             {
-                XTransform.ActiveGameobject(convers[i],false);
+                XTransform.ActiveGameobject(converters[i],false);
                 break;
             }
         }
         LayoutRebuilder.MarkLayoutForRebuild(PokerLayout);
     }
 
-    private void AddCoverter()
+    private void AddConverter()
     {
         int i = 0;
-        for (i = 0; i < convers.Count; i++)
+        for (i = 0; i < converters.Count; i++)
         {
-            if (!convers[i].gameObject.activeInHierarchy)
+            if (!converters[i].gameObject.activeInHierarchy)
             {
-                XTransform.ActiveGameobject(convers[i], true);
+                XTransform.ActiveGameobject(converters[i], true);
                 break;
             }
         }
         // Reaching the end of the list means no hidden widget was found, so a new one is created
         // up to a cap of 8, one per byte of a 64-bit code.
-        if(i == convers.Count && convers.Count < 8)
+        if(i == converters.Count && converters.Count < 8)
         {
-            var pokerConver = XTransform.AddChild<Widget_SinglePokerConverter>(PokerLayout.gameObject,cWidget_SinglePokerConverter);
-            convers.Add(pokerConver);
+            var converter = XTransform.AddChild<Widget_SinglePokerConverter>(PokerLayout.gameObject,cWidget_SinglePokerConverter);
+            converters.Add(converter);
         }
        
         LayoutRebuilder.MarkLayoutForRebuild(PokerLayout);
@@ -67,16 +67,16 @@ public class Panel_PokerConverter : Panel_PokerConverterVw
     {
         ulong code = 0;
 
-        for (int i = convers.Count - 1; i >= 0; i--)
+        for (int i = converters.Count - 1; i >= 0; i--)
         {
             // Uses activeSelf, while Add and Minus use activeInHierarchy. The two differ only if
             // the layout parent is inactive.
-            if(convers[i].gameObject.activeSelf)
+            if(converters[i].gameObject.activeSelf)
             {
-                if(convers[i].poker == null)
-                { code = code << 8 | (byte)0; }
+                if(converters[i].poker == null)
+                { code = code << 8 | 0; }
                 else
-                { code = code << 8 | (byte)convers[i].poker.Code; }
+                { code = code << 8 | (byte)converters[i].poker.Code; }
             }
              
         }
@@ -94,25 +94,25 @@ public class Panel_PokerConverter : Panel_PokerConverterVw
             // creates widgets for any cards still left.
             var pokers = TexasPoker.ParsePoker(code);
             int i = 0;
-            for (; i < convers.Count && i < pokers.Count; i++)
+            for (; i < converters.Count && i < pokers.Count; i++)
             {
-                convers[i].poker = pokers[i];
-                XTransform.ActiveGameobject(convers[i], true);
+                converters[i].poker = pokers[i];
+                XTransform.ActiveGameobject(converters[i], true);
             }
 
-            for (; i < convers.Count; i++)
+            for (; i < converters.Count; i++)
             {
-                convers[i].poker = null;
-                XTransform.ActiveGameobject(convers[i], false);
+                converters[i].poker = null;
+                XTransform.ActiveGameobject(converters[i], false);
             }
 
             // This runs only when the first loop ran out of widgets, so here i equals
-            // convers.Count and the widgets are appended in order.
+            // converters.Count and the widgets are appended in order.
             for (; i < pokers.Count; i++)
             {
-                var pokerConver = XTransform.AddChild<Widget_SinglePokerConverter>(PokerLayout.gameObject, cWidget_SinglePokerConverter);
-                convers.Add(pokerConver);
-                pokerConver.poker = pokers[i];
+                var converter = XTransform.AddChild<Widget_SinglePokerConverter>(PokerLayout.gameObject, cWidget_SinglePokerConverter);
+                converters.Add(converter);
+                converter.poker = pokers[i];
             }
 
             LayoutRebuilder.MarkLayoutForRebuild(PokerLayout);
