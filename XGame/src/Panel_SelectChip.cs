@@ -9,7 +9,7 @@ public class Panel_SelectChip : Panel_SelectChipVw
 {
     long mBigBlind = 0;
     long mChips = 0;
-    float temp = 0;
+    float elapsed = 0;
     private bool mAutoAdd = true;
     private long timer = 60;
 
@@ -29,22 +29,22 @@ public class Panel_SelectChip : Panel_SelectChipVw
         // Once the countdown reaches zero the panel stops ticking and leaves the table on its own.
         if (timer > 0)
         {
-            temp += Time.deltaTime;
-            if (temp > 1)
+            elapsed += Time.deltaTime;
+            if (elapsed > 1)
             {
                 timer--;
                 // Subtracting one second instead of resetting to zero keeps the leftover fraction,
                 // so frame jitter does not stretch the countdown.
-                temp--;
+                elapsed--;
                 // When the chosen buy-in is more than the player holds, the text shows a warning
                 // in place of the countdown.
                 if (mChips > GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP))
                 {
-                    ConfrimText.text = XLocale.Lan(1009);
+                    ConfirmText.text = XLocale.Lan(1009);
                 }
                 else
                 {
-                    ConfrimText.text = XLocale.Format(1207, timer);
+                    ConfirmText.text = XLocale.Format(1207, timer);
                 }
                 if (timer == 0)
                 {
@@ -54,9 +54,9 @@ public class Panel_SelectChip : Panel_SelectChipVw
         }
     }
 
-    private void OnToggle(bool arg0)
+    private void OnToggle(bool isOn)
     {
-        mAutoAdd = arg0;
+        mAutoAdd = isOn;
     }
 
     private void OnClickOK()
@@ -82,11 +82,11 @@ public class Panel_SelectChip : Panel_SelectChipVw
         Close();
     }
 
-    void OnValueChanged(float arg0)
+    void OnValueChanged(float value)
     {
         // The cast applies to the slider value before the multiply, so a fractional slider value
         // is truncated; for example 40.7 with a big blind of 50 gives 2000.
-        mChips = (long)arg0 * mBigBlind;
+        mChips = (long)value * mBigBlind;
         CurrentChipsText.text = TexasUtility.ToChipString(mChips, true);
         CurrentChipsText.color = mChips > GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) ? Color.red : Color.white;
     }
@@ -111,7 +111,7 @@ public class Panel_SelectChip : Panel_SelectChipVw
     {
         // The countdown restarts at 60 seconds each time a table level is set.
         timer = 60;
-        XUIUtility.Format(ConfrimText,60);
+        XUIUtility.Format(ConfirmText,60);
         D_Normal_Table config = D_Normal_Table.Find(level);
         MinChipsText.text = TexasUtility.ToChipString(config.LowerLimit, true);
         MaxChipsText.text = TexasUtility.ToChipString(config.UpperLimit, true);

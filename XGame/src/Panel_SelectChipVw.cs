@@ -25,7 +25,7 @@ public class Panel_SelectChipVw : XUIController
 
     protected Button OkBtn;
 
-    protected Text ConfrimText;
+    protected Text ConfirmText;
 
     protected Button CloseBtn;
 
@@ -44,8 +44,8 @@ public class Panel_SelectChipVw : XUIController
         // "AutoAddToggle " ends in a space; without it the lookup finds no child.
         AutoAddToggle = ((Component)XTransform.FindInChild(((Component)this).transform, "AutoAddToggle ")).GetComponent<Toggle>();
         OkBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "OkBtn")).GetComponent<Button>();
-        // ConfrimText is looked up under OkBtn, so it moves together with the button.
-        ConfrimText = ((Component)XTransform.FindInChild(((Component)this).transform, "OkBtn/ConfrimText")).GetComponent<Text>();
+        // ConfirmText is looked up under OkBtn, so it moves together with the button.
+        ConfirmText = ((Component)XTransform.FindInChild(((Component)this).transform, "OkBtn/ConfrimText")).GetComponent<Text>();
         CloseBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "CloseBtn")).GetComponent<Button>();
     }
 }

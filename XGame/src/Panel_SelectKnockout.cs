@@ -46,12 +46,12 @@ public class Panel_SelectKnockout : Panel_SelectKnockoutVw
         }
     }
 
-    void OnValueChanged(float arg0)
+    void OnValueChanged(float value)
     {
         // The cast truncates, so slider moves inside the same whole level skip the refresh.
-        if (level == (int)arg0)
+        if (level == (int)value)
             return;
-        level = (int)arg0;
+        level = (int)value;
         D_Knockout_Table config = D_Knockout_Table.Find(level);
         // Entry cost is the stake plus the ticket price, and both are shown as "stake+ticket".
         long totalChip = config.BetNum + config.TicketPrice;
@@ -109,9 +109,9 @@ public class Panel_SelectKnockout : Panel_SelectKnockoutVw
     /// The number is cast straight to the capacity enum, so it has to equal the seat count, for
     /// example 5.
     /// </summary>
-    public void OnChangeTableCapacity(int num)
+    public void OnChangeTableCapacity(int seatCount)
     {
-        mSelectCap = (TexasPokerTableCapacity)num;
+        mSelectCap = (TexasPokerTableCapacity)seatCount;
         ChangeTableCapacity();
     }
 
@@ -130,24 +130,24 @@ public class Panel_SelectKnockout : Panel_SelectKnockoutVw
 
     private void ChangeTableCapacity()
     {
-        List<D_Knockout_Table> onceLevels = null;
+        List<D_Knockout_Table> levels = null;
         // Levels for each seat count are gathered once and cached, keeping the order of
         // D_Knockout_Table.List, so first and last are taken as the lowest and highest level.
-        if (!mTablesConfig.TryGetValue((int)this.mSelectCap, out onceLevels))
+        if (!mTablesConfig.TryGetValue((int)this.mSelectCap, out levels))
         {
-            onceLevels = new List<D_Knockout_Table>();
+            levels = new List<D_Knockout_Table>();
             for (int i = 0; i < D_Knockout_Table.List.Count; i++)
             {
                 if (D_Knockout_Table.List[i].SeatNum == (int)this.mSelectCap)
                 {
-                    onceLevels.Add(D_Knockout_Table.List[i]);
+                    levels.Add(D_Knockout_Table.List[i]);
                 }
             }
-            mTablesConfig.Add((int)this.mSelectCap, onceLevels);
+            mTablesConfig.Add((int)this.mSelectCap, levels);
         }
 
         //如果没有场次的话，那么所有的控件都是无法使用的
-        if (onceLevels.Count == 0)
+        if (levels.Count == 0)
         {
             XTransform.IsEnable(SelectSlider, false);
             XTransform.IsEnable(AddButton, false);
@@ -157,8 +157,8 @@ public class Panel_SelectKnockout : Panel_SelectKnockoutVw
 
         //改成等比例
         float percent = (this.SelectSlider.value - this.SelectSlider.minValue) / (this.SelectSlider.maxValue - this.SelectSlider.minValue);
-        this.SelectSlider.minValue = onceLevels[0].Level;
-        this.SelectSlider.maxValue = onceLevels[onceLevels.Count - 1].Level;
+        this.SelectSlider.minValue = levels[0].Level;
+        this.SelectSlider.maxValue = levels[levels.Count - 1].Level;
         this.SelectSlider.value = this.SelectSlider.minValue + (this.SelectSlider.maxValue - this.SelectSlider.minValue) * percent;
 
         // Called explicitly because setting the value may not fire onValueChanged when it does not

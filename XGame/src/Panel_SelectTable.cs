@@ -35,18 +35,18 @@ public class Panel_SelectTable : Panel_SelectTableVw
         });
     }
 
-    void OnPlayer9Toggle(bool arg0)
+    void OnPlayer9Toggle(bool isOn)
     {
-        if (arg0)
+        if (isOn)
         {
             this.mSelectCap = TexasPokerTableCapacity.Nine;
             this.ChangeTableCapacity();
         }
     }
 
-    void OnPlayer5Toggle(bool arg0)
+    void OnPlayer5Toggle(bool isOn)
     {
-        if (arg0)
+        if (isOn)
         {
             this.mSelectCap = TexasPokerTableCapacity.Five;
             this.ChangeTableCapacity();
@@ -63,14 +63,14 @@ public class Panel_SelectTable : Panel_SelectTableVw
         GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.Normal, level, (int)mSelectCap);
     }
 
-    void OnValueChanged(float arg0)
+    void OnValueChanged(float value)
     {
         // For example 0.35 becomes 3500. The list is scanned from the end, so the last table whose
         // ProgressMin is at or below this value wins.
-        int real = (int)(arg0 * 10000);
+        int progress = (int)(value * 10000);
         for (int i = mNowTableList.Count - 1; i >= 0; i--)
         {
-            if (real >= mNowTableList[i].ProgressMin)
+            if (progress >= mNowTableList[i].ProgressMin)
             {
                 level = mNowTableList[i].Level;
                 mNowIndex = i;
@@ -78,7 +78,7 @@ public class Panel_SelectTable : Panel_SelectTableVw
             }
         }
         // The stage backgrounds split the slider into fifths; the top value stays in the last one.
-        NowStage.SetParent(StageBGs[Mathf.Min(Mathf.FloorToInt(arg0 / 0.2f), StageBGs.Length - 1)].transform);
+        NowStage.SetParent(StageBGs[Mathf.Min(Mathf.FloorToInt(value / 0.2f), StageBGs.Length - 1)].transform);
         NowStage.localPosition = Vector3.zero;
         SelectStageText.text = XLocale.Lan(mNowTableList[mNowIndex].Lan);
         // The small blind is shown as half the big blind, using integer division.
@@ -97,8 +97,8 @@ public class Panel_SelectTable : Panel_SelectTableVw
             StartText.text = XLocale.Lan(1010);
         }
 
-        PowerBar.fillAmount = arg0;
-        XPBar.value = arg0;
+        PowerBar.fillAmount = value;
+        XPBar.value = value;
 
         // The ad button replaces the seat toggles only on the free-play table, while ad views
         // remain and the player has fewer chips than the free-play minimum.
@@ -152,7 +152,7 @@ public class Panel_SelectTable : Panel_SelectTableVw
         ChangeTableCapacity();
         // ChangeTableCapacity has to run first so that mNowTableList is filled before a suggested
         // table is picked.
-        SelectSlider.value = GetMyPrefectTable().ProgressMax / 10000f;
+        SelectSlider.value = GetMyPerfectTable().ProgressMax / 10000f;
     }
 
     public override void Close()
@@ -167,7 +167,7 @@ public class Panel_SelectTable : Panel_SelectTableVw
         mNowTableList = null;
     }
 
-    D_Normal_Table GetMyPrefectTable()
+    D_Normal_Table GetMyPerfectTable()
     {
         long chip = GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP);
         // By default the suggestion is the first table whose big blind is at least 1/200 of the
