@@ -331,7 +331,7 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
         }
         // Fill is the current exp divided by the exp of the current level's row. For example, 300
         // exp against a row value of 1200 gives 0.25.
-        LvBar.fillAmount = (float) GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.EXP) / (float) D_Level.Find(GameApp.MainPlayer.Level).Exp;
+        LvBar.fillAmount = (float) GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.EXP) / D_Level.Find(GameApp.MainPlayer.Level).Exp;
     }
 
     /// <summary>
@@ -408,8 +408,8 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
     {
         // Progress is the stage over MaxState. For example, stage 2 of 5 gives 0.4. A MaxState of
         // zero gives NaN or infinity here.
-        Program.fillAmount = (float)GameApp.OnlineRewardSystem.CurStage / (float)GameApp.OnlineRewardSystem.MaxState;
-        string getRewaredChips = string.Empty;
+        Program.fillAmount = (float)GameApp.OnlineRewardSystem.CurStage / GameApp.OnlineRewardSystem.MaxState;
+        string rewardChips = string.Empty;
         // At stage 0 the claim button is disabled and the reward text is built from an empty chip
         // string.
         if (GameApp.OnlineRewardSystem.CurStage <= 0)
@@ -419,9 +419,9 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
         else
         {
             XTransform.IsEnable(GetChipsBtn, true);
-            getRewaredChips = TexasUtility.ToChipString(GameApp.OnlineRewardSystem.CurTotalChipCount);
+            rewardChips = TexasUtility.ToChipString(GameApp.OnlineRewardSystem.CurTotalChipCount);
         }
-        GetRewardTxt.text = XLocale.Format(1007, getRewaredChips);
+        GetRewardTxt.text = XLocale.Format(1007, rewardChips);
         UpdateOnlineRewardTime();
     }
 

@@ -24,9 +24,9 @@ public class Panel_SendGift : Panel_SendGiftVw
         ToggleGroup.OnToggleValueChange += this.OnToggle;
     }
 
-    private void OnInitializeItem(Transform arg0, int arg1)
+    private void OnInitializeItem(Transform item, int index)
     {
-        arg0.GetComponent<Widget_SingleGift>().SetGift(GetGiftData(arg1));
+        item.GetComponent<Widget_SingleGift>().SetGift(GetGiftData(index));
     }
 
     /// <summary>
@@ -146,9 +146,9 @@ public class Panel_SendGift : Panel_SendGiftVw
         return curDataList[index];
     }
 
-    public void OnToggle(int index, bool b)
+    public void OnToggle(int index, bool isOn)
     {
-        if (b)
+        if (isOn)
         {
             // Tabs are numbered from 0 but gift types from 1, so tab 0 shows Type 1.
             UpdateContent(index + 1);

@@ -38,19 +38,19 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <summary>
     /// 改变音效大小
     /// </summary>
-    /// <param name="arg0"></param>
-    private void ChangeSoundVolume(float arg0)
+    /// <param name="volume"></param>
+    private void ChangeSoundVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)arg0);
+        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)volume);
     }
 
     /// <summary>
     /// 改变音乐大小
     /// </summary>
-    /// <param name="arg0"></param>
-    private void ChangeMusicVolume(float arg0)
+    /// <param name="volume"></param>
+    private void ChangeMusicVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)arg0);
+        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)volume);
     }
 
     /// <summary>

@@ -24,9 +24,9 @@ public class Panel_SignIn : Panel_SignInVw
             {
                 XTransform.ActiveGameobject(AdBtn, x);
 
-                var a = SignBtn.GetComponent<RectTransform>().anchoredPosition;
-                a.x = x ? -AdBtn.GetComponent<RectTransform>().anchoredPosition.x : 0;
-                SignBtn.GetComponent<RectTransform>().anchoredPosition = a;
+                var pos = SignBtn.GetComponent<RectTransform>().anchoredPosition;
+                pos.x = x ? -AdBtn.GetComponent<RectTransform>().anchoredPosition.x : 0;
+                SignBtn.GetComponent<RectTransform>().anchoredPosition = pos;
             }).AddTo(this);
 
         SignBtn.OnClickAsObservable()
