@@ -43,7 +43,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     [XUIPrefab("Widget_ActivityTableIconContent")]
     public GameObject cWidget_ActivityTableIconContent;
 
-    private Widget_TexasSeatPos      mWidget_TexaSeatPos;
+    private Widget_TexasSeatPos      mWidget_TexasSeatPos;
     private Widget_TexasOperation    mWidget_TexasOperation;
     private Widget_TexasChipPool     mWidget_TexasChipPool;
     private Widget_BackOperate		 mWidget_BackOperate;
@@ -72,7 +72,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     /// </summary>
     private List<Widget_PokerCard>   mBoard  = new List<Widget_PokerCard>();
     private TableModel               m_TableData = new TableModel();
-    private JArray m_dealerspecks = null;
+    private JArray m_dealerSpeeches = null;
 
     private StringBuilder tempSB = new StringBuilder();
 
@@ -93,16 +93,16 @@ public class Panel_TexasTable : Panel_TexasTableVw
     /// Picks a random locale id from the dealer speech config, which is parsed once and cached; an
     /// empty array makes Random.Range(0, 0) return 0 and the indexer throw.
     /// </summary>
-    private int RandomDealerSpeck
+    private int RandomDealerSpeech
     {
         get
         {
-            if (m_dealerspecks == null)
+            if (m_dealerSpeeches == null)
             {
-                m_dealerspecks = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalDealerSpeakConfigID).StringVal);
+                m_dealerSpeeches = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalDealerSpeakConfigID).StringVal);
             }
 
-            return (int)m_dealerspecks[UnityEngine.Random.Range(0, m_dealerspecks.Count)];
+            return (int)m_dealerSpeeches[UnityEngine.Random.Range(0, m_dealerSpeeches.Count)];
         }
     }
 
@@ -122,12 +122,12 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
         mWidget_TexasOperation = XTransform.AddChild(LowerCenterLayout.gameObject, cWidget_TexasOperation, false, false).GetComponent<Widget_TexasOperation>();
 
-        mWidget_TexasChipPool = XTransform.AddChild(MiddelCenterLayout.gameObject, cWidget_TexasChipPool, false, false).GetComponent<Widget_TexasChipPool>();
+        mWidget_TexasChipPool = XTransform.AddChild(MiddleCenterLayout.gameObject, cWidget_TexasChipPool, false, false).GetComponent<Widget_TexasChipPool>();
 
         // First sibling so the pot draws behind the other middle widgets, such as the exp popup.
         mWidget_TexasChipPool.transform.SetAsFirstSibling();
 
-        mWidget_AddExp = XTransform.AddChild(MiddelCenterLayout.gameObject, cWidget_AddExp, false, false).GetComponent<Widget_AddExp>();
+        mWidget_AddExp = XTransform.AddChild(MiddleCenterLayout.gameObject, cWidget_AddExp, false, false).GetComponent<Widget_AddExp>();
 
         XTransform.ActiveGameobject(mWidget_AddExp, false);
 
@@ -145,9 +145,9 @@ public class Panel_TexasTable : Panel_TexasTableVw
     {
         base.Start();
 
-        mWidget_TexasOperation.AddButtonsListener(TexasButton.Fold, OnClickFlod);
+        mWidget_TexasOperation.AddButtonsListener(TexasButton.Fold, OnClickFold);
         mWidget_TexasOperation.AddButtonsListener(TexasButton.Check, OnClickCheck);
-        mWidget_TexasOperation.AddButtonsListener(TexasButton.FoldCheck, OnClickFlodCheck);
+        mWidget_TexasOperation.AddButtonsListener(TexasButton.FoldCheck, OnClickFoldCheck);
         mWidget_TexasOperation.AddButtonsListener(TexasButton.Call, OnClickCall);
         mWidget_TexasOperation.AddButtonsListener(TexasButton.CallAny, OnClickCallAny);
         mWidget_TexasOperation.AddButtonsListener(TexasButton.Raise, OnClickRaise);
@@ -155,7 +155,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
         mWidget_TexasOperation.OnRiseValueChange += OnRiseValueChange;
 
-        mWidget_BackOperate.OnLeaveHandler += OnClickQuite;
+        mWidget_BackOperate.OnLeaveHandler += OnClickQuit;
         mWidget_BackOperate.OnStandUpHandler += OnClickStand;
         mWidget_BackOperate.OnAFKHandler += OnAFK;
 
@@ -196,7 +196,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     /// <summary>
     /// Leaving mid-hand asks for confirmation first; otherwise it leaves at once.
     /// </summary>
-    void OnClickQuite()
+    void OnClickQuit()
     {
         if (GameApp.MainPlayer.State == PlayerState.Playing)
         {
@@ -231,7 +231,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         GameApp.RoomSystem.C2FAFKTableToFight();
     }
 
-    void OnClickFlod()
+    void OnClickFold()
     {
         SeatPlayerModel data;
 
@@ -282,7 +282,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         }
     }
 
-    void OnClickFlodCheck()
+    void OnClickFoldCheck()
     {
         SeatPlayerModel data;
 
@@ -446,21 +446,21 @@ public class Panel_TexasTable : Panel_TexasTableVw
         }
     }
 
-    void ChangeOperateBtnsVisible(TexasButton btns, TexasButtonState state, bool isShow, bool reversOther = true)
+    void ChangeOperateBtnsVisible(TexasButton btns, TexasButtonState state, bool isShow, bool reverseOther = true)
     {
-        mWidget_TexasOperation.SetButtonVisible(btns, state, isShow, reversOther);
+        mWidget_TexasOperation.SetButtonVisible(btns, state, isShow, reverseOther);
     }
 
-    void ChangeOperateBtnsEnable(TexasButton btns, TexasButtonState state, bool enable, bool reversOther = false)
+    void ChangeOperateBtnsEnable(TexasButton btns, TexasButtonState state, bool enable, bool reverseOther = false)
     {
-        mWidget_TexasOperation.SetButtonsState(btns, state, enable, reversOther);
+        mWidget_TexasOperation.SetButtonsState(btns, state, enable, reverseOther);
     }
 
     /// <summary>
     /// Rebuilds the action buttons whenever PlayerTurnChange fires; it resets the flag first so the
     /// next change can fire again.
     /// </summary>
-    void UpdateOpreateBtnsOnTurn()
+    void UpdateOperateBtnsOnTurn()
     {
         m_TableData.PlayerTurnChange.Value = false;
 
@@ -871,7 +871,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
                         continue;
                     }
 
-                    mWidget_TexaSeatPos.ChipFlyToPlayer(mWidget_TexasChipPool[ptDsb.PotId],
+                    mWidget_TexasSeatPos.ChipFlyToPlayer(mWidget_TexasChipPool[ptDsb.PotId],
                         ptDsb.ChipNum, role.SeatNo);
                 }
 
@@ -942,11 +942,11 @@ public class Panel_TexasTable : Panel_TexasTableVw
         // set again after that (the first widget gets it at the end of SetModel).
         m_TableData.Size.Select(x => x == TexasPokerTableCapacity.Five).Subscribe(x =>
         {
-            bool swapped = mWidget_TexaSeatPos != null;
+            bool swapped = mWidget_TexasSeatPos != null;
             XTransform.DestroyChildren(SetPosNode);
 
-            mWidget_TexaSeatPos = XTransform.AddChild<Widget_TexasSeatPos>(SetPosNode.gameObject, x ? cWidget_Texas5SeatPos : cWidget_Texas9SeatPos, true, true);
-            if (swapped) mWidget_TexaSeatPos.SetTableModel(m_TableData);
+            mWidget_TexasSeatPos = XTransform.AddChild<Widget_TexasSeatPos>(SetPosNode.gameObject, x ? cWidget_Texas5SeatPos : cWidget_Texas9SeatPos, true, true);
+            if (swapped) mWidget_TexasSeatPos.SetTableModel(m_TableData);
 
             XTransform.ActiveGameobject(NormalChair5Node, x);
             XTransform.ActiveGameobject(DushChair5Node, x);
@@ -981,7 +981,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
             {
                 temp1.Update(x.Poker);
 
-                mWidget_TexaSeatPos.SendPokerCard(x.Poker, x.Delay);
+                mWidget_TexasSeatPos.SendPokerCard(x.Poker, x.Delay);
 
                 if (temp1.IsMainPlayer.Value)
                 {
@@ -1003,7 +1003,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
         m_TableData.PlayerTurnChange.Where(x => x).Subscribe(x =>
         {
-            UpdateOpreateBtnsOnTurn();
+            UpdateOperateBtnsOnTurn();
 
         }).AddTo(this);
 
@@ -1028,7 +1028,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
             XTransform.ActiveGameobject(mWidget_ActivityTableIconContent, false);
         }).AddTo(this);
 
-        mWidget_TexaSeatPos.SetTableModel(m_TableData);
+        mWidget_TexasSeatPos.SetTableModel(m_TableData);
     }
 
     public void UpdateProgress(TexasPokerTableProgress progress)
@@ -1207,7 +1207,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         GameAudio.Play(GlobalConstValue.AudioConfigID_19, GameAudioChannel.Sound);
 
         // Pot total updates and bets clear only after the chips finish flying into the pot.
-        mWidget_TexaSeatPos.ChipFlyToPool(mWidget_TexasChipPool.transform, () =>
+        mWidget_TexasSeatPos.ChipFlyToPool(mWidget_TexasChipPool.transform, () =>
         {
             UpdatePrizePoolShow();
 
@@ -1270,7 +1270,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
     public void ShowSendGiftEffect(long sourceId, int giftId, List<long> targetIds)
     {
-        mWidget_TexaSeatPos.ShowSendGiftEffect(sourceId, giftId, targetIds);
+        mWidget_TexasSeatPos.ShowSendGiftEffect(sourceId, giftId, targetIds);
     }
 
     public void OneRoundGameEnd()
@@ -1292,7 +1292,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         {
             if (item.Value.PlayerId.Value == info.SenderId)
             {
-                mWidget_TexaSeatPos.ShowChatText(item.Value.SeatNo.Value, info);
+                mWidget_TexasSeatPos.ShowChatText(item.Value.SeatNo.Value, info);
 
                 break;
             }
@@ -1343,7 +1343,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
     public void RewardDealer(int seatNo, long rewardNum)
     {
-        mWidget_TexaSeatPos.ChipFlyToShowGirl(seatNo, rewardNum, () =>
+        mWidget_TexasSeatPos.ChipFlyToShowGirl(seatNo, rewardNum, () =>
         {
             SeatPlayerModel playerModel;
 
@@ -1353,19 +1353,19 @@ public class Panel_TexasTable : Panel_TexasTableVw
                 return;
             }
 
-            ShowGirdTalk.text = XLocale.Format(RandomDealerSpeck, playerModel.PlayerName);
+            ShowGirlTalk.text = XLocale.Format(RandomDealerSpeech, playerModel.PlayerName);
            
-            XTransform.ActiveGameobject(ShowGirdTalkBG, true);
+            XTransform.ActiveGameobject(ShowGirlTalkBG, true);
 
-            ShowGirdTalkBG.transform.localScale = Vector3.zero;
+            ShowGirlTalkBG.transform.localScale = Vector3.zero;
 
             // Kill running tweens so repeated tips restart the pop-in, then hide after 2 seconds.
-            ShowGirdTalkBG.transform.DOKill();
-            ShowGirdTalkBG.transform.DOScale(1f, 0.2f);
+            ShowGirlTalkBG.transform.DOKill();
+            ShowGirlTalkBG.transform.DOScale(1f, 0.2f);
 
-            ShowGirdTalkBG.transform.DOScale(0f, 0.2f).SetDelay(2f).OnComplete(() =>
+            ShowGirlTalkBG.transform.DOScale(0f, 0.2f).SetDelay(2f).OnComplete(() =>
             {
-                XTransform.ActiveGameobject(ShowGirdTalkBG, false);
+                XTransform.ActiveGameobject(ShowGirlTalkBG, false);
             });
         });
     }

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Panel_TexasTableVw : XUIController
 {
-    protected RectTransform MiddelCenterLayout;
+    protected RectTransform MiddleCenterLayout;
 
     protected RectTransform LowerCenterLayout;
 
@@ -41,16 +41,16 @@ public class Panel_TexasTableVw : XUIController
 
     protected Transform Effect_Win;
 
-    protected Text ShowGirdTalk;
+    protected Text ShowGirlTalk;
 
     protected Button TipsButton;
 
-    protected Image ShowGirdTalkBG;
+    protected Image ShowGirlTalkBG;
 
     protected override void Awake()
     {
         base.Awake();
-        MiddelCenterLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "MiddelCenterLayout")).GetComponent<RectTransform>();
+        MiddleCenterLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "MiddelCenterLayout")).GetComponent<RectTransform>();
         LowerCenterLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "LowerCenterLayout")).GetComponent<RectTransform>();
         UpperLeftLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "UpperLeftLayout")).GetComponent<RectTransform>();
         // The Dush table image is a child of DushBG, so hiding DushBG also hides it and its chair
@@ -76,8 +76,8 @@ public class Panel_TexasTableVw : XUIController
         Effect_Win = ((Component)XTransform.FindInChild(((Component)this).transform, "Effect_Win")).GetComponent<Transform>();
         // The talk text and tips button exist only under the Normal background, so they are not
         // reachable through the Dush layout.
-        ShowGirdTalk = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG/ShowGirdTalk")).GetComponent<Text>();
+        ShowGirlTalk = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG/ShowGirdTalk")).GetComponent<Text>();
         TipsButton = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/TipsButton")).GetComponent<Button>();
-        ShowGirdTalkBG = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG")).GetComponent<Image>();
+        ShowGirlTalkBG = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG")).GetComponent<Image>();
     }
 }
