@@ -54,7 +54,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     private Widget_RiseBlinds		 mWidget_RiseBlinds;
     private Widget_Combination       mWidget_Combination;
     private Widget_ActivityTableIconContent mWidget_ActivityTableIconContent;
-    private long                     mOutTimeCall;
+    private long                     mPreSetCallTarget;
     /// <summary>
     /// Seat number the server uses for community cards; any poker info with this seat goes to the
     /// board, not to a player.
@@ -74,7 +74,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
     private TableModel               m_TableData = new TableModel();
     private JArray m_dealerSpeeches = null;
 
-    private StringBuilder tempSB = new StringBuilder();
+    private StringBuilder winnerNames = new StringBuilder();
 
     public Panel_TexasTable()
     {
@@ -320,7 +320,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
             // Remember the call amount when pre-set; the pre-set Call is valid only while
             // CallTarget is unchanged (see CheckPlayerPreSettingIsValid).
-            mOutTimeCall = m_TableData.CallTarget;
+            mPreSetCallTarget = m_TableData.CallTarget;
         }
         else
         {
@@ -371,15 +371,15 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
         // Minimum raise is twice the call target but never below the big blind, e.g. CallTarget 30
         // and BB 100 gives 100; CallTarget 80 gives 160.
-        long num1 = Math.Max(m_TableData.CallTarget * 2, m_TableData.BigBlinds.Value);
+        long minRaise = Math.Max(m_TableData.CallTarget * 2, m_TableData.BigBlinds.Value);
 
-        long num2 = data.ChipSum.Value;
+        long stack = data.ChipSum.Value;
 
-        if (num2 > num1 && !mWidget_TexasOperation.IsShowSlider)
+        if (stack > minRaise && !mWidget_TexasOperation.IsShowSlider)
         {
             // Slider range runs from the minimum raise to the stack plus this round's bet, in big
             // blind steps; the last value is the pot so far.
-            mWidget_TexasOperation.ShowSlider(num1, num2 + data.ChipBet.Value, m_TableData.BigBlinds.Value, m_TableData.BigBlinds.Value, m_TableData.TotalBetChip + m_TableData.TotalPrizePoolChip);
+            mWidget_TexasOperation.ShowSlider(minRaise, stack + data.ChipBet.Value, m_TableData.BigBlinds.Value, m_TableData.BigBlinds.Value, m_TableData.TotalBetChip + m_TableData.TotalPrizePoolChip);
 
             mWidget_TexasOperation.OutTime = data.OperateTimer.Value;
         }
@@ -387,9 +387,9 @@ public class Panel_TexasTable : Panel_TexasTableVw
         {
             // If the stack cannot cover the minimum raise, the raise becomes the whole stack;
             // otherwise mChoseChip keeps the last slider value.
-            if (num1 >= num2)
+            if (minRaise >= stack)
             {
-                mChoseChip = num2;
+                mChoseChip = stack;
             }
 
             mWidget_TexasOperation.IsShowSlider = false;
@@ -596,9 +596,9 @@ public class Panel_TexasTable : Panel_TexasTableVw
     /// </summary>
     bool CheckPlayerPreSettingIsValid()
     {
-        SeatPlayerModel tempData;
+        SeatPlayerModel seatData;
 
-        if (!m_TableData.TryGetSeatInfoData(m_TableData.MySeatNo.Value, out tempData))
+        if (!m_TableData.TryGetSeatInfoData(m_TableData.MySeatNo.Value, out seatData))
         {
             return false;
         }
@@ -615,13 +615,13 @@ public class Panel_TexasTable : Panel_TexasTableVw
                 return false;
 
             case TexasButton.Check:
-                return tempData.ChipBet.Value >= m_TableData.CallTarget;
+                return seatData.ChipBet.Value >= m_TableData.CallTarget;
 
             case TexasButton.Call:
-                return m_TableData.CallTarget == mOutTimeCall;
+                return m_TableData.CallTarget == mPreSetCallTarget;
 
             case TexasButton.CallAny:
-                return m_TableData.CallTarget - tempData.ChipBet.Value < tempData.ChipSum.Value;
+                return m_TableData.CallTarget - seatData.ChipBet.Value < seatData.ChipSum.Value;
 
             default:
                 return false;
@@ -688,26 +688,26 @@ public class Panel_TexasTable : Panel_TexasTableVw
     {
         int index = -1;
 
-        long CardEvaluator = 0;
+        long maxEvaluator = 0;
 
-        SeatPlayerModel tempData;
+        SeatPlayerModel seatData;
 
         for (int i = 0; i < participatorinfos.Count; i++)
         {
             // Index of the highest CardEvaluator; 0 means no shown hand, so index stays -1 when
             // nobody showed cards.
-            if (participatorinfos[i].CardEvaluator > CardEvaluator)
+            if (participatorinfos[i].CardEvaluator > maxEvaluator)
             {
                 index = i;
 
-                CardEvaluator = participatorinfos[i].CardEvaluator;
+                maxEvaluator = participatorinfos[i].CardEvaluator;
             }
 
             // Hand names are set only once some positive evaluator has been seen in the loop so
             // far.
-            if (CardEvaluator != 0 && m_TableData.TryGetSeatInfoData(participatorinfos[i].SeatNo, out tempData))
+            if (maxEvaluator != 0 && m_TableData.TryGetSeatInfoData(participatorinfos[i].SeatNo, out seatData))
             {
-                tempData.PokerCombin.Value = TXCardsCalculator.GetCardRank(participatorinfos[i].CardEvaluator);
+                seatData.PokerCombin.Value = TXCardsCalculator.GetCardRank(participatorinfos[i].CardEvaluator);
             }
         }
 
@@ -719,7 +719,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         {
             // index is reused as the number of cards in the winning combination; extra cards are
             // cut so only those cards stay lit.
-            index = TexasPoker.GetCombinationPokerNum(TXCardsCalculator.GetCardRank(CardEvaluator));
+            index = TexasPoker.GetCombinationPokerNum(TXCardsCalculator.GetCardRank(maxEvaluator));
 
             if (index < winnerHand.Count) winnerHand.RemoveRange(index, winnerHand.Count - index);
 
@@ -733,7 +733,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
             }
         }
 
-        tempSB.Clear();
+        winnerNames.Clear();
 
         for (int i = 0, length = distributionResults.Count; i < length; i++)
         {
@@ -743,11 +743,11 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
                 // Name a winner only if the seat still belongs to the same player id, as seats can
                 // change between deal and result.
-                if (m_TableData.TryGetSeatInfoData(distributionResults[i].PlayerDistributionInfos[j].SeatNo, out tempData) && tempData.PlayerId.Value == distributionResults[i].PlayerDistributionInfos[j].PlayerId)
+                if (m_TableData.TryGetSeatInfoData(distributionResults[i].PlayerDistributionInfos[j].SeatNo, out seatData) && seatData.PlayerId.Value == distributionResults[i].PlayerDistributionInfos[j].PlayerId)
                 {
-                    tempSB.Append(tempData.PlayerName);
-                    tempSB.Append(",");
-                    tempData.ShowWin.Value = true;
+                    winnerNames.Append(seatData.PlayerName);
+                    winnerNames.Append(",");
+                    seatData.ShowWin.Value = true;
                 }
 
                 if (distributionResults[i].PlayerDistributionInfos[j].PlayerId == GameApp.MainPlayer.ID)
@@ -764,13 +764,13 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
             UpdatePrizePoolShow();
 
-            if (tempSB.Length > 0)
+            if (winnerNames.Length > 0)
             {
                 // Drops the trailing comma from the joined name list.
-                Panel_SystemNotice.ShowTopTips(XLocale.Format(1347, tempSB.ToString(0, tempSB.Length - 1)));
+                Panel_SystemNotice.ShowTopTips(XLocale.Format(1347, winnerNames.ToString(0, winnerNames.Length - 1)));
             }
 
-            tempSB.Clear();
+            winnerNames.Clear();
 
             yield return new WaitForSeconds(1);
 
@@ -786,24 +786,24 @@ public class Panel_TexasTable : Panel_TexasTableVw
     {
         int index = -1;
 
-        long CardEvaluator = 0;
+        long maxEvaluator = 0;
 
         Dictionary<long, ParticipatorInfo> participatorDic = new Dictionary<long, ParticipatorInfo>();
 
         for (int i = 0; i < participators.Count; i++)
         {
-            if (participators[i].CardEvaluator > CardEvaluator)
+            if (participators[i].CardEvaluator > maxEvaluator)
             {
                 index = i;
 
-                CardEvaluator = participators[i].CardEvaluator;
+                maxEvaluator = participators[i].CardEvaluator;
             }
 
-            SeatPlayerModel tempData;
+            SeatPlayerModel seatData;
 
-            if (CardEvaluator != 0 && m_TableData.TryGetSeatInfoData(participators[i].SeatNo, out tempData))
+            if (maxEvaluator != 0 && m_TableData.TryGetSeatInfoData(participators[i].SeatNo, out seatData))
             {
-                tempData.PokerCombin.Value = TXCardsCalculator.GetCardRank(participators[i].CardEvaluator);
+                seatData.PokerCombin.Value = TXCardsCalculator.GetCardRank(participators[i].CardEvaluator);
             }
 
             // Dictionary.Add throws if the same player id appears twice in the participators.
@@ -816,7 +816,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
         if (winnerHand != null)
         {
-            index = TexasPoker.GetCombinationPokerNum(TXCardsCalculator.GetCardRank(CardEvaluator));
+            index = TexasPoker.GetCombinationPokerNum(TXCardsCalculator.GetCardRank(maxEvaluator));
 
             if (index < winnerHand.Count) winnerHand.RemoveRange(index, winnerHand.Count - index);
 
@@ -830,7 +830,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
             }
         }
 
-        tempSB.Clear();
+        winnerNames.Clear();
 
         for (int i = 0; i < ranks.Count; i++)
         {
@@ -846,33 +846,33 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
                 if (seatModel.PlayerId.Value != roleId) continue;
 
-                ParticipatorInfo temp;
+                ParticipatorInfo participator;
 
-                if (participatorDic.TryGetValue(roleId, out temp) && temp.CardEvaluator > 0)
+                if (participatorDic.TryGetValue(roleId, out participator) && participator.CardEvaluator > 0)
                 {
-                    GameApp.TxinteractionSystem.AddAChatInfo(ChatContentType.Text, 0, string.Empty, 0, XLocale.Format(1597, seatModel.PlayerName, TexasUtility.ToPokerString(temp.MaxCards, false)));
+                    GameApp.TxinteractionSystem.AddAChatInfo(ChatContentType.Text, 0, string.Empty, 0, XLocale.Format(1597, seatModel.PlayerName, TexasUtility.ToPokerString(participator.MaxCards, false)));
                 }
                 else
                 {
                     GameApp.TxinteractionSystem.AddAChatInfo(ChatContentType.Text, 0, string.Empty, 0, XLocale.Format(1598, seatModel.PlayerName));
                 }
 
-                foreach (var ptDsb in role.PotDistributions)
+                foreach (var potDistribution in role.PotDistributions)
                 {
-                    m_TableData.MinusTotalPrize(ptDsb.PotId, ptDsb.ChipNum);
+                    m_TableData.MinusTotalPrize(potDistribution.PotId, potDistribution.ChipNum);
 
                     // Pot missing from the pool widget: log it and skip the chip flight, but the
                     // prize total was already reduced above.
-                    if (mWidget_TexasChipPool[ptDsb.PotId] == null)
+                    if (mWidget_TexasChipPool[potDistribution.PotId] == null)
                     {
                         XDebug.LogError("----------------------");
-                        XDebug.LogError(JsonUtility.ToJson(ptDsb));
+                        XDebug.LogError(JsonUtility.ToJson(potDistribution));
                         XDebug.LogError("----------------------");
                         continue;
                     }
 
-                    mWidget_TexasSeatPos.ChipFlyToPlayer(mWidget_TexasChipPool[ptDsb.PotId],
-                        ptDsb.ChipNum, role.SeatNo);
+                    mWidget_TexasSeatPos.ChipFlyToPlayer(mWidget_TexasChipPool[potDistribution.PotId],
+                        potDistribution.ChipNum, role.SeatNo);
                 }
 
                 seatModel.ShowWin.Value = true;
@@ -977,15 +977,15 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
                 m_TableData.BoardCard.Value = x.Poker.Cards;
             }
-            else if (m_TableData.TryGetSeatInfoData(x.Poker.SeatNo, out SeatPlayerModel temp1))
+            else if (m_TableData.TryGetSeatInfoData(x.Poker.SeatNo, out SeatPlayerModel seatData))
             {
-                temp1.Update(x.Poker);
+                seatData.Update(x.Poker);
 
                 mWidget_TexasSeatPos.SendPokerCard(x.Poker, x.Delay);
 
-                if (temp1.IsMainPlayer.Value)
+                if (seatData.IsMainPlayer.Value)
                 {
-                    mWidget_Combination.SetCards(m_TableData.BoardCard.Value, temp1.Cards.Value);
+                    mWidget_Combination.SetCards(m_TableData.BoardCard.Value, seatData.Cards.Value);
                 }
             }
             else
@@ -997,8 +997,8 @@ public class Panel_TexasTable : Panel_TexasTableVw
         // Refresh the hand-strength display when the board changes, only while seated.
         m_TableData.BoardCard.Where(_ => m_TableData.MySeatNo.Value > -1).Subscribe(x =>
         {
-            m_TableData.TryGetSeatInfoData(m_TableData.MySeatNo.Value, out SeatPlayerModel tempData);
-            mWidget_Combination.SetCards(m_TableData.BoardCard.Value, tempData.Cards.Value);
+            m_TableData.TryGetSeatInfoData(m_TableData.MySeatNo.Value, out SeatPlayerModel seatData);
+            mWidget_Combination.SetCards(m_TableData.BoardCard.Value, seatData.Cards.Value);
         }).AddTo(this);
 
         m_TableData.PlayerTurnChange.Where(x => x).Subscribe(x =>
@@ -1045,9 +1045,9 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
     public void  NotifyChipChange(TexasPokerOperation operate, TxPlayerChipInfo info)
     {
-        SeatPlayerModel tempData;
+        SeatPlayerModel seatData;
 
-        if (!m_TableData.TryGetSeatInfoData(info.SeatNo, out tempData))
+        if (!m_TableData.TryGetSeatInfoData(info.SeatNo, out seatData))
         {
             XDebug.LogError("位置上没人但是却有人做操作？");
 
@@ -1059,13 +1059,13 @@ public class Panel_TexasTable : Panel_TexasTableVw
         {
             operate = TexasPokerOperation.Bet;
         }
-        tempData.Update(info);
-        tempData.OperateTimer.Value = 0f;
+        seatData.Update(info);
+        seatData.OperateTimer.Value = 0f;
         // Only operations whose enum value is 2 or more are recorded on the seat and rebuild the
         // buttons; lower values just update chips and play audio.
         if ((int)operate >= 2)
         {
-            tempData.Operate.Value = operate;
+            seatData.Operate.Value = operate;
 
             m_TableData.PlayerTurnChange.Value = true;
         }
@@ -1107,19 +1107,19 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
     public void SendTurnChange(int seatNo, int remainTime)
     {
-        SeatPlayerModel tempData;
+        SeatPlayerModel seatData;
 
-        if (!m_TableData.TryGetSeatInfoData(seatNo, out tempData))
+        if (!m_TableData.TryGetSeatInfoData(seatNo, out seatData))
         {
             XDebug.LogError("没有人却通知到他回合？？seatNo:" + seatNo);
             return;
         }
 
-        tempData.OperateTimer.Value = remainTime;
+        seatData.OperateTimer.Value = remainTime;
 
         m_TableData.PlayerTurnChange.Value = true;
 
-        if (tempData.IsMainPlayer.Value)
+        if (seatData.IsMainPlayer.Value)
         {
             GameAudio.Play(GlobalConstValue.AudioConfigID_6, GameAudioChannel.Sound);
 
@@ -1157,13 +1157,13 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
                 m_TableData.BoardCard.Value = pokerInfos[i].Cards;
             }
-            else if (!m_TableData.TryGetSeatInfoData(pokerInfos[i].SeatNo, out SeatPlayerModel tempData))
+            else if (!m_TableData.TryGetSeatInfoData(pokerInfos[i].SeatNo, out SeatPlayerModel seatData))
             {
                 XDebug.LogError("没有位置信息但是收到了牌信息：" + pokerInfos[i].SeatNo);
             }
             else
             {
-                tempData.Update(pokerInfos[i]);
+                seatData.Update(pokerInfos[i]);
             }
         }
 
@@ -1306,26 +1306,26 @@ public class Panel_TexasTable : Panel_TexasTableVw
 
     public void UpdatePlayerState(long playerId, PlayerState curState)
     {
-        SeatPlayerModel tempData = null;
+        SeatPlayerModel seatData = null;
 
         // Sets the state on every seat holding this player id; the last one found is used below.
         foreach (var item in m_TableData.SeatInfoDatas)
         {
             if(item.Value.PlayerId.Value == playerId)
             {
-                tempData = item.Value;
+                seatData = item.Value;
 
                 item.Value.PlayerState.Value = curState;
             }
         }
 
-        if (tempData == null) return;
+        if (seatData == null) return;
 
         if (playerId == GameApp.MainPlayer.ID)
         {
             // Coming back to Playing during one's own turn rebuilds the buttons; going AFK starts
             // the configured AFK countdown.
-            if (curState == PlayerState.Playing && tempData.OperateTimer.Value > 0)
+            if (curState == PlayerState.Playing && seatData.OperateTimer.Value > 0)
             {
                 m_TableData.PlayerTurnChange.Value = true;
             }
