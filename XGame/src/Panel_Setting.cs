@@ -38,19 +38,19 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <summary>
     /// 改变音效大小
     /// </summary>
-    /// <param name="arg0"></param>
-    private void ChangeSoundVolume(float arg0)
+    /// <param name="volume"></param>
+    private void ChangeSoundVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)arg0);
+        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)volume);
     }
 
     /// <summary>
     /// 改变音乐大小
     /// </summary>
-    /// <param name="arg0"></param>
-    private void ChangeMusicVolume(float arg0)
+    /// <param name="volume"></param>
+    private void ChangeMusicVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)arg0);
+        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)volume);
     }
 
     /// <summary>
@@ -70,7 +70,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     {
         // The account key is deleted only when the notice callback runs, then the app restarts
         // with no saved account.
-        Panel_SystemNotice.ShowNotic(XLocale.Lan(1333), () =>
+        Panel_SystemNotice.ShowNotice(XLocale.Lan(1333), () =>
         {
             PlayerPrefs.DeleteKey(CommonSettings.GetPlayerPrefsKey("Account"));
 
