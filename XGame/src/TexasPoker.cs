@@ -85,9 +85,9 @@ public class TexasPoker : Poker
     /// <summary>
     /// PokerCode to Poker
     /// </summary>
-    public static Poker Parse(sbyte pokerCodes)
+    public static Poker Parse(sbyte code)
     {
-        return new TexasPoker(pokerCodes);
+        return new TexasPoker(code);
     }
 
     public static Poker Parse(PokerSuit suit, PokerNum num)
@@ -99,18 +99,18 @@ public class TexasPoker : Poker
     /// Packs the first card into the highest byte used, the reverse of ParsePoker; bytes 1 and 2
     /// give 0x0102, which ParsePoker reads as 2 then 1.
     /// </summary>
-    public static long Sublime(params byte[] cards)
+    public static long Pack(params byte[] cards)
     {
-        long card = 0;
+        long codes = 0;
         if (cards != null)
         {
             for (int i = 0; i < cards.Length; i++)
             {
-                card <<= 8;
-                card |= cards[i];
+                codes <<= 8;
+                codes |= cards[i];
             }
         }
-        return card;
+        return codes;
     }
 
     public static string GetCombinationName(TextasPokerCombination comb)

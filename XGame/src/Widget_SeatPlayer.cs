@@ -350,7 +350,7 @@ public class Widget_SeatPlayer : Widget_SeatPlayerVw
         // Refreshes both eyes before the request goes out, so the choice shows at once.
         UpdatePokerEyes(true);
         //之后发送请求 (first card in the low byte, as card codes are read)
-        GameApp.TexasPokerSystem.C2FReqChangeShowCardAfterFold(TexasPoker.Sublime(new byte[] { (byte)SeatPlayer.EyesState[1], (byte)SeatPlayer.EyesState[0] }));
+        GameApp.TexasPokerSystem.C2FReqChangeShowCardAfterFold(TexasPoker.Pack(new byte[] { (byte)SeatPlayer.EyesState[1], (byte)SeatPlayer.EyesState[0] }));
     }
 
     void UpdatePokerEyes(bool show)

@@ -87,7 +87,7 @@ public class LobbyTests
             Assert.Equal("3/3 3/3", h.Text(Self + "PraiseText") + " " + h.Text(Self + "ReportText"));  // likes and reports left of the day's
             Assert.Equal(1001, h.WaitFor<C2GReqPlayerStatisticsInfoMessage>().PlayerId);
             h.Send(new G2CSendPlayerStatisticsInfoMessage { PlayerId = 1001, StatisticsInfo = new PlayerStatisticsInfo { CurChip = 5000, MaxChip = 9000,
-                MaxCards = TexasPoker.Sublime(new[] { PokerNum.Ace, PokerNum.King, PokerNum.Queue, PokerNum.Jack, PokerNum.Ten }.Select(n => (byte)TexasPoker.Parse(PokerSuit.Heart, n).Code).ToArray()) } });
+                MaxCards = TexasPoker.Pack(new[] { PokerNum.Ace, PokerNum.King, PokerNum.Queue, PokerNum.Jack, PokerNum.Ten }.Select(n => (byte)TexasPoker.Parse(PokerSuit.Heart, n).Code).ToArray()) } });
             Assert.True(h.RunUntil(() => Shown(h, Info + "RightContent/Panel_PlayerInfo_Info")));
             Assert.Contains("poker_S_H_10 poker_S_H_J poker_S_H_Q poker_S_H_K poker_S_H_A", h.Find(Info + "RightContent/Panel_PlayerInfo_Info")
                 .GetComponentsInChildren<Widget_PlayerInfo_Info>().Select(w => string.Join(" ", w.PokerImgList.Select(i => i.sprite?.name))));  // the best hand

@@ -260,7 +260,7 @@ public class TableTests
             var best = TXCardsCalculator.CalcBestCards(Board, Hand);
             h.Send(new F2CSendGameResultByRankMessage { Exp = 20,
                 Ranks = { new CardTypeRank { RankNo = 1, RoleDistributions = { new RoleDistribution { SeatNo = 2, RoleId = 1001, TotalBet = 2000, ChipAfterTax = 6000, PotDistributions = { new PotDistribution { PotId = 0, ChipNum = 6000 } } } } } },
-                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Sublime(best.Cards.Reverse().Select(c => (byte)c).ToArray()), CardEvaluator = best.Evaluator } } });
+                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Pack(best.Cards.Reverse().Select(c => (byte)c).ToArray()), CardEvaluator = best.Evaluator } } });
             Assert.True(h.RunUntil(() => h.Text(Seat(0).Replace("PlayerNode/", "AddChipText")) == "+4,000" && h.Text(Seat(0) + "Chips") == "45,000"));  // won 4,000 net
             Assert.True(h.RunUntil(() => h.Find(T + "MiddelCenterLayout/Widget_AddExp").activeSelf));  // the exp float
             Assert.Equal("20", h.Text(T + "MiddelCenterLayout/Widget_AddExp"));
@@ -286,7 +286,7 @@ public class TableTests
             Stage(h, TexasPokerTableProgress.CLEARING);
             h.Send(new F2CSendGameResultByRankMessage {
                 Ranks = { new CardTypeRank { RankNo = 1, RoleDistributions = { new RoleDistribution { SeatNo = 2, RoleId = 1001, TotalBet = 2000, ChipAfterTax = 6000, PotDistributions = { new PotDistribution { PotId = 0, ChipNum = 6000 } } } } } },
-                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Sublime(0xFF, 0x1B, 0x1C, 0x1D, 0x1E), CardEvaluator = 1 } } });  // A K Q J of spades and a face-down card
+                Participators = { new ParticipatorInfo { SeatNo = 2, PlayerId = 1001, MaxCards = TexasPoker.Pack(0xFF, 0x1B, 0x1C, 0x1D, 0x1E), CardEvaluator = 1 } } });  // A K Q J of spades and a face-down card
             Assert.True(h.RunUntil(() => h.Text(Seat(0) + "Chips") == "45,000"));
         }
     }
