@@ -55,7 +55,7 @@ public class Panel_Rewards : Panel_RewardsVw
         ePanelType startupPanel = (ePanelType)this.Property.Int("show", 1);
         toggleDic[startupPanel].isOn = true;
         // AddTo ties the subscriptions to this panel's lifetime.
-        GameApp.RedSystem.DayliSignTotalNum.Subscribe(value =>
+        GameApp.RedSystem.DailySignTotalNum.Subscribe(value =>
         {
             Widget_Point_Red_SignIn.SetNum(value);
         }).AddTo(this);

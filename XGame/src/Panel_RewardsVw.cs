@@ -22,7 +22,7 @@ public class Panel_RewardsVw : XUIController {
 		Hint = XTransform.FindInChild(transform, "ToggleGroup/AchievementBtn/Hint").GetComponent<Image>();
 		ToggleGroup = XTransform.FindInChild(transform, "ToggleGroup").GetComponent<ToggleGroup>();
 		// The achievement tab badge shows AchievementTotalNum, and the sign-in tab badge shows
-		// DayliSignTotalNum.
+		// DailySignTotalNum.
 		Widget_Point_Red = XTransform.FindInChild(transform, "ToggleGroup/AchievementBtn/Widget_Point_Red").GetComponent<Widget_Point_Red>();
 		Widget_Point_Red_SignIn = XTransform.FindInChild(transform, "ToggleGroup/SignInBtn/Widget_Point_Red_SignIn").GetComponent<Widget_Point_Red>();
 	}

@@ -45,7 +45,7 @@ public class Panel_SignIn : Panel_SignInVw
 
     public void UpdateData()
     {
-        XTransform.IsEnable(SignBtn, !GameApp.RewardsSystem.TodayIsSIgnIn);
+        XTransform.IsEnable(SignBtn, !GameApp.RewardsSystem.TodayIsSignIn);
         // Reads interactable right after setting it, so the caption follows whether today is still
         // unsigned.
         SignBtnText.text = SignBtn.interactable ? XLocale.Lan(1375) : XLocale.Lan(1376);

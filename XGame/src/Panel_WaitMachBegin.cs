@@ -149,9 +149,9 @@ public class Panel_WaitMachBegin : XUIController
         UpdateRewardShow();
     }
 
-    public void UpdatePlyerNumbr(int num)
+    public void UpdatePlayerNumber(int count)
     {
-        XUIUtility.Format(WaitPlayer, num);
+        XUIUtility.Format(WaitPlayer, count);
     }
 
     [System.Serializable]

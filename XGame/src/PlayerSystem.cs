@@ -92,7 +92,7 @@ public class PlayerSystem : KernelSystem
         {
             // The coroutine sets MainPlayer synchronously before its first yield, so the update
             // below does not see null.
-            GameApp.EnterCoroutine(CreatMainPlayer(msg.MyPlayerInfo.PlayerId, msg.MyPlayerInfo.PlayerName));
+            GameApp.EnterCoroutine(CreateMainPlayer(msg.MyPlayerInfo.PlayerId, msg.MyPlayerInfo.PlayerName));
         }
         else if (GameApp.MainPlayer.ID != msg.MyPlayerInfo.PlayerId)
         {
@@ -141,7 +141,7 @@ public class PlayerSystem : KernelSystem
     /// Panel switching and OnEnterGame wait one frame after MainPlayer is created, as the inline
     /// comment notes.
     /// </summary>
-    System.Collections.IEnumerator CreatMainPlayer(long playerId, string name)
+    System.Collections.IEnumerator CreateMainPlayer(long playerId, string name)
     {
         GameApp.MainPlayer = new MainPlayer(playerId, name);
 

@@ -8,7 +8,7 @@ public class RedSystem : KernelSystem
 	public UniRx.ReactiveProperty<int> SlotsTotalNum = new UniRx.ReactiveProperty<int>();
 	public UniRx.ReactiveProperty<int> TaskTotalNum = new UniRx.ReactiveProperty<int>();
 	public UniRx.ReactiveProperty<int> RewardTotalNum = new UniRx.ReactiveProperty<int>();
-	public UniRx.ReactiveProperty<int> DayliSignTotalNum = new UniRx.ReactiveProperty<int>();
+	public UniRx.ReactiveProperty<int> DailySignTotalNum = new UniRx.ReactiveProperty<int>();
 	public UniRx.ReactiveProperty<int> AchievementTotalNum = new UniRx.ReactiveProperty<int>();
 
 	public RedSystem()

@@ -18,7 +18,7 @@ public class RewardsSystem : KernelSystem
 	/// </summary>
 	public int CurSelectStage = 1;
 
-	public bool TodayIsSIgnIn = true;
+	public bool TodayIsSignIn = true;
 
 	public int CurSignInDays { get; private set; }
 
@@ -117,24 +117,24 @@ public class RewardsSystem : KernelSystem
 	/// </summary>
 	public void SystemCheckRedPoint()
 	{
-		int num = 0;
+		int achievementNum = 0;
 		if (stageNum != null && stageNum.Length > 0)
 		{
 			for(int i= 0; i< stageNum.Length; i++)
 			{
-				num += stageNum[i];
+				achievementNum += stageNum[i];
 			}
 		}
-		GameApp.RedSystem.AchievementTotalNum.Value = num;
+		GameApp.RedSystem.AchievementTotalNum.Value = achievementNum;
 		// Set before the total below, because the total reads this value back.
-		GameApp.RedSystem.DayliSignTotalNum.Value = TodayIsSIgnIn ? 0 : 1;
-		GameApp.RedSystem.RewardTotalNum.Value = num + GameApp.RedSystem.DayliSignTotalNum.Value;
+		GameApp.RedSystem.DailySignTotalNum.Value = TodayIsSignIn ? 0 : 1;
+		GameApp.RedSystem.RewardTotalNum.Value = achievementNum + GameApp.RedSystem.DailySignTotalNum.Value;
 	}
 
 	public void G2CSendSignPanel(G2CSendSignPanelMessage msg)
     {
         CurSignInDays = msg.SignDays;
-        TodayIsSIgnIn = msg.HasSignToday == 1;
+        TodayIsSignIn = msg.HasSignToday == 1;
 
 	    Panel_Rewards panelRewards;
 		if (GameApp.Gui.IsOpenUI("Panel_Rewards", out panelRewards))
@@ -144,7 +144,7 @@ public class RewardsSystem : KernelSystem
 	    else
 	    {
 			// With the panel closed and today unsigned, the panel is queued to open on its own.
-			if (!TodayIsSIgnIn)
+			if (!TodayIsSignIn)
 			{
 				InitiativePanelSystem.Add(OpenRewardPanel);
 			}
@@ -157,7 +157,7 @@ public class RewardsSystem : KernelSystem
     {
         CurSignInDays = msg.DayNo;
 
-		TodayIsSIgnIn = true;
+		TodayIsSignIn = true;
 
 		Panel_Rewards panelRewards;
 		if (GameApp.Gui.IsOpenUI("Panel_Rewards", out panelRewards))
@@ -319,7 +319,7 @@ public class RewardsSystem : KernelSystem
 	    return GameApp.Gui.CommonAtlas.GetSprite(nameId);
     }
 
-    public static Sprite GetAchievementcIcon(int id)
+    public static Sprite GetAchievementIcon(int id)
     {
 	    string nameId = D_Achievement.Find(id).Pic;
 	    return GameApp.Gui.CommonAtlas.GetSprite(nameId);

@@ -150,7 +150,7 @@ public class TexasPokerSystem : KernelSystem
             {
                 Panel_WaitMachBegin wait = GameApp.Gui.OpenUI<Panel_WaitMachBegin>("Panel_WaitMachBegin");
                 wait.SetMatchInfo(panel.TableData.Model.Value, panel.TableData.Level.Value, panel.TableData.Turn.Value);
-                wait.UpdatePlyerNumbr(msg.RemainSeatSize);
+                wait.UpdatePlayerNumber(msg.RemainSeatSize);
             }
         }
     }

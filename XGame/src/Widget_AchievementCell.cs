@@ -17,7 +17,7 @@ public class Widget_AchievementCell : Widget_AchievementCellVw
     public void SetData(AchievementInfoData data)
     {
         Data = data;
-        TitleImg.sprite = RewardsSystem.GetAchievementcIcon(data.config.AchieveId);
+        TitleImg.sprite = RewardsSystem.GetAchievementIcon(data.config.AchieveId);
         UpdateData();
     }
 

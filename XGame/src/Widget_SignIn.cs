@@ -56,7 +56,7 @@ public class Widget_SignIn : Widget_SignInVw
 		{
             state = SignInSate.LastSignInDay;
         }
-        else if (Day == GameApp.RewardsSystem.CurSignInDays + 1 && !GameApp.RewardsSystem.TodayIsSIgnIn)
+        else if (Day == GameApp.RewardsSystem.CurSignInDays + 1 && !GameApp.RewardsSystem.TodayIsSignIn)
         {
             state = SignInSate.CanSignIn;
 
@@ -69,7 +69,7 @@ public class Widget_SignIn : Widget_SignInVw
         DayText.text = Day.ToString();
         XTransform.ActiveGameobject(PreSettingBG, state == SignInSate.SignIned || state == SignInSate.LastSignInDay);
         // The check mark shows on the claimable day, or on the latest day once today is signed.
-        XTransform.ActiveGameobject(CheckImg, state == SignInSate.CanSignIn || (GameApp.RewardsSystem.TodayIsSIgnIn && state == SignInSate.LastSignInDay));
+        XTransform.ActiveGameobject(CheckImg, state == SignInSate.CanSignIn || (GameApp.RewardsSystem.TodayIsSignIn && state == SignInSate.LastSignInDay));
 
 
     }
