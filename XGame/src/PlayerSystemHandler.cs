@@ -10,77 +10,77 @@ public class PlayerSystemHandler
 
     public static void G2CSendMyPlayerInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendMyPlayerInfoMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendMyPlayerInfo(obj);
+        var msg = param as G2CSendMyPlayerInfoMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendMyPlayerInfo(msg);
     }
 
     public static void G2CSendPlayerCurrencyInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendPlayerCurrencyInfoMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendPlayerCurrencyInfo(obj);
+        var msg = param as G2CSendPlayerCurrencyInfoMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendPlayerCurrencyInfo(msg);
     }
 
     public static void G2CResMyHeadIconsHandler(XDatagramMessage param)
     {
-        var obj = param as G2CResMyHeadIconsMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CResMyHeadIcons(obj);
+        var msg = param as G2CResMyHeadIconsMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CResMyHeadIcons(msg);
     }
 
     public static void G2CReqsUnlockOrUseHeadIconSuccessHandler(XDatagramMessage param)
     {
-        var obj = param as G2CReqsUnlockOrUseHeadIconSuccessMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CReqsUnlockOrUseHeadIconSuccess(obj);
+        var msg = param as G2CReqsUnlockOrUseHeadIconSuccessMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CReqsUnlockOrUseHeadIconSuccess(msg);
     }
 
     public static void G2CSendPlayerBaseInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendPlayerBaseInfoMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendPlayerBaseInfo(obj);
+        var msg = param as G2CSendPlayerBaseInfoMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendPlayerBaseInfo(msg);
     }
 
     public static void G2CSendPlayerStatisticsInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendPlayerStatisticsInfoMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendPlayerStatisticsInfo(obj);
+        var msg = param as G2CSendPlayerStatisticsInfoMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendPlayerStatisticsInfo(msg);
     }
 
     public static void G2CSendPlayerAnalysisInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendPlayerAnalysisInfoMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendPlayerAnalysisInfo(obj);
+        var msg = param as G2CSendPlayerAnalysisInfoMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendPlayerAnalysisInfo(msg);
     }
 
     public static void G2CSendShowWatchResultHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendShowWatchResultMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendShowWatchResult(obj);
+        var msg = param as G2CSendShowWatchResultMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendShowWatchResult(msg);
     }
 
     public static void G2CSendChangeNameResultHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendChangeNameResultMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CSendChangeNameResult(obj);
+        var msg = param as G2CSendChangeNameResultMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CSendChangeNameResult(msg);
     }
 
     public static void G2CNoticeReportPlayerSuccessHandler(XDatagramMessage param)
     {
-        var obj = param as G2CNoticeReportPlayerSuccessMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CNoticeReportPlayerSuccess(obj);
+        var msg = param as G2CNoticeReportPlayerSuccessMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CNoticeReportPlayerSuccess(msg);
     }
 
     public static void G2CResRenameCardPriceHandler(XDatagramMessage param)
     {
-        G2CResRenameCardPriceMessage obj = param as G2CResRenameCardPriceMessage;
-        if (obj != null) GameApp.PlayerSystem.G2CResRenameCardPrice(obj);
+        G2CResRenameCardPriceMessage msg = param as G2CResRenameCardPriceMessage;
+        if (msg != null) GameApp.PlayerSystem.G2CResRenameCardPrice(msg);
     }
 
     public static void G2CResInvitedFBFriendsHandler(XDatagramMessage param)
     {
-        var obj = param as G2CResInvitedFBFriendsMessage;
-        if (obj != null)
+        var msg = param as G2CResInvitedFBFriendsMessage;
+        if (msg != null)
         {
             // Replaces today's invited friend list with the server's list.
-            GameApp.FaceBookSystem.InvitedListToday = obj.Friends;
+            GameApp.FaceBookSystem.InvitedListToday = msg.Friends;
         }
     }
 }

@@ -6,7 +6,7 @@ public class RankSystemHandler
 {
     public static void G2CSendRankListHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendRankListMessage;
-        if (obj != null) GameApp.RankSystem.G2CSendRankList(obj);
+        var msg = param as G2CSendRankListMessage;
+        if (msg != null) GameApp.RankSystem.G2CSendRankList(msg);
     }
 }

@@ -6,7 +6,7 @@ public class RechargeSystemHandler
 {
     public static void G2CSendRechargeChipListHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendRechargeChipListMessage;
-        if (obj != null) GameApp.RechargeSystem.G2CSendRechargeChipList(obj);
+        var msg = param as G2CSendRechargeChipListMessage;
+        if (msg != null) GameApp.RechargeSystem.G2CSendRechargeChipList(msg);
     }
 }
