@@ -29,7 +29,7 @@ public class Panel_TxCombination : Panel_TxCombinationVw {
         }
         // The rows are laid out with the highest rank first, so the rank value converts to a child
         // index by counting down from 10.
-        int index = 10 - (int)calc.Rank;
+        int index = (int)TextasPokerCombination.ROYAL_FLUSH - (int)calc.Rank;
         MyCombination.position = Combinations.GetChild(index).position;
         XTransform.ActiveGameobject(MyCombination, true);
         for (int i = 0; i < Combinations.childCount; i++) {

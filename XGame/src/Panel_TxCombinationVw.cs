@@ -16,9 +16,9 @@ public class Panel_TxCombinationVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        Combinations = ((Component)XTransform.FindInChild(((Component)this).transform, "Combinations")).GetComponent<RectTransform>();
+        Combinations = XTransform.FindInChild(transform, "Combinations").GetComponent<RectTransform>();
         // MyCombinationText is a child of MyCombination, which is bound just below.
-        MyCombinationText = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCombination/MyCombinationText")).GetComponent<Text>();
-        MyCombination = ((Component)XTransform.FindInChild(((Component)this).transform, "MyCombination")).GetComponent<RectTransform>();
+        MyCombinationText = XTransform.FindInChild(transform, "MyCombination/MyCombinationText").GetComponent<Text>();
+        MyCombination = XTransform.FindInChild(transform, "MyCombination").GetComponent<RectTransform>();
     }
 }

@@ -28,15 +28,15 @@ public class Panel_WinMatchVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        HeadIcon = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/HeadBG/HeadIcon")).GetComponent<Image>();
-        NoText = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/No/NoText")).GetComponent<Text>();
-        RewardText = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/Reward/RewardText")).GetComponent<Text>();
-        WinText = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/WinText")).GetComponent<Text>();
-        OKButton = ((Component)XTransform.FindInChild(((Component)this).transform, "OKButton")).GetComponent<Button>();
-        ChampionBG = ((Component)XTransform.FindInChild(((Component)this).transform, "ChampionBG")).GetComponent<RectTransform>();
-        ContentBG = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG")).GetComponent<RectTransform>();
-        RewardGoodsIcon = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/Reward/RewardGoodsIcon")).GetComponent<Image>();
+        HeadIcon = XTransform.FindInChild(transform, "ContentBG/HeadBG/HeadIcon").GetComponent<Image>();
+        NoText = XTransform.FindInChild(transform, "ContentBG/No/NoText").GetComponent<Text>();
+        RewardText = XTransform.FindInChild(transform, "ContentBG/Reward/RewardText").GetComponent<Text>();
+        WinText = XTransform.FindInChild(transform, "ContentBG/WinText").GetComponent<Text>();
+        OKButton = XTransform.FindInChild(transform, "OKButton").GetComponent<Button>();
+        ChampionBG = XTransform.FindInChild(transform, "ChampionBG").GetComponent<RectTransform>();
+        ContentBG = XTransform.FindInChild(transform, "ContentBG").GetComponent<RectTransform>();
+        RewardGoodsIcon = XTransform.FindInChild(transform, "ContentBG/Reward/RewardGoodsIcon").GetComponent<Image>();
         // RewardGoodsNum is nested inside RewardGoodsIcon, so hiding the icon hides the count too.
-        RewardGoodsNum = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBG/Reward/RewardGoodsIcon/RewardGoodsNum")).GetComponent<Text>();
+        RewardGoodsNum = XTransform.FindInChild(transform, "ContentBG/Reward/RewardGoodsIcon/RewardGoodsNum").GetComponent<Text>();
     }
 }

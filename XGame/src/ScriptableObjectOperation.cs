@@ -15,8 +15,6 @@ public class ScriptableObjectOperation
     /// </summary>
     private static T CreateInstance<T>(string path) where T : ScriptableObject
     {
-        T instance = ScriptableObject.CreateInstance<T>();
-        
-        return instance;
+        return ScriptableObject.CreateInstance<T>();
     }
 }

@@ -63,7 +63,7 @@ internal class SocketAsyncEventArgsPool : IDisposable
             // callers.
             while (m_pool.Count > 0)
             {
-                ((SocketAsyncEventArgs)m_pool.Dequeue()).Dispose();
+                m_pool.Dequeue().Dispose();
             }
         }
     }
