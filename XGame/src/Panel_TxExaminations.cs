@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 public class Panel_TxExaminations : Panel_TxExaminationsVw
 {
 	private int m_QuestionId;
-	private int m_RightAnwser;
+	private int m_RightAnswer;
 
 	protected override void Awake()
 	{
@@ -35,7 +35,7 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 	/// </summary>
 	private bool CheckAnswerIsRight()
 	{
-		return ToggleGroup.GetToggle(m_RightAnwser).isOn;
+		return ToggleGroup.GetToggle(m_RightAnswer).isOn;
 	}
 
 	/// <summary>
@@ -55,16 +55,16 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 
 		// Options is a JSON array of entries whose second element is a localization id as a
 		// string; toggle i shows option i.
-		JArray value = JsonConvert.DeserializeObject<JArray>(data.Options);
-		if (value != null)
+		JArray options = JsonConvert.DeserializeObject<JArray>(data.Options);
+		if (options != null)
 		{
 			XTransform.ActiveGameobject(ToggleGroup, true);
 			// Switch-off is allowed only while clearing every toggle, then forbidden so one answer
 			// stays selected once picked.
 			ToggleGroup.allowSwitchOff = true;
-			for (int i = 0; i < value.Count; i++)
+			for (int i = 0; i < options.Count; i++)
 			{
-				ToggleGroup.GetToggle(i).GetComponentInChildren<Text>().text = XLocale.Lan(int.Parse((string)value[i][1]));
+				ToggleGroup.GetToggle(i).GetComponentInChildren<Text>().text = XLocale.Lan(int.Parse((string)options[i][1]));
 				ToggleGroup.GetToggle(i).isOn = false;
 			}
 
@@ -74,7 +74,7 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 		}
 
 		// Answer is a toggle index; CheckAnswerIsRight reads that toggle's state.
-		m_RightAnwser = data.Answer;
+		m_RightAnswer = data.Answer;
 		// Listeners are cleared on every screen change so each click runs only the current
 		// screen's action.
 		OkBtn.onClick.RemoveAllListeners();
@@ -166,8 +166,8 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 			GameApp.TrainingSystem.C2GReqReceiveTrainingReward(1);
 			// The training config value is a JSON array of reward amounts, index 0 for part 1 and
 			// index 1 for part 2.
-			JArray value = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
-			QuestionText.text = XLocale.Format(1351, (int)value[0]);
+			JArray rewards = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
+			QuestionText.text = XLocale.Format(1351, (int)rewards[0]);
 		}
 		else
 		{
@@ -193,8 +193,8 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 		if (!GameApp.MainPlayer.HasPassTraining(TrainingType.Part2))
 		{
 			GameApp.TrainingSystem.C2GReqReceiveTrainingReward(2);
-			JArray value = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
-			QuestionText.text = XLocale.Format(1351, (int)value[1]);
+			JArray rewards = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
+			QuestionText.text = XLocale.Format(1351, (int)rewards[1]);
 		}
 		else
 		{
@@ -221,8 +221,8 @@ public class Panel_TxExaminations : Panel_TxExaminationsVw
 		if (!GameApp.MainPlayer.HasPassTraining(TrainingType.Part3))
 		{
 			GameApp.TrainingSystem.C2GReqReceiveTrainingReward(3);
-			JArray value = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
-			QuestionText.text = XLocale.Format(1351, (int)value[2]);
+			JArray rewards = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalTxTrainingConfigID).StringVal);
+			QuestionText.text = XLocale.Format(1351, (int)rewards[2]);
 		}
 		else
 		{

@@ -49,13 +49,13 @@ public class Panel_VIP : Panel_VIPVw
             XTransform.ActiveGameobject(ProgressBg, true);
             // The current level's Point is used as the goal. Level 0 or below gives 0, and the
             // percentage is then forced to 0 to avoid dividing by zero.
-            int vip = GameApp.MainPlayer.Vip <= 0 ? 0 : D_Vip.Find(GameApp.MainPlayer.Vip).Point;
+            int goalPoint = GameApp.MainPlayer.Vip <= 0 ? 0 : D_Vip.Find(GameApp.MainPlayer.Vip).Point;
             //经验条
-            XUIUtility.Format(ProgramText, GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.VIP_EXP), vip);
-            float precent = vip <= 0 ? 0 : (float)GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.VIP_EXP) / (float)vip;
+            XUIUtility.Format(ProgramText, GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.VIP_EXP), goalPoint);
+            float percent = goalPoint <= 0 ? 0 : (float)GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.VIP_EXP) / goalPoint;
             // The "p0" format multiplies by 100, for example 0.256 shows as "26%".
-            ProgramPercent.text = precent.ToString("p0");
-            Progress.fillAmount = precent;
+            ProgramPercent.text = percent.ToString("p0");
+            Progress.fillAmount = percent;
         }
         else
         {

@@ -12,8 +12,8 @@ public class Panel_WaitingTips : Panel_WaitingTipsVw
         base.Start();
         // The config string must be a JSON array of locale ids; one is picked at random, with the
         // upper bound exclusive.
-        var array = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalWaitTipsConfigID).StringVal);
-        text.text = XLocale.Lan((int)array[UnityEngine.Random.Range(0,array.Count)]);
+        var tipIds = JsonConvert.DeserializeObject<JArray>(D_Global.Find(GlobalConstValue.GlobalWaitTipsConfigID).StringVal);
+        text.text = XLocale.Lan((int)tipIds[UnityEngine.Random.Range(0,tipIds.Count)]);
 
         Observable.EveryUpdate()
             .Subscribe(_ =>
@@ -26,13 +26,13 @@ public class Panel_WaitingTips : Panel_WaitingTipsVw
     }
 
 
-    public void ShowTime(Action action, double actionDely, double lifeTime)
+    public void ShowTime(Action action, double actionDelay, double lifeTime)
     {
-        if (actionDely > 0)
+        if (actionDelay > 0)
         {
             // Both timers are tied to this panel, so closing it early cancels the pending action
             // and close.
-            Observable.Timer(TimeSpan.FromSeconds(actionDely)).Subscribe(_ =>
+            Observable.Timer(TimeSpan.FromSeconds(actionDelay)).Subscribe(_ =>
             {
                 action?.Invoke();
                 action = null;
