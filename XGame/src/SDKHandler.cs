@@ -22,16 +22,16 @@ public class SDKHandler : MonoBehaviour
 
         // The login payload must be exactly two parts separated by '|'; the first is the account
         // ID and the second is the login argument passed to C2GLoginGame.
-        var array = param.Split('|');
-        if (array.Length != 2)
+        var parts = param.Split('|');
+        if (parts.Length != 2)
         {
             XDebug.LogError("ULTRA_HANDS OnLoginSuccess param error!:" + param);
             return;
         }
 
-        AccountID = array[0];
+        AccountID = parts[0];
 
-        GameApp.LoginSystem.C2GLoginGame(array[0], array[1], "UltraHands", null);
+        GameApp.LoginSystem.C2GLoginGame(parts[0], parts[1], "UltraHands", null);
     }
 
     public void OnLoginFail(string param)

@@ -100,8 +100,8 @@ public class SDKHelper
 
     public static void ChangeRoleName()
     {
-        var data = GameApp.MainPlayer;
-        InnotechSDK.ChangeName(data.Name, data.ID, "Innotech", 1);
+        var player = GameApp.MainPlayer;
+        InnotechSDK.ChangeName(player.Name, player.ID, "Innotech", 1);
     }
 
     public static void Recharge()
@@ -115,14 +115,14 @@ public class SDKHelper
         InnotechSDK.Pay(GameApp.MainPlayer.Name, productid, 1, 1, price /100, type == RechargeSystem.ERechargeType.HalfMonthCard ? 2 : 1);
     }
 
-    public static void LoginResult(int resut)
+    public static void LoginResult(int result)
     {
         Panel_CheckVersion cv;
         if (GameApp.Gui.IsOpenUI<Panel_CheckVersion>("Panel_CheckVersion", out cv))
         {
             // A result of 0 shows the success text; any other result appends the code to the
             // failure text.
-            cv.PrograssText.text = (resut == 0 ? XLocale.Lan(8) : XLocale.Lan(10) + resut);
+            cv.PrograssText.text = (result == 0 ? XLocale.Lan(8) : XLocale.Lan(10) + result);
         }
     }
 

@@ -23,9 +23,9 @@ public class SceneElement : MonoBehaviour
 	private void OnDrawGizmosSelected()
 	{
 		Gizmos.color = Color.white;
-		float num = 0.4f;
+		float radius = 0.4f;
 		Vector3 position = base.transform.position;
-		Gizmos.DrawSphere(position, num);
+		Gizmos.DrawSphere(position, radius);
 	}
 
 	private void OnDrawGizmos()

@@ -71,17 +71,17 @@ public class SlotRow : MonoBehaviour
         //随机初始首尾位置
         var randomIndex = UnityEngine.Random.Range(0, ItemList.Count);
         //选出中心对称的随机数列
-        var temp = resetItemNum / 2;
+        var offset = resetItemNum / 2;
         // Indices run from randomIndex + half down to randomIndex − half, wrapping around the
         // list, so the random item sits in the centre.
         resetIndexs = new int[resetItemNum];
         for (int i = 0; i < resetItemNum; i++)
         {
-            var tempIndex = randomIndex + temp;
-            if (tempIndex >= ItemList.Count) tempIndex -= ItemList.Count;
-            if (tempIndex < 0) tempIndex += ItemList.Count;
-            resetIndexs[i] = tempIndex;
-            temp--;
+            var index = randomIndex + offset;
+            if (index >= ItemList.Count) index -= ItemList.Count;
+            if (index < 0) index += ItemList.Count;
+            resetIndexs[i] = index;
+            offset--;
         }
         //赋值
         for (int i = 0; i < ItemList.Count; i++)

@@ -26,7 +26,7 @@ public class StableObject : MonoBehaviour
         UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnLevelLoadCompleted;
     }
 
-    private void OnLevelLoadCompleted(Scene arg0, LoadSceneMode arg1)
+    private void OnLevelLoadCompleted(Scene scene, LoadSceneMode mode)
     {
         // Non-stable objects live only until the next scene finishes loading.
         if (IsStable == false)

@@ -245,13 +245,13 @@ public class TableModel : IDisposable
         // Sums only the bets still in front of the seats, not chips already moved into PrizePool.
         get
         {
-            long max = 0;
+            long total = 0;
             foreach (var item in this.SeatInfoDatas)
             {
-                max += item.Value.ChipBet.Value;
+                total += item.Value.ChipBet.Value;
             }
 
-            return max;
+            return total;
         }
     }
 
@@ -262,13 +262,13 @@ public class TableModel : IDisposable
     {
         get
         {
-            long max = 0;
+            long total = 0;
             for (int i = 0; i < this.PrizePool.Count; i++)
             {
-                max += this.PrizePool[i];
+                total += this.PrizePool[i];
             }
 
-            return max;
+            return total;
         }
     }
 
