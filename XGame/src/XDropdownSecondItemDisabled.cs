@@ -4,11 +4,11 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// 文件名称：Test1.cs
+/// 文件名称：XDropdownSecondItemDisabled.cs
 /// 功能描述：Dropdown扩展
 /// 创建时间：2018/10/26
 /// </summary>
-public class Test1 : UnityEngine.UI.Dropdown
+public class XDropdownSecondItemDisabled : UnityEngine.UI.Dropdown
 {
     protected override void Awake()
     {
@@ -52,8 +52,8 @@ public class Test1 : UnityEngine.UI.Dropdown
         base.OnPointerClick(eventData);
     }
 
-    public void SetItemEnable(int index, bool endable)
+    public void SetItemEnable(int index, bool enable)
     {
-        XTransform.IsEnable(list[index].toggle, endable);
+        XTransform.IsEnable(list[index].toggle, enable);
     }
 }
