@@ -1,7 +1,7 @@
 /// <summary>
 /// 唯一参数事件：
 ///    步骤1：UIConfig.COMMAND_EVENT_ID，EVT_XXXXXXXX = XXX
-///    步骤2.1：监听此事件命令：EventCenterSystem.AddEventListener()/EventCenterSystem.AddAsyncEventLestener()
+///    步骤2.1：监听此事件命令：EventCenterSystem.AddEventListener()/EventCenterSystem.AddAsyncEventListener()
 ///    步骤2.2：执行在第一步注册的事件
 ///    
 /// </summary>
@@ -59,7 +59,7 @@ public class EventCenterSystem : MonoBehaviour
         functionList.Add(function);
     }
 
-    public static void AddAsyncEventLestener(string type, Action<object> function)
+    public static void AddAsyncEventListener(string type, Action<object> function)
     {
         if (!AsyncEventHandlerDic.TryGetValue(type, out List<Action<object>> functionList))
         {
@@ -69,7 +69,7 @@ public class EventCenterSystem : MonoBehaviour
         functionList.Add(function);
     }
 
-    public static void RemoveEventLestener(string type, Action<object> function)
+    public static void RemoveEventListener(string type, Action<object> function)
     {
         if (EventHandlerDic.TryGetValue(type, out List<Action<object>> functionList))
         {
@@ -81,7 +81,7 @@ public class EventCenterSystem : MonoBehaviour
         }
     }
 
-    public static void RemoveAsyncEventLestener(string type, Action<object> function)
+    public static void RemoveAsyncEventListener(string type, Action<object> function)
     {
         if (AsyncEventHandlerDic.TryGetValue(type, out List<Action<object>> functionList))
         {

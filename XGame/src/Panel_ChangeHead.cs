@@ -96,8 +96,8 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
     {
         base.OnDisable();
 
-        EventCenterSystem.RemoveEventLestener("MainPlayerVipLevelUp", MainPlayerVipLevelUpListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerAttributeUpdate", PlayerAttributeUpdateListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerVipLevelUp", MainPlayerVipLevelUpListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerAttributeUpdate", PlayerAttributeUpdateListener);
     }
 
     private void InitHeadList()

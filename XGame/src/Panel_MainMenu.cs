@@ -246,11 +246,11 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
     {
         // These removals mirror the adds in OnEnable, so each enable registers every listener
         // once.
-        EventCenterSystem.RemoveEventLestener("MainPlayerAttributeUpdate", PlayerAttributeUpdateListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerLevelUp", MainPlayerLevelUpListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerVipLevelUp", MainPlayerVipLevelUpListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerNameChange", MainPlayerNameChangeListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerHeadChange", MainPlayerHeadChangeListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerAttributeUpdate", PlayerAttributeUpdateListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerLevelUp", MainPlayerLevelUpListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerVipLevelUp", MainPlayerVipLevelUpListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerNameChange", MainPlayerNameChangeListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerHeadChange", MainPlayerHeadChangeListener);
         // This stops all audio, not only what this panel started.
         GameAudio.StopAllAudio();
         base.OnDisable();

@@ -94,8 +94,8 @@ public class Panel_PlayerInfo : Panel_PlayerInfoVw
         base.OnDestroy();
         // Listeners are added in Awake and removed here, so a panel hidden and shown again still
         // hears the head and name events.
-        EventCenterSystem.RemoveEventLestener("MainPlayerHeadChange", MainPlayerHeadChangeListener);
-        EventCenterSystem.RemoveEventLestener("MainPlayerNameChange", MainPlayerNameChangeListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerHeadChange", MainPlayerHeadChangeListener);
+        EventCenterSystem.RemoveEventListener("MainPlayerNameChange", MainPlayerNameChangeListener);
     }
 
     private void OnToggle(bool isOn, EPanelType type)

@@ -59,7 +59,7 @@ public class Widget_PokerCard : XUIWidget {
     /// </summary>
     protected override void OnEnable() {
         base.OnEnable();
-        EventCenterSystem.AddAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
+        EventCenterSystem.AddAsyncEventListener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ public class Widget_PokerCard : XUIWidget {
         mPoker = null;
         HighLight = false;
         LowLight = false;
-        EventCenterSystem.RemoveAsyncEventLestener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
+        EventCenterSystem.RemoveAsyncEventListener("UpdatePlayerCarCombinationShow", UpdatePlayerCarCombinationShow);
         base.OnDisable();
     }
 

@@ -54,7 +54,7 @@ public class Widget_TexasChipPool : XUIWidget
     protected override void OnDisable()
     {
         base.OnDisable();
-        EventCenterSystem.RemoveEventLestener("TxOneRoundGameEnd", OneRoundGameEnd);
+        EventCenterSystem.RemoveEventListener("TxOneRoundGameEnd", OneRoundGameEnd);
     }
 
     /// <summary>

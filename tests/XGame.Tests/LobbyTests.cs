@@ -114,17 +114,17 @@ public class LobbyTests
             // One-shot listeners that remove themselves ahead of the reopened panel's and of a queued one.
             object heard = null;
             Action<object> once = null, asyncOnce = null, hear = n => heard = n;
-            once = _ => EventCenterSystem.RemoveEventLestener("MainPlayerNameChange", once);
-            asyncOnce = _ => EventCenterSystem.RemoveAsyncEventLestener("MainPlayerNameChange", asyncOnce);
+            once = _ => EventCenterSystem.RemoveEventListener("MainPlayerNameChange", once);
+            asyncOnce = _ => EventCenterSystem.RemoveAsyncEventListener("MainPlayerNameChange", asyncOnce);
             EventCenterSystem.AddEventListener("MainPlayerNameChange", once);
-            EventCenterSystem.AddAsyncEventLestener("MainPlayerNameChange", asyncOnce);
-            EventCenterSystem.AddAsyncEventLestener("MainPlayerNameChange", hear);
+            EventCenterSystem.AddAsyncEventListener("MainPlayerNameChange", asyncOnce);
+            EventCenterSystem.AddAsyncEventListener("MainPlayerNameChange", hear);
             OpenMyInfo(h);
             h.Send(new G2CSendChangeNameResultMessage { CurName = "Robert" });
             Assert.True(h.RunUntil(() => h.Text(Info + "Bg/PlayerName") == "Robert"));
             Assert.Equal("Robert", h.Text(Menu + "TitleBG/RoleIconBG/RoleName"));
             Assert.True(h.RunUntil(() => "Robert".Equals(heard)));
-            EventCenterSystem.RemoveAsyncEventLestener("MainPlayerNameChange", hear);
+            EventCenterSystem.RemoveAsyncEventListener("MainPlayerNameChange", hear);
         }
     }
 
