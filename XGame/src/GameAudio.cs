@@ -107,7 +107,7 @@ public class GameAudio : MonoBehaviour
         StopAudioByChannel(GameAudioChannel.Sound);
     }
 
-    public static void ChangeAudioChanelVolume(GameAudioChannel channel, int volume)
+    public static void ChangeAudioChannelVolume(GameAudioChannel channel, int volume)
     {
         m_AudioVolume[channel] = volume;
         List<XAudioPlayer> list;

@@ -41,7 +41,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <param name="arg0"></param>
     private void ChangeSoundVolume(float arg0)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)arg0);
+        GameAudio.ChangeAudioChannelVolume(GameAudioChannel.Sound, (int)arg0);
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <param name="arg0"></param>
     private void ChangeMusicVolume(float arg0)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)arg0);
+        GameAudio.ChangeAudioChannelVolume(GameAudioChannel.Music, (int)arg0);
     }
 
     /// <summary>
