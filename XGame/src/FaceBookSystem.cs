@@ -54,19 +54,19 @@ public class FaceBookSystem : KernelSystem
     {
         
         //是否已经绑定FaceBook账号
-        bool isLogginFaceBook = true;
+        bool isLoginFaceBook = true;
         // The flag is always true, so this always opens the invite panel.
-        if (isLogginFaceBook)
+        if (isLoginFaceBook)
         {
             OpenFacebookFriendInvitePanel();
         }
         else
         {
-            OpenFaceBookLogginPanel();
+            OpenFaceBookLoginPanel();
         }
     }
 
-    public void OpenFaceBookLogginPanel()
+    public void OpenFaceBookLoginPanel()
     {
         if (!GameApp.Gui.IsOpenUI("Panel_Facebook_login"))
         {
@@ -76,17 +76,17 @@ public class FaceBookSystem : KernelSystem
 
     }
 
-    public bool OpenFacebookSDKLogginWin()
+    public bool OpenFacebookSDKLoginWin()
     {
-        bool isLogginFaceBook = false;
-        return isLogginFaceBook;
+        bool isLoginFaceBook = false;
+        return isLoginFaceBook;
     }
 
-    public bool OnLogginFacebook()
+    public bool OnLoginFacebook()
     {
-        bool isLogginFaceBook = false;
+        bool isLoginFaceBook = false;
 
-        return isLogginFaceBook;
+        return isLoginFaceBook;
     }
 
     public void OpenFacebookFriendInvitePanel()
@@ -103,7 +103,7 @@ public class FaceBookSystem : KernelSystem
 
     List<FacebookInfo> GetFacebookFriendList()
     {
-        List<FacebookInfo> Facebook_friendsList = new List<FacebookInfo>();
+        List<FacebookInfo> friendsList = new List<FacebookInfo>();
         // Builds 50 generated entries, all selected.
         for(int i=0; i<50;i++)
         {
@@ -112,20 +112,20 @@ public class FaceBookSystem : KernelSystem
             info.name = "呢称" + i;
             info.headImg = "http://avatar.example/head/100.png";
             info.select = true;
-            Facebook_friendsList.Add(info);
+            friendsList.Add(info);
         }
 
-        return Facebook_friendsList;
+        return friendsList;
     }
 
     /// <summary>
     /// Sets the same selection on every friend; the list must be filled first or this throws.
     /// </summary>
-    public void ChangeSelectState_Facebook_friendsList(bool b)
+    public void ChangeSelectState_Facebook_friendsList(bool selected)
     {
         for (int i = 0; i < Facebook_friendsList.Count; i++)
         {
-            Facebook_friendsList[i].select = b;
+            Facebook_friendsList[i].select = selected;
         }
     }
 
