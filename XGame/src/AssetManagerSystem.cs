@@ -12,7 +12,7 @@ public partial class AssetManagerSystem : KernelSystem
     private List<UnityEngine.Object> mFreqAssetList = new List<UnityEngine.Object>();
     public override void Clear()
     {
-        UnloadUnuseAsset();
+        UnloadUnusedAsset();
     }
 
     public override bool Init()
@@ -71,7 +71,7 @@ public partial class AssetManagerSystem : KernelSystem
         public int fileSize;
     }
     string mAssetHostURL = string.Empty; 
-    Dictionary<string, BundleInfo> mRemotBundleManifest = new Dictionary<string, BundleInfo>();
+    Dictionary<string, BundleInfo> mRemoteBundleManifest = new Dictionary<string, BundleInfo>();
 
     /// <summary>
     /// Returns true only when the manifest parses and at least one bundle needs downloading; the
@@ -100,7 +100,7 @@ public partial class AssetManagerSystem : KernelSystem
     bool ParseManifest(string manifest)
     {
         // Cleared first, so a failed parse leaves a partial manifest rather than the previous one.
-        mRemotBundleManifest.Clear();
+        mRemoteBundleManifest.Clear();
         using (StringReader sr = new StringReader(manifest))
         {
             while (sr.Peek() > 0)
@@ -119,7 +119,7 @@ public partial class AssetManagerSystem : KernelSystem
                     info.remoteVersion = remoteVersion;
                     info.fileSize = fileSize;
                     // A duplicate name overwrites the earlier entry, so the last line wins.
-                    mRemotBundleManifest[assetName] = info;
+                    mRemoteBundleManifest[assetName] = info;
                 }
                 catch
                 {
@@ -142,7 +142,7 @@ public partial class AssetManagerSystem : KernelSystem
         // Reused list; it is rebuilt on every check.
         downloadNames.Clear();
         DownloadBundleInfo bundle;
-        foreach (var item in mRemotBundleManifest)
+        foreach (var item in mRemoteBundleManifest)
         {
             string bundleName = item.Key;
             BundleInfo info = item.Value;
@@ -165,7 +165,7 @@ public partial class AssetManagerSystem : KernelSystem
         public float EndTime { private set; get; }
         public int fileSize { get; set; }
         private float mStartTime;
-        private float mCachePrograss;
+        private float mCacheProgress;
         public DownloadTask(string url)
         {
             this.url = url;
@@ -181,7 +181,7 @@ public partial class AssetManagerSystem : KernelSystem
         public WWW Download()
         {
             done = false;
-            mCachePrograss = 0f;
+            mCacheProgress = 0f;
             if (www != null) { www.Dispose(); }
             www = new WWW(url);
             mStartTime = Time.time;
@@ -197,8 +197,8 @@ public partial class AssetManagerSystem : KernelSystem
                 {
                     // Progress is a 0..1 fraction, so the delta times fileSize gives bytes since
                     // the last read; e.g. 0.1 of 20480 is 2048.
-                    speed = (www.progress - mCachePrograss) * fileSize;
-                    mCachePrograss = www.progress;
+                    speed = (www.progress - mCacheProgress) * fileSize;
+                    mCacheProgress = www.progress;
                 }
                 return speed;
             }
@@ -306,7 +306,7 @@ public partial class AssetManagerSystem : KernelSystem
                 if (V3.DecodeSignature(data, out sig_v3))
                 {
                     BundleInfo info = null;
-                    if (mRemotBundleManifest.TryGetValue(taskName, out info))
+                    if (mRemoteBundleManifest.TryGetValue(taskName, out info))
                     {
                         info.localVersion = sig_v3.version;
                     }
@@ -481,7 +481,7 @@ public partial class AssetManagerSystem : KernelSystem
     /// be careful:this api will destroy all assets hold by this module.
     /// just used to free up memory.
     /// </summary>
-    public void UnloadUnuseAsset()
+    public void UnloadUnusedAsset()
     {
         foreach (var item in mAssetCache)
         {

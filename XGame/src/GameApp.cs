@@ -123,7 +123,7 @@ public class GameApp : MonoBehaviour
 
     void OnSystemLowMemory()
     {
-        Asset.UnloadUnuseAsset();
+        Asset.UnloadUnusedAsset();
         XDebug.LogError("System is low Memory!!");
     }
 

@@ -928,7 +928,7 @@ public class Panel_TexasTable : Panel_TexasTableVw
         GameApp.Gui.CloseUI("Panel_WaitMachBegin");
         GameAudio.StopAllAudio();
         GameApp.TxinteractionSystem.ClearCacheChatLog();
-        GameApp.Asset.UnloadUnuseAsset();
+        GameApp.Asset.UnloadUnusedAsset();
     }
 
     /// <summary>
