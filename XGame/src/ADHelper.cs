@@ -16,7 +16,7 @@ public class ADHelper
 
         // Callbacks are assigned before SDK init so no early event is missed; the returned string
         // is unused.
-        string SandboxParams = Polymer.PolyADSDK.initPolyAdSDK(0);
+        Polymer.PolyADSDK.initPolyAdSDK(0);
         Polymer.PolyADSDK.setManifestPackageName("com.melvonix.dzpk.android");
 
         //Avidly注册视频广告Callbacks
@@ -30,7 +30,7 @@ public class ADHelper
     /// 激励视频是否准备好了
     /// </summary>
     /// <returns></returns>
-    public static bool IsRewardVedioReady()
+    public static bool IsRewardVideoReady()
     {
         return Polymer.PolyADSDK.isRewardReady();
     }

@@ -26,12 +26,12 @@ public class ADSystem : KernelSystem
 
     public IReactiveProperty<int> LobbyBonusCD = new ReactiveProperty<int>();
 
-    private int m_LobbyBonusCDI;
+    private int m_LobbyBonusCDSeconds;
     private long m_LobbyBonusRewardChips;
     private int m_FreePlayMinLv;
     private long m_FreePlayMinChip;
 
-    private CompositeDisposable m_Disposeres = new CompositeDisposable();
+    private CompositeDisposable m_Disposables = new CompositeDisposable();
 
     public long LobbyBonusRewardChips
     {
@@ -66,7 +66,7 @@ public class ADSystem : KernelSystem
     public override void Clear()
     {
         DrawAdInfos.Clear();
-        m_Disposeres.Clear();
+        m_Disposables.Clear();
 
         m_LobbyBonusRewardChips = 0;
         m_FreePlayMinLv = 0;
@@ -147,7 +147,7 @@ public class ADSystem : KernelSystem
         {
             // Starts the countdown from the cdSeconds value of the experiment config; if that
             // config was never loaded, this is zero and no countdown runs.
-            LobbyBonusCD.Value = m_LobbyBonusCDI;
+            LobbyBonusCD.Value = m_LobbyBonusCDSeconds;
         }
     }
 
@@ -195,17 +195,17 @@ public class ADSystem : KernelSystem
         }
         if (adPlacementId == AdPlacementId.lobbyBonus)
         {
-            m_LobbyBonusCDI = json.Value<int>("cdSeconds");
+            m_LobbyBonusCDSeconds = json.Value<int>("cdSeconds");
             // A zero cooldown leaves the reward chips unset and skips sending the config to the
             // server.
-            if (0 == m_LobbyBonusCDI)
+            if (0 == m_LobbyBonusCDSeconds)
             {
                 return;
             }
             m_LobbyBonusRewardChips = json.Value<int>("rewardChips");
             // Sample emits at most once a second and each emission lowers the value by one, so 60
             // counts to zero in about 60 seconds; the subscription is disposed in Clear.
-            LobbyBonusCD.Where(x => x > 0).Sample(TimeSpan.FromSeconds(1)).Subscribe(x => LobbyBonusCD.Value = x - 1).AddTo(m_Disposeres);
+            LobbyBonusCD.Where(x => x > 0).Sample(TimeSpan.FromSeconds(1)).Subscribe(x => LobbyBonusCD.Value = x - 1).AddTo(m_Disposables);
         }
         else if (adPlacementId == AdPlacementId.freePlay)
         {
