@@ -69,11 +69,11 @@ static class CommonFunctions
         if (obj is bool)
             return (bool)obj;
         if (obj is int)
-            return (int)obj != (int)0;
+            return (int)obj != 0;
         if (obj is float)
-            return (float)obj != (float)0;
+            return (float)obj != 0;
         if (obj is double)
-            return (double)obj != (double)0;
+            return (double)obj != 0;
 
         string txt = obj.ToString();
         // Only these three spellings count as true. Any other text, including "1" or "yes", gives
@@ -99,13 +99,13 @@ static class CommonFunctions
         if (color.Length != 6)
             return ret_color;
         //将字符串转化为字符数组
-        char[] crr = color.ToCharArray();
-        if (crr.Length != 6) return ret_color;
+        char[] chars = color.ToCharArray();
+        if (chars.Length != 6) return ret_color;
 
         //取数
-        string rStr = new string(crr, 0, 2); //new string(字符数组，startIndex, Length)
-        string gStr = new string(crr, 2, 2);
-        string bStr = new string(crr, 4, 2);
+        string rStr = new string(chars, 0, 2); //new string(字符数组，startIndex, Length)
+        string gStr = new string(chars, 2, 2);
+        string bStr = new string(chars, 4, 2);
         // Each two-digit hex pair is scaled to the 0..1 range. For example "FF8000" gives r=1,
         // g≈0.502, b=0. Characters that are not hex make Convert throw.
         float r = System.Convert.ToInt32(rStr, 16);
@@ -135,9 +135,7 @@ static class CommonFunctions
         Type type = typeof(T);
         PropertyInfo property = type.GetProperty(propertyname);
         if (property == null) return null;
-        object o = property.GetValue(t, null);
-        if (o == null) return null;
-        return o;
+        return property.GetValue(t, null);
     }
 
     /// <summary>
