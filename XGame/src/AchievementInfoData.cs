@@ -25,8 +25,8 @@ public class AchievementInfoData
     public AchievementInfoData(int id)
     {
 		config = D_Achievement.Find(id);
-		int[] num = CommonFunctions.ParseString(config.TriggerCount);
+		int[] triggers = CommonFunctions.ParseString(config.TriggerCount);
 		// The last number in TriggerCount is the target, e.g. "1,5,10" gives 10.
-		MaxProgress = num[num.Length - 1];
+		MaxProgress = triggers[triggers.Length - 1];
 	}
 }

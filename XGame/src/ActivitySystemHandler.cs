@@ -6,7 +6,7 @@ public class ActivitySystemHandler
 {
     public static void G2CSendActivityDetailHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendActivityDetailMessage;
-        if (obj != null) GameApp.ActivitySystem.G2CSendActivityDetail(obj);
+        var msg = param as G2CSendActivityDetailMessage;
+        if (msg != null) GameApp.ActivitySystem.G2CSendActivityDetail(msg);
     }
 }

@@ -102,13 +102,13 @@ public class ConfigSystem : KernelSystem
                                 string typeName = dr.ReadString();
                                 // The header must resolve through Type.GetType. An unresolved name
                                 // skips the asset, and the type is not added to ConfigList.
-                                Type syncType = Type.GetType(typeName);
-                                if (syncType != null)
+                                Type tableType = Type.GetType(typeName);
+                                if (tableType != null)
                                 {
                                     // Read must be public static and take the reader. It consumes
                                     // the rest of the stream after the header.
-                                    syncType.InvokeMember("Read", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, null, new object[] { dr });
-                                    ConfigList.Add(syncType);
+                                    tableType.InvokeMember("Read", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, null, new object[] { dr });
+                                    ConfigList.Add(tableType);
                                 }
                             }
                             AssetBundleManager.UnloadAssetBundle("config");
@@ -197,7 +197,7 @@ public class ConfigSystem : KernelSystem
                         dw.Write(ta.bytes);
                         ms.Position = 0;
                         // The type-name header is read only to move past it before the rows.
-                        string name = dr.ReadString();
+                        dr.ReadString();
                         D_Lan.Read(dr);
                     }
                 }

@@ -267,9 +267,9 @@ public class DailytaskSystem : KernelSystem
     /// </summary>
     public void UpdateTaskRedPoint()
     {
-        var config = GameApp.DailytaskSystem.DailyTaskRewardDic;
+        var rewardDic = GameApp.DailytaskSystem.DailyTaskRewardDic;
         int taskNum = 0;
-        foreach (var vo in config.Values)
+        foreach (var vo in rewardDic.Values)
         {
             if (vo.RewardState == DailyTaskRewardVo.ERewardState.CanGet)
                 taskNum++;

@@ -6,7 +6,7 @@ public class FriendSystemHandler
 {
     public static void G2CSendFriendListHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendFriendListMessage;
-        if (obj != null) GameApp.FriendSystem.G2CSendFriendList(obj);
+        var msg = param as G2CSendFriendListMessage;
+        if (msg != null) GameApp.FriendSystem.G2CSendFriendList(msg);
     }
 }
