@@ -9,8 +9,8 @@ public class DailytaskSystemMessagePool : IMessagePool {
 	/// </summary>
 	public void Register (XMessagePool pool)
 	{
-		pool.RegisterMessage<G2CSendDailyTaskPanelMessage>((short)3328, DailytaskSystemHandler.G2CSendDailyTaskPanelHandler);
-		pool.RegisterMessage<G2CGetDailyTaskAwardResultMessage>((short)3332, DailytaskSystemHandler.G2CGetDailyTaskAwardResultHandler);
-		pool.RegisterMessage<G2CSendCompleteDailyTaskMessage>((short)3333, DailytaskSystemHandler.G2CSendCompleteDailyTaskHandler);
+		pool.RegisterMessage<G2CSendDailyTaskPanelMessage>(3328, DailytaskSystemHandler.G2CSendDailyTaskPanelHandler);
+		pool.RegisterMessage<G2CGetDailyTaskAwardResultMessage>(3332, DailytaskSystemHandler.G2CGetDailyTaskAwardResultHandler);
+		pool.RegisterMessage<G2CSendCompleteDailyTaskMessage>(3333, DailytaskSystemHandler.G2CSendCompleteDailyTaskHandler);
 	}
 }

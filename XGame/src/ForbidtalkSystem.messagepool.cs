@@ -11,6 +11,6 @@ public class ForbidtalkSystemMessagePool : IMessagePool
     public void Register(XMessagePool pool)
     {
 
-        pool.RegisterMessage<G2CSendFobidTalkResultMessage>((short)6402, ForbidtalkSystemHandler.G2CSendFobidTalkResultHandler);
+        pool.RegisterMessage<G2CSendFobidTalkResultMessage>(6402, ForbidtalkSystemHandler.G2CSendFobidTalkResultHandler);
     }
 }
