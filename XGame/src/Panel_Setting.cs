@@ -41,7 +41,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <param name="volume"></param>
     private void ChangeSoundVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Sound, (int)volume);
+        GameAudio.ChangeAudioChannelVolume(GameAudioChannel.Sound, (int)volume);
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ public class Panel_Setting : Panel_SettingVw, ILocalization
     /// <param name="volume"></param>
     private void ChangeMusicVolume(float volume)
     {
-        GameAudio.ChangeAudioChanelVolume(GameAudioChannel.Music, (int)volume);
+        GameAudio.ChangeAudioChannelVolume(GameAudioChannel.Music, (int)volume);
     }
 
     /// <summary>
