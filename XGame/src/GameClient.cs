@@ -64,9 +64,9 @@ public class GameClient : KernelSystem
     /// </summary>
     public override void Clear()
     {
-        Disconnec2Room();
+        Disconnect2Room();
 
-        Disconnec2Game();
+        Disconnect2Game();
 
         lock (lockObj)
         {
@@ -83,9 +83,9 @@ public class GameClient : KernelSystem
         XDebug.Log("Traffic Statistics: " + (mMessagePool.TrafficStatistics / 1024.0) .ToString("F2") + "KB");
         XDebug.Log("Traffic Statistics: " + (mMessagePool.TrafficStatistics / 1024.0 / 1024.0).ToString("F2") + "MB");
 
-        Disconnec2Room();
+        Disconnect2Room();
 
-        Disconnec2Game();
+        Disconnect2Game();
 
         mMessagePool.Clear();
     }
@@ -215,17 +215,17 @@ public class GameClient : KernelSystem
 
         // The response body is Base64 text holding UTF-8 JSON; a body that is not valid Base64
         // is a failed request.
-        byte[] outputb;
+        byte[] jsonBytes;
         try
         {
-            outputb =Convert.FromBase64String(cfg);
+            jsonBytes =Convert.FromBase64String(cfg);
         }
         catch (FormatException e)
         {
             XDebug.LogError(e.Message);
             return false;
         }
-        cfg = Encoding.UTF8.GetString(outputb);
+        cfg = Encoding.UTF8.GetString(jsonBytes);
         XDebug.Log("json:" + cfg);
 
         table = XDataExchange.Json.GetTable(cfg);
@@ -280,11 +280,11 @@ public class GameClient : KernelSystem
 
 	/// <summary>
 	/// Set only after a game connect succeeds, so a drop raises a notice while a deliberate
-	/// Disconnec2Game does not.
+	/// Disconnect2Game does not.
 	/// </summary>
 	bool showDisconnectNotice = false;
 
-    public void Disconnec2Game()
+    public void Disconnect2Game()
     {
 		// Cleared before disconnecting so that the disconnect callback this triggers shows no
 		// notice.
@@ -296,7 +296,7 @@ public class GameClient : KernelSystem
         mGameClient = null;
     }
 
-    public void Disconnec2Room()
+    public void Disconnect2Room()
     {
         if (mRoomClient != null)
         {

@@ -44,7 +44,7 @@ public class RoomSystem : KernelSystem
 		// and resetting player state.
 		GameApp.Gui.CloseUI("Panel_TexasTable", false);
 		GameApp.Gui.OpenUI<Panel_MainMenu>("Panel_MainMenu", null);
-		GameApp.Client.Disconnec2Room();
+		GameApp.Client.Disconnect2Room();
 		GameApp.MainPlayer.State = PlayerState.None;
 	}
 
