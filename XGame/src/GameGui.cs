@@ -93,12 +93,12 @@ public class GameGui : KernelSystem
         }
     }
     
-    public void CloseUI(string uiname, bool forceDestory = false)
+    public void CloseUI(string uiname, bool forceDestroy = false)
     {
         XUIController ui = FindUI(uiname);
         if (ui != null)
         {
-            CloseUI(ui, forceDestory);
+            CloseUI(ui, forceDestroy);
         }
     }
     
@@ -106,10 +106,10 @@ public class GameGui : KernelSystem
     /// Only screens that end up with DestoryOnClose set are dropped from their dictionary. A hidden
     /// screen stays registered and is reused by the next OpenUI.
     /// </summary>
-    public void CloseUI(XUIController UI, bool forceDestory = false)
+    public void CloseUI(XUIController UI, bool forceDestroy = false)
     {
         if (UI == null) return;
-        if (forceDestory)
+        if (forceDestroy)
             UI.DestoryOnClose = true;
         UI.Close();
         if (UI.DestoryOnClose)
@@ -155,8 +155,8 @@ public class GameGui : KernelSystem
     /// 关闭指定Layer下的所有界面
     /// </summary>
     /// <param name="layer"></param>
-    /// <param name="forceDestory"></param>
-    public void CloseAllUI(GameUILayer layer, bool forceDestory = false)
+    /// <param name="forceDestroy"></param>
+    public void CloseAllUI(GameUILayer layer, bool forceDestroy = false)
     {
         Dictionary<string, XUIController> dic = null;
         GameObject container = null;
@@ -186,7 +186,7 @@ public class GameGui : KernelSystem
             foreach (var ui in dic)
             {
                 if (ui.Value == null) { list2remove.Add(ui.Key); continue; }
-                if (forceDestory) ui.Value.DestoryOnClose = true;
+                if (forceDestroy) ui.Value.DestoryOnClose = true;
                 ui.Value.Close();
                 // A null entry (a destroyed Unity object) is removed without calling Close.
                 if (ui.Value.DestoryOnClose) { list2remove.Add(ui.Key); }
@@ -199,7 +199,7 @@ public class GameGui : KernelSystem
         }
         // A forced close also destroys every child of the container, including objects that were
         // never in the registry.
-        if (forceDestory)
+        if (forceDestroy)
         {
             XTransform.DestroyChildren(container.transform);
         }
@@ -208,11 +208,11 @@ public class GameGui : KernelSystem
     /// <summary>
     /// Closes fixed, then pop-up, then top.
     /// </summary>
-    public void CloseAllUI(bool forceDestory = false)
+    public void CloseAllUI(bool forceDestroy = false)
     {
-        CloseAllUI(GameUILayer.FIXED, forceDestory);
-        CloseAllUI(GameUILayer.POPUP, forceDestory);
-        CloseAllUI(GameUILayer.TOP, forceDestory);
+        CloseAllUI(GameUILayer.FIXED, forceDestroy);
+        CloseAllUI(GameUILayer.POPUP, forceDestroy);
+        CloseAllUI(GameUILayer.TOP, forceDestroy);
     }
     
     private XUIController FindUI(string uiname)

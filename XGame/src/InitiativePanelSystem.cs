@@ -76,7 +76,7 @@ public class InitiativePanelSystem : KernelSystem
                 //出队
                 var currency = CurrencyQueue.Dequeue();
                 // Type -7 opens the VIP notice; every other type is cast to PlayerAttributeType.
-                if (currency.Type == -7)
+                if (currency.Type == (int)PlayerAttributeType.VIP_CARD)
                 {
                     GameApp.Gui.OpenUI<Panel_VIPAward_Notice>("Panel_VIPAward_Notice").SetData(currency.Num);
                 }

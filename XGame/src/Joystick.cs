@@ -57,8 +57,8 @@ public class Joystick : MonoBehaviour
 
             // Maps ball height to pole scale: 1 at the start point, 0 at the end point, below 0
             // past it.
-            float sclaeY = (Ball.position.y - ballEndPos.y) / (ballStartPos.y - ballEndPos.y);
-            Pole.localScale = new Vector3(1, sclaeY, 1);
+            float scaleY = (Ball.position.y - ballEndPos.y) / (ballStartPos.y - ballEndPos.y);
+            Pole.localScale = new Vector3(1, scaleY, 1);
         }
     }
 
@@ -118,8 +118,8 @@ public class Joystick : MonoBehaviour
             {
                 Ball.position = new Vector3(ballStartPos.x, pos.y, ballStartPos.z);
                 // Example: start 100, end 60, ball 80 gives a scale of 20/40 = 0.5.
-                float sclaeY = (Ball.position.y - ballEndPos.y) / (ballStartPos.y - ballEndPos.y);
-                Pole.localScale = new Vector3(1, sclaeY, 1);
+                float scaleY = (Ball.position.y - ballEndPos.y) / (ballStartPos.y - ballEndPos.y);
+                Pole.localScale = new Vector3(1, scaleY, 1);
             }
         }
     }

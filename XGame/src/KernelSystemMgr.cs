@@ -8,7 +8,7 @@ public class KernelSystemMgr
 {
     private List<KernelSystem> SystemList = new List<KernelSystem>();
 
-    private Dictionary<Type, KernelSystem> SystemDiction = new Dictionary<Type, KernelSystem>();
+    private Dictionary<Type, KernelSystem> SystemDictionary = new Dictionary<Type, KernelSystem>();
 
     private int len = 0;
 
@@ -19,14 +19,14 @@ public class KernelSystemMgr
     {
         T t = new T();
         SystemList.Add(t);
-        SystemDiction.Add(typeof(T), t);
+        SystemDictionary.Add(typeof(T), t);
         len = SystemList.Count;
     }
 
     public KernelSystem Get<T>() where T : KernelSystem
     {
         // Throws KeyNotFoundException if T was never registered with Set.
-        return SystemDiction[typeof(T)];
+        return SystemDictionary[typeof(T)];
     }
 
     public void Clear()
