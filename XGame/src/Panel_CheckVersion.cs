@@ -13,7 +13,7 @@ public class Panel_CheckVersion : XUIController
 
     #region PrivateFields
     public Text PrograssText;
-    protected Slider PrograssBar;
+    protected Slider ProgressBar;
 
     int alreadyDownloads;
     int totalDownloads;
@@ -33,7 +33,7 @@ public class Panel_CheckVersion : XUIController
         base.Awake();
 
         PrograssText = XTransform.FindInChild(transform, "PrograssText").GetComponent<Text>();
-        PrograssBar = XTransform.FindInChild(transform, "PrograssBar").GetComponent<Slider>();
+        ProgressBar = XTransform.FindInChild(transform, "PrograssBar").GetComponent<Slider>();
         VersionCode = XTransform.FindInChild(transform, "VersionCode").GetComponent<Text>();
 
         m_useTween = false;
@@ -48,7 +48,7 @@ public class Panel_CheckVersion : XUIController
            {
                disposer = Observable.Interval(TimeSpan.FromSeconds(1.0f)).Subscribe(_ =>
                {
-                   UpdatePrograss();
+                   UpdateProgress();
                    if (alreadyDownloads == totalDownloads)
                    {
                        GameApp.EnterCoroutine(UpdateVersionCompleted());
@@ -115,20 +115,20 @@ public class Panel_CheckVersion : XUIController
         }
     }
 
-    void UpdatePrograss()
+    void UpdateProgress()
     {
         alreadyDownloads = GameApp.Asset.CurDownloadCount;
         totalDownloads = GameApp.Asset.DownloadTotal;
         speed = GameApp.Asset.CurrentDownloadBytes;
         if (totalDownloads == 0)
         {
-            PrograssBar.value = 1;
+            ProgressBar.value = 1;
             PrograssText.text = XLocale.Lan(LocaleStr.all_resources_are_valid__ID);
         }
         else
         {
-            PrograssBar.value = (float)alreadyDownloads / (float)totalDownloads;
-            PrograssText.text = XLocale.Format(LocaleStr.update_version_prograss__ID, (speed / 1024), alreadyDownloads, totalDownloads);
+            ProgressBar.value = (float)alreadyDownloads / (float)totalDownloads;
+            PrograssText.text = XLocale.Format(LocaleStr.update_version_progress__ID, (speed / 1024), alreadyDownloads, totalDownloads);
         }
     }
 
