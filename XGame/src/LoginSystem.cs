@@ -11,9 +11,9 @@ public class LoginSystem : KernelSystem
     /// </summary>
     /// <param name="account">账号</param>
     /// <param name="password">密码</param>
-    /// <param name="chanelType">渠道</param>
+    /// <param name="channelType">渠道</param>
     /// <param name="param">验签的需要的参数</param>
-    public void C2GLoginGame(string account, string password, string chanelType = "ZENLATOR", string param = null)
+    public void C2GLoginGame(string account, string password, string channelType = "ZENLATOR", string param = null)
     {
         // Lang and platform are sent as enum ints, so both ends must agree on the numbering.
         C2GLoginGameMessage msg = new C2GLoginGameMessage
@@ -21,7 +21,7 @@ public class LoginSystem : KernelSystem
             Account = account,
             Password = password,
             Param = param,
-            ChanelType = chanelType,
+            ChanelType = channelType,
             DriPlatform = (int)Application.platform,
             Lang = (int)XLocale.Language
         };

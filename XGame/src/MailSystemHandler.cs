@@ -6,13 +6,13 @@ public class MailSystemHandler
 {
     public static void G2CSendMailListHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendMailListMessage;
-        if (obj != null) GameApp.MailSystem.G2CSendMailList(obj);
+        var msg = param as G2CSendMailListMessage;
+        if (msg != null) GameApp.MailSystem.G2CSendMailList(msg);
     }
 
     public static void G2CSendNewMailHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendNewMailMessage;
-        if (obj != null) GameApp.MailSystem.G2CSendNewMail(obj);
+        var msg = param as G2CSendNewMailMessage;
+        if (msg != null) GameApp.MailSystem.G2CSendNewMail(msg);
     }
 }

@@ -42,7 +42,7 @@ public class NoticeSystem : KernelSystem
     /// 特殊处理的提示
     /// </summary>
     /// <param name="noticeInfo"></param>
-    bool CheckSpeacilNotice(NoticeInfo noticeInfo)
+    bool CheckSpecialNotice(NoticeInfo noticeInfo)
     {
         if (noticeInfo.NoticeId == 6)//服务器维护中
         {
@@ -60,7 +60,7 @@ public class NoticeSystem : KernelSystem
     /// </summary>
     public void F2CsendNotice(F2CsendNoticeMessage msg)
     {
-        if (CheckSpeacilNotice(msg.NoticeInfo))
+        if (CheckSpecialNotice(msg.NoticeInfo))
         {
             return;
         }
@@ -85,7 +85,7 @@ public class NoticeSystem : KernelSystem
     /// </summary>
     public void G2CsendNotice(G2CsendNoticeMessage msg)
     {
-        if (CheckSpeacilNotice(msg.NoticeInfo))
+        if (CheckSpecialNotice(msg.NoticeInfo))
         {
             return;
         }

@@ -6,13 +6,13 @@ public class NoticeSystemHandler
 {
     public static void G2CsendNoticeHandler(XDatagramMessage param)
     {
-        var obj = param as G2CsendNoticeMessage;
-        if (obj != null) GameApp.NoticeSystem.G2CsendNotice(obj);
+        var msg = param as G2CsendNoticeMessage;
+        if (msg != null) GameApp.NoticeSystem.G2CsendNotice(msg);
     }
 
     public static void F2CsendNoticeHandler(XDatagramMessage param)
     {
-        var obj = param as F2CsendNoticeMessage;
-        if (obj != null) GameApp.NoticeSystem.F2CsendNotice(obj);
+        var msg = param as F2CsendNoticeMessage;
+        if (msg != null) GameApp.NoticeSystem.F2CsendNotice(msg);
     }
 }

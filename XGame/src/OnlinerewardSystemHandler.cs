@@ -10,13 +10,13 @@ public class OnlinerewardSystemHandler
 
     public static void G2CSendOnlineRewardInfoHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendOnlineRewardInfoMessage;
-        if (obj != null) GameApp.OnlineRewardSystem.G2CSendOnlineRewardInfo(obj);
+        var msg = param as G2CSendOnlineRewardInfoMessage;
+        if (msg != null) GameApp.OnlineRewardSystem.G2CSendOnlineRewardInfo(msg);
     }
 
     public static void G2CSendReceiveOnlineResultHandler(XDatagramMessage param)
     {
-        var obj = param as G2CSendReceiveOnlineResultMessage;
-        if (obj != null) GameApp.OnlineRewardSystem.G2CSendReceiveOnlineResult(obj);
+        var msg = param as G2CSendReceiveOnlineResultMessage;
+        if (msg != null) GameApp.OnlineRewardSystem.G2CSendReceiveOnlineResult(msg);
     }
 }
