@@ -170,7 +170,7 @@ public class ADSystem : KernelSystem
         DrawAdInfos[AdPlacementId.lobbyBonus] = new ReactiveProperty<int>();
         DrawAdInfos[AdPlacementId.freePlay] = new ReactiveProperty<int>();
 
-        PolyADSDK.initAbtConfigJson(SDKHandler.AccountID, GameApp.MainPlayer.TraniningStage > 1, GameApp.MainPlayer.TotalPaied, string.Empty, string.Empty, 0, null);
+        PolyADSDK.initAbtConfigJson(SDKHandler.AccountID, GameApp.MainPlayer.TrainingStage > 1, GameApp.MainPlayer.TotalPaid, string.Empty, string.Empty, 0, null);
 
         GetAbtConfig(AdPlacementId.dailyBonus);
         GetAbtConfig(AdPlacementId.lobbyBonus);

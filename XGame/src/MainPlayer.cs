@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class MainPlayer : Player
 {
-	private int m_TraniningStage = 0;
+	private int m_TrainingStage = 0;
 	private int m_ChampionFreeTickets = 0;
 
 	public bool IsGM = false;
@@ -16,15 +16,15 @@ public class MainPlayer : Player
 	{
     }
 
-    public int TraniningStage
+    public int TrainingStage
 	{
 		get
 		{
-			return m_TraniningStage;
+			return m_TrainingStage;
 		}
 		set
 		{
-			m_TraniningStage = value;
+			m_TrainingStage = value;
 		}
 	}
 	
@@ -36,7 +36,7 @@ public class MainPlayer : Player
 		}
 	}
 	
-	public int TotalPaied { get; set; }
+	public int TotalPaid { get; set; }
 	
     public IReactiveProperty<int> ChangeNameTimes { get; private set; }
 
@@ -86,8 +86,8 @@ public class MainPlayer : Player
 		
 		Head = info.HeadIcon;
 		
-		m_TraniningStage = info.TraniningStage;
-		TotalPaied = info.Rechage;
+		m_TrainingStage = info.TraniningStage;
+		TotalPaid = info.Rechage;
 		
 		m_ChampionFreeTickets = info.ChampionFreeTickets;
 		
@@ -135,6 +135,6 @@ public class MainPlayer : Player
 	/// </summary>
 	public bool HasPassTraining(TrainingType type)
 	{
-		return ((m_TraniningStage & (1 << (int)type)) != 0);
+		return ((m_TrainingStage & (1 << (int)type)) != 0);
 	}
 }

@@ -17,8 +17,8 @@ public class OnlineRewardSystem : KernelSystem
     {
     }
 
-    public long NextStateChipCount { get; private set; }
-    public int NextStateNeedTime { get; private set; }
+    public long NextStageChipCount { get; private set; }
+    public int NextStageNeedTime { get; private set; }
 
     public int CurStage
     {
@@ -28,17 +28,17 @@ public class OnlineRewardSystem : KernelSystem
         set
         {
             curStage = value;
-            if (curStage < MaxState)
+            if (curStage < MaxStage)
             {
                 var conf = D_OnlineReward.Find(curStage + 1);
                 RewardData data = CommonFunctions.ParseReward(conf.Reward);
-                NextStateChipCount = data.Num;
-                NextStateNeedTime = conf.TotalTime;
+                NextStageChipCount = data.Num;
+                NextStageNeedTime = conf.TotalTime;
             }
         }
     }
 
-    public int MaxState
+    public int MaxStage
     {
         // The number of stages is the number of rows in the reward table.
         get { return D_OnlineReward.List.Count; }
@@ -59,7 +59,7 @@ public class OnlineRewardSystem : KernelSystem
 
     public override void OnUpdate(float timespan)
     {
-        if (CurStage < MaxState)
+        if (CurStage < MaxStage)
         {
             // Accumulates frame time and ticks once it reaches 1 s; the remainder is dropped, so
             // ticks can run slightly slow.
@@ -81,9 +81,9 @@ public class OnlineRewardSystem : KernelSystem
                 // next stage itself using the cached table values.
                 if (CountDown <= -1)
                 {
-                    CurTotalChipCount += NextStateChipCount;
+                    CurTotalChipCount += NextStageChipCount;
                     CurStage++;
-                    CountDown = NextStateNeedTime;
+                    CountDown = NextStageNeedTime;
 
                     if (mPanel != null)
                     {

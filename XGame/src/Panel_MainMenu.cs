@@ -391,13 +391,13 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
     public void UpdateOnlineRewardTime()
     {
         long time = GameApp.OnlineRewardSystem.CountDown;
-        if (GameApp.OnlineRewardSystem.CurStage == GameApp.OnlineRewardSystem.MaxState)
+        if (GameApp.OnlineRewardSystem.CurStage == GameApp.OnlineRewardSystem.MaxStage)
         {
             ChipsInfo.text = XLocale.Lan(1005);
         }
         else
         {
-            ChipsInfo.text = XLocale.Format(1006, TexasUtility.ToChipString(GameApp.OnlineRewardSystem.NextStateChipCount), TimeUtility.ToTimerString(time));
+            ChipsInfo.text = XLocale.Format(1006, TexasUtility.ToChipString(GameApp.OnlineRewardSystem.NextStageChipCount), TimeUtility.ToTimerString(time));
         }
     }
 
@@ -406,9 +406,9 @@ public class Panel_MainMenu : Panel_MainMenuVw, ILocalization
     /// </summary>
     public void UpdateOnlineRewardInfo()
     {
-        // Progress is the stage over MaxState. For example, stage 2 of 5 gives 0.4. A MaxState of
+        // Progress is the stage over MaxStage. For example, stage 2 of 5 gives 0.4. A MaxStage of
         // zero gives NaN or infinity here.
-        Program.fillAmount = (float)GameApp.OnlineRewardSystem.CurStage / (float)GameApp.OnlineRewardSystem.MaxState;
+        Program.fillAmount = (float)GameApp.OnlineRewardSystem.CurStage / (float)GameApp.OnlineRewardSystem.MaxStage;
         string getRewaredChips = string.Empty;
         // At stage 0 the claim button is disabled and the reward text is built from an empty chip
         // string.

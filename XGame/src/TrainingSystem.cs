@@ -100,6 +100,6 @@ public class TrainingSystem : KernelSystem
     public void G2CSendReceiveTrainingRewardResult(G2CSendReceiveTrainingRewardResultMessage msg)
     {
         // The server's received-stage value replaces the local one wholesale; it is not merged.
-        GameApp.MainPlayer.TraniningStage = msg.ReceivedStages;
+        GameApp.MainPlayer.TrainingStage = msg.ReceivedStages;
     }
 }
