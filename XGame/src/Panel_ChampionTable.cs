@@ -23,8 +23,8 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
     [SerializeField] RewardShow[] RewardShows;
     int m_level;
 
-    Image[] goldNBgs;
-    bool m_haveR2ticket;
+    Image[] goldBrickImages;
+    bool m_haveRound2Ticket;
 
     protected override void Awake()
     {
@@ -38,7 +38,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         RankBtn.onClick.AddListener(OnClickRankBtn);
         // Passing true includes inactive children, so the ten brick images can be switched on
         // later.
-        goldNBgs = GoldBrick.GetComponentsInChildren<Image>(true);
+        goldBrickImages = GoldBrick.GetComponentsInChildren<Image>(true);
     }
 
     private void OnClickRankBtn()
@@ -68,35 +68,35 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         }
     }
 
-    private void OnValueChanged(float arg0)
+    private void OnValueChanged(float value)
     {
         // The slider fires for fractional values too; only a change in the whole level updates the
         // panel.
-        if (m_level == (int)arg0)
+        if (m_level == (int)value)
         {
             return;
         }
 
-        m_level = (int)arg0;
-        var list = D_Champion_Table.Find(m_level);
+        m_level = (int)value;
+        var config = D_Champion_Table.Find(m_level);
         // VIP free tickets cover every level up to ChampionFreeTickets.
-        var isHaventk1t = GameApp.MainPlayer.ChampionFreeTickets >= list.Level; //vip有票
-        m_haveR2ticket = GameApp.MainPlayer.ChampionTickets.Contains(m_level); //现金有票
+        var hasVipTicket = GameApp.MainPlayer.ChampionFreeTickets >= config.Level; //vip有票
+        m_haveRound2Ticket = GameApp.MainPlayer.ChampionTickets.Contains(m_level); //现金有票
         // Round one is locked while a cash ticket for the second round is held for this level.
-        XTransform.IsEnable(StartRound1Btn, !m_haveR2ticket);
-        if (!isHaventk1t && GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < list.Bet)
+        XTransform.IsEnable(StartRound1Btn, !m_haveRound2Ticket);
+        if (!hasVipTicket && GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < config.Bet)
         {
             StartRound1Text.text = XLocale.Lan(1009);
-            XUIUtility.Format(BetText, ("<color=red>" + TexasUtility.ToChipString(list.Bet) + "</color>"));
+            XUIUtility.Format(BetText, ("<color=red>" + TexasUtility.ToChipString(config.Bet) + "</color>"));
         }
         else
         {
             StartRound1Text.text = XLocale.Lan(1010);
-            XUIUtility.Format(BetText, TexasUtility.ToChipString(list.Bet));
+            XUIUtility.Format(BetText, TexasUtility.ToChipString(config.Bet));
         }
 
         //需要vip
-        XTransform.ActiveGameobject(VipPrivilegeNode, isHaventk1t);
+        XTransform.ActiveGameobject(VipPrivilegeNode, hasVipTicket);
         //vip头像
         if (VipPrivilegeNode.gameObject.activeInHierarchy)
         {
@@ -104,10 +104,10 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
             XUIUtility.Format(BetText, "0");
         }
 
-        GameApp.TexasPokerSystem.ChampionTickets.TryGetValue(list.Level, out var ticket);
+        GameApp.TexasPokerSystem.ChampionTickets.TryGetValue(config.Level, out var ticket);
         // The second-round button is enabled if the player already holds a ticket or one can be
         // bought for this level.
-        XTransform.IsEnable(StartRound2Btn, m_haveR2ticket || (!m_haveR2ticket && ticket != null)); //是否有第二局门票 
+        XTransform.IsEnable(StartRound2Btn, m_haveRound2Ticket || (!m_haveRound2Ticket && ticket != null)); //是否有第二局门票 
 
         //检查按钮的激活状态，优先激活现金的，然后再是vip的
         if (StartRound2Btn.interactable)
@@ -133,20 +133,20 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
 
         //奖励
         JArray jar;
-        if (!string.IsNullOrEmpty(list.FirstTurnAward))
+        if (!string.IsNullOrEmpty(config.FirstTurnAward))
         {
             // Each award is a JSON array: the first entry holds chips at index 1, and an optional
             // second entry holds gold bricks.
-            jar = JsonConvert.DeserializeObject<JArray>(list.FirstTurnAward);
+            jar = JsonConvert.DeserializeObject<JArray>(config.FirstTurnAward);
             if (jar != null)
             {
                 Round1Rewards.text = TexasUtility.ToChipString((long)jar[0][1], true);
             }
         }
-        if (!string.IsNullOrEmpty(list.FirstAward))
+        if (!string.IsNullOrEmpty(config.FirstAward))
         {
             RewardShows[0].Obj.SetActive(true);
-            jar = JsonConvert.DeserializeObject<JArray>(list.FirstAward);
+            jar = JsonConvert.DeserializeObject<JArray>(config.FirstAward);
             if (jar != null)
             {
                 RewardShows[0].Chips.text = TexasUtility.ToChipString((long)jar[0][1], true);
@@ -166,10 +166,10 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         {
             RewardShows[0].Obj.SetActive(false);
         }
-        if (!string.IsNullOrEmpty(list.SecondAward))
+        if (!string.IsNullOrEmpty(config.SecondAward))
         {
             RewardShows[1].Obj.SetActive(true);
-            jar = JsonConvert.DeserializeObject<JArray>(list.SecondAward);
+            jar = JsonConvert.DeserializeObject<JArray>(config.SecondAward);
             if (jar != null)
             {
                 RewardShows[1].Chips.text = TexasUtility.ToChipString((long)jar[0][1], true);
@@ -189,10 +189,10 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
         {
             RewardShows[1].Obj.SetActive(false);
         }
-        if (!string.IsNullOrEmpty(list.ThirdAward))
+        if (!string.IsNullOrEmpty(config.ThirdAward))
         {
             RewardShows[2].Obj.SetActive(true);
-            jar = JsonConvert.DeserializeObject<JArray>(list.ThirdAward);
+            jar = JsonConvert.DeserializeObject<JArray>(config.ThirdAward);
             if (jar != null)
             {
                 RewardShows[2].Chips.text = TexasUtility.ToChipString((long)jar[0][1], true);
@@ -219,7 +219,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
     {
         // Chips are charged only when the player has neither a VIP free ticket nor a second-round
         // ticket for this level.
-        if (GameApp.MainPlayer.ChampionFreeTickets < m_level && !m_haveR2ticket)
+        if (GameApp.MainPlayer.ChampionFreeTickets < m_level && !m_haveRound2Ticket)
         {
             var cost = D_Champion_Table.Find(m_level).Bet;
             if (GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < cost)
@@ -236,7 +236,7 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
     {
         ChampionTicketInfo ticket;
         // Without a ticket, the click buys one; with a ticket, it joins a table straight away.
-        if (!m_haveR2ticket && GameApp.TexasPokerSystem.ChampionTickets.TryGetValue(m_level, out ticket))
+        if (!m_haveRound2Ticket && GameApp.TexasPokerSystem.ChampionTickets.TryGetValue(m_level, out ticket))
         {
             GameApp.TexasPokerSystem.C2GBuySecondTurnTicket(ticket);
         }
@@ -248,14 +248,14 @@ public class Panel_ChampionTable : Panel_ChampionTableVw
 
     void InitTableShow()
     {
-        var num = GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.GOLDEN);
+        var goldBrickCount = GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.GOLDEN);
         // Expects at least 20 image children under GoldBrick; odd indices are the filled bricks,
         // lit one per brick owned.
         for (int i = 0; i < 10; i++)
         {
-            XTransform.ActiveGameobject(goldNBgs[i * 2 + 1], i < num);
+            XTransform.ActiveGameobject(goldBrickImages[i * 2 + 1], i < goldBrickCount);
         }
-        XUIUtility.Format(GoldBrick, num);
+        XUIUtility.Format(GoldBrick, goldBrickCount);
         if (D_Champion_Table.List.Count == 0)
         {
             XTransform.IsEnable(SelectSlider, false);

@@ -36,22 +36,21 @@ public class Panel_DushPoker : Panel_DushPokerVw
         GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int)TexasPokerModel.Dush, level, (int)mSelectCap);
     }
 
-    private void OnValueChanged(float arg0)
+    private void OnValueChanged(float value)
     {
-        if (level == (int)arg0)
+        if (level == (int)value)
         {
             return;
         }
 
-        level = (int)arg0;
+        level = (int)value;
         D_Dash_Table info = D_Dash_Table.Find(level);
         // The small blind is half the big blind, using integer division; for example 25 shows as
         // 12/25.
         BlindText.text = TexasUtility.ToChipString(info.BigBlind / 2, true) + "/" + TexasUtility.ToChipString(info.BigBlind, true);
 
         BringText.text = TexasUtility.ToChipString(info.ChipTake, true);
-        var target = info.ChipTake;
-        if (GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < target)
+        if (GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < info.ChipTake)
         {
             BringText.color = Color.red;
             StartText.text = XLocale.Lan(1009);

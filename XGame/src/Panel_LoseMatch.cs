@@ -19,27 +19,27 @@ public class Panel_LoseMatch : Panel_LoseMatchVw
 
     private void OnClickPlayAgain()
     {
-        var d = D_Champion_Table.Find(m_level);
+        var config = D_Champion_Table.Find(m_level);
         // Play-again goes to the recharge panel only when the player has no ticket, no free entry
         // and too few chips.
         if (!GameApp.MainPlayer.ChampionTickets.Contains(m_level)
-            && GameApp.MainPlayer.ChampionFreeTickets < d.Level
-            && GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < d.Bet)
+            && GameApp.MainPlayer.ChampionFreeTickets < config.Level
+            && GameApp.MainPlayer.GetPlayerAttribute(PlayerAttributeType.CHIP) < config.Bet)
         {
             GameApp.RechargeSystem.ShowBuyChipPanel();
         }
         else
         {
-            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int) TexasPokerModel.Championship, m_level, d.SeatNum);
+            GameApp.TexasPokerSystem.C2GFindUsableTXPokerTable((int) TexasPokerModel.Championship, m_level, config.SeatNum);
         }
         GameApp.Gui.CloseUI(this);
     }
 
-    public void SetNoInfo(int level, int trun, int no, long chipAward, long goldbricks, bool isTie)
+    public void SetNoInfo(int level, int turn, int no, long chipAward, long goldbricks, bool isTie)
     {
         m_level = level;
         // Only first place in round one counts as a win and shows the countdown.
-        if (trun == 1 && no == 1)
+        if (turn == 1 && no == 1)
         {
             XTransform.ActiveGameobject(WinContent, true);
             XTransform.ActiveGameobject(LoseContent, false);
@@ -75,7 +75,7 @@ public class Panel_LoseMatch : Panel_LoseMatchVw
             EndText.text = XLocale.Lan(1015);
             OKBtnText.text = XLocale.Lan(1016);
         }
-        TitleText.text = trun == 1 ? XLocale.Lan(1017) : XLocale.Lan(1018);
+        TitleText.text = turn == 1 ? XLocale.Lan(1017) : XLocale.Lan(1018);
         MedalImage.SetNativeSize();
     }
 }
