@@ -31,7 +31,7 @@ public class Panel_Achievement : Panel_AchievementVw
         }
         else
         {
-            UpdataCell();
+            UpdateCell();
         }
     }
 
@@ -96,11 +96,11 @@ public class Panel_Achievement : Panel_AchievementVw
             // Also stored in the system as the selected stage.
             curAchievementStage = sender.Stage;
             GameApp.RewardsSystem.CurSelectStage = sender.Stage;
-            CreatCell();
+            CreateCell();
         }
     }
 
-    private void CreatCell()
+    private void CreateCell()
     {
         ClearCells();
         var data = GameApp.RewardsSystem.AchievementDataDic[curAchievementStage];
@@ -111,7 +111,7 @@ public class Panel_Achievement : Panel_AchievementVw
         }
     }
 
-    public void UpdataCell()
+    public void UpdateCell()
     {
         foreach (var cell in AchievementCellList)
         {

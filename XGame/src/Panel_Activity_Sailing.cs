@@ -23,7 +23,7 @@ public class Panel_Activity_Sailing : Panel_Activity_SailingVw, IActivityUpdate
         set
         {
             m_leftTime = value;
-            XUIUtility.Format(LetTimeText, TimeUtility.ToTimerString(m_leftTime, true, true));
+            XUIUtility.Format(LeftTimeText, TimeUtility.ToTimerString(m_leftTime, true, true));
         }
     }
     protected override void Awake()
@@ -73,23 +73,23 @@ public class Panel_Activity_Sailing : Panel_Activity_SailingVw, IActivityUpdate
         foreach (Transform go in BoxContent)
         {
             Image normal = go.GetComponent<Image>();
-            Image opend = XTransform.FindInChild(go, "Opend").GetComponent<Image>();
+            Image opened = XTransform.FindInChild(go, "Opend").GetComponent<Image>();
             // Stage numbers start at 1, so the first child of BoxContent maps to stage 1.
             var state = activityVo.GetStageState(index + 1);
 
             normal.enabled = state == ActivityVo.EStageState.NotStart || state == ActivityVo.EStageState.Underway;
-            opend.enabled = state == ActivityVo.EStageState.Finished;
+            opened.enabled = state == ActivityVo.EStageState.Finished;
             index++;
         }
         index = 0;
         foreach (Transform go in ArrowsContent)
         {
             Image normal = go.GetComponent<Image>();
-            Image opend = XTransform.FindInChild(go, "Passed").GetComponent<Image>();
+            Image passed = XTransform.FindInChild(go, "Passed").GetComponent<Image>();
             // Arrows before CurStage - 1 are passed; with CurStage 3, arrows 0 and 1 show the
             // passed image.
             normal.enabled = index >= activityVo.CurStage - 1;
-            opend.enabled = index < activityVo.CurStage - 1;
+            passed.enabled = index < activityVo.CurStage - 1;
             index++;
         }
     }

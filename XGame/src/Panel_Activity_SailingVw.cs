@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class Panel_Activity_SailingVw : XUIController
 {
 	protected Button CloseBtn;
-	protected Text LetTimeText;
+	protected Text LeftTimeText;
 	protected Text Text1;
 	protected Text Text2;
 	protected Text Text3;
@@ -23,7 +23,7 @@ public class Panel_Activity_SailingVw : XUIController
 	{
 		base.Awake();
 		CloseBtn = XTransform.FindInChild(transform, "CloseBtn").GetComponent<Button>();
-		LetTimeText = XTransform.FindInChild(transform, "Bg/Image/LetTimeText").GetComponent<Text>();
+		LeftTimeText = XTransform.FindInChild(transform, "Bg/Image/LetTimeText").GetComponent<Text>();
 		Text1 = XTransform.FindInChild(transform, "Image/Image/Text1").GetComponent<Text>();
 		Text2 = XTransform.FindInChild(transform, "Image/Image/Text1/Text2").GetComponent<Text>();
 		Text3 = XTransform.FindInChild(transform, "Image/Image/Text1/Text3").GetComponent<Text>();

@@ -12,8 +12,8 @@ public class Panel_AwardTable : Panel_AwardTableVw
 		for (int i = 0; i < AwardTextList.Count; i++)
 		{
 			// Award rows start at id 2, so text i shows row i + 2.
-			int inx = i + 2;
-			D_Blaster_Award award = D_Blaster_Award.Find(inx);
+			int awardId = i + 2;
+			D_Blaster_Award award = D_Blaster_Award.Find(awardId);
 			Text txt = AwardTextList[i];
 			txt.text = award.Award.ToString("N0");
 		}

@@ -91,10 +91,10 @@ public class Panel_CHangeName : Panel_CHangeNameVw
         }).AddTo(this);
     }
 
-    public void RefreshBtn(int x)
+    public void RefreshBtn(int freeTimes)
     {
         // Cash is in hundredths, so 499 shows as 4.99 with the currency symbol.
-        BtnText.text = x > 0 ? XLocale.Lan(12) : TexasUtility.AddCurrencySymbol(m_cash / 100.0f);
+        BtnText.text = freeTimes > 0 ? XLocale.Lan(12) : TexasUtility.AddCurrencySymbol(m_cash / 100.0f);
     }
     
 }

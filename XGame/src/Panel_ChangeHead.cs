@@ -40,7 +40,7 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
     /// Records whether the last click was a use, so UpdateHead refreshes the selected labels only
     /// after a use.
     /// </summary>
-    private eClickType m_useBtnTyp = eClickType.Other;
+    private eClickType m_useBtnType = eClickType.Other;
 
     private Dictionary<ePanelType, Toggle> toggleDic = new Dictionary<ePanelType, Toggle>();
 
@@ -75,7 +75,7 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
             Toggle toggle = ToggleGroup.transform.GetChild(index).GetComponent<Toggle>();
             toggle.onValueChanged.AddListener((bool isOn) =>
             {
-                OnToggel(isOn, type);
+                OnToggle(isOn, type);
             });
             toggleDic.Add(type, toggle);
             ++index;
@@ -131,19 +131,19 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
         {
             if (centerHead.UseType == Widget_ChangeHead.EUseType.CanUse)
             {
-                m_useBtnTyp = eClickType.Use;
-                // Use and buy send the same request; m_useBtnTyp is what lets the later refresh
+                m_useBtnType = eClickType.Use;
+                // Use and buy send the same request; m_useBtnType is what lets the later refresh
                 // tell them apart.
                 GameApp.PlayerSystem.C2GReqUnlockOrUseHeadIcon(centerHead.HeadId);
             }
             else if (centerHead.UseType == Widget_ChangeHead.EUseType.NeedBuy)
             {
-                m_useBtnTyp = eClickType.Buy;
+                m_useBtnType = eClickType.Buy;
                 GameApp.PlayerSystem.C2GReqUnlockOrUseHeadIcon(centerHead.HeadId);
             }
             else if (centerHead.UseType == Widget_ChangeHead.EUseType.NeedRecharge)
             {
-                m_useBtnTyp = eClickType.Other;
+                m_useBtnType = eClickType.Other;
                 // Guards against opening a second recharge panel.
                 if (!GameApp.Gui.IsOpenUI("Panel_Recharge"))
                 {
@@ -153,7 +153,7 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
         }
     }
 
-    private void OnToggel(bool isOn, ePanelType type)
+    private void OnToggle(bool isOn, ePanelType type)
     {
         if (isOn)
         {
@@ -261,7 +261,7 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
             Widget_ChangeHead widget = t.GetComponent<Widget_ChangeHead>();
             widget.UpdateHead();
 
-            if (m_useBtnTyp == eClickType.Use && widget.UseType == Widget_ChangeHead.EUseType.CanUse)
+            if (m_useBtnType == eClickType.Use && widget.UseType == Widget_ChangeHead.EUseType.CanUse)
             {
                 CheckChooseHead(widget);
             }
@@ -276,7 +276,7 @@ public class Panel_ChangeHead : Panel_ChangeHeadVw
             if (centerHead.UseType == Widget_ChangeHead.EUseType.CanUse)
             {
                 UseBtnText.text = XLocale.Lan(1101);
-                if (m_useBtnTyp == eClickType.Use)
+                if (m_useBtnType == eClickType.Use)
                 {
                     // After a use, the button is disabled while the centred head is the one
                     // already worn.
