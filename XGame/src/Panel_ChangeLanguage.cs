@@ -28,13 +28,13 @@ public class Panel_ChangeLanguage : XUIController
         m_ScrollView.totalCount = config.Count;
         m_ScrollView.RefillCells();
     }
-    void OnInitializeItem(Transform arg0, int arg1)
+    void OnInitializeItem(Transform item, int index)
     {
-        var widget = arg0.GetComponent<Widget_SingleLanguage>();
+        var widget = item.GetComponent<Widget_SingleLanguage>();
 
         // Cells are recycled, so the old handler is cleared first to keep one callback per cell.
         widget.OnSelect = null;
-        widget.SetValue(int.Parse((string)m_config[arg1][0]), (string)m_config[arg1][1]);
+        widget.SetValue(int.Parse((string)m_config[index][0]), (string)m_config[index][1]);
         widget.OnSelect += OnSelectLanguage;
     }
 

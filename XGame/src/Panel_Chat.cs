@@ -133,24 +133,24 @@ public class Panel_Chat : Panel_ChatVw
         OncurEmojiVipLvChange(0, true);
     }
 
-    private void InitializePhrase(Transform arg0, int arg1)
+    private void InitializePhrase(Transform item, int index)
     {
-        Widget_ChatItem widget_Chat = arg0.GetComponent<Widget_ChatItem>();
-        widget_Chat.SetDefault(ChatContentType.Phrase, D_Default_Sentence.List[arg1].SentenceId);
+        Widget_ChatItem widget_Chat = item.GetComponent<Widget_ChatItem>();
+        widget_Chat.SetDefault(ChatContentType.Phrase, D_Default_Sentence.List[index].SentenceId);
     }
 
-    private void InitializeEmoji(Transform arg0, int arg1)
+    private void InitializeEmoji(Transform item, int index)
     {
-        Widget_ChatItem widget_Chat = arg0.GetComponent<Widget_ChatItem>();
+        Widget_ChatItem widget_Chat = item.GetComponent<Widget_ChatItem>();
         // The list is fetched again for every cell, so it has to return the same order that set
         // totalCount in OnEmojiToggle or OncurEmojiVipLvChange.
-        widget_Chat.SetDefault(ChatContentType.Emoji, GameApp.TxinteractionSystem.GetEmojiListByVip(curEmojiVipLv)[arg1].EmojId);
+        widget_Chat.SetDefault(ChatContentType.Emoji, GameApp.TxinteractionSystem.GetEmojiListByVip(curEmojiVipLv)[index].EmojId);
     }
 
     /// <summary>
     /// Scrolling calls UpdateContent, which adds older messages once the top edge comes into view.
     /// </summary>
-    private void OnValueChanged(Vector2 arg0)
+    private void OnValueChanged(Vector2 position)
     {
         UpdateContent();
     }

@@ -86,7 +86,7 @@ public class Panel_InviteFromFriend : Panel_InviteFromFriendVw
     {
         m_invitorId = invitorInfo.PlayerId;
         XUIUtility.Format(PlayerName, invitorInfo.Name);
-        XUIUtility.Format(PlayeLevel, invitorInfo.Level);
+        XUIUtility.Format(PlayerLevel, invitorInfo.Level);
         XUIUtility.Format(Chips, TexasUtility.ToChipString(invitorInfo.Chips));
         int headIconId;
         // A numeric HeadIcon is a built-in icon id; anything else is treated as a URL and

@@ -7,7 +7,7 @@ public class Panel_InviteFromFriendVw : XUIController
 {
     protected Image HeadIcon;
     protected Text PlayerName;
-    protected Text PlayeLevel;
+    protected Text PlayerLevel;
     protected Text Chips;
     protected Text CarryChips;
     protected Text BlindText;
@@ -24,7 +24,7 @@ public class Panel_InviteFromFriendVw : XUIController
         base.Awake();
         HeadIcon = XTransform.FindInChild(this.transform, "Bg/HeadBg/HeadIcon").GetComponent<Image>();
         PlayerName = XTransform.FindInChild(this.transform, "Bg/HeadBg/PlayerName").GetComponent<Text>();
-        PlayeLevel = XTransform.FindInChild(this.transform, "Bg/HeadBg/PlayeLevel").GetComponent<Text>();
+        PlayerLevel = XTransform.FindInChild(this.transform, "Bg/HeadBg/PlayeLevel").GetComponent<Text>();
         Chips = XTransform.FindInChild(this.transform, "Bg/HeadBg/Chips").GetComponent<Text>();
         CarryChips = XTransform.FindInChild(this.transform, "Bg/Line/CarryChips").GetComponent<Text>();
         BlindText = XTransform.FindInChild(this.transform, "Bg/Line/BlindText").GetComponent<Text>();
