@@ -28,15 +28,15 @@ public class Panel_DushPokerVw : XUIController
         base.Awake();
         // The path segment "Zuidaxieda " ends in a space and must match the hierarchy name
         // exactly, trailing space included.
-        BringText = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBg/Zuidaxieda /BringText")).GetComponent<Text>();
-        BlindText = ((Component)XTransform.FindInChild(((Component)this).transform, "ContentBg/Zuixiaoxieda/BlindText")).GetComponent<Text>();
+        BringText = XTransform.FindInChild(transform, "ContentBg/Zuidaxieda /BringText").GetComponent<Text>();
+        BlindText = XTransform.FindInChild(transform, "ContentBg/Zuixiaoxieda/BlindText").GetComponent<Text>();
         // "StartButton " carries a trailing space; StartText below uses the same spaced segment,
         // so both strings must change together.
-        StartButton = ((Component)XTransform.FindInChild(((Component)this).transform, "StartButton ")).GetComponent<Button>();
-        SelectSlider = ((Component)XTransform.FindInChild(((Component)this).transform, "SelectSlider")).GetComponent<Slider>();
-        MinusButton = ((Component)XTransform.FindInChild(((Component)this).transform, "MinusButton")).GetComponent<Button>();
-        AddButton = ((Component)XTransform.FindInChild(((Component)this).transform, "AddButton")).GetComponent<Button>();
-        TotalChipText = ((Component)XTransform.FindInChild(((Component)this).transform, "TotalChipBG/TotalChipText")).GetComponent<Text>();
-        StartText = ((Component)XTransform.FindInChild(((Component)this).transform, "StartButton /StartText")).GetComponent<Text>();
+        StartButton = XTransform.FindInChild(transform, "StartButton ").GetComponent<Button>();
+        SelectSlider = XTransform.FindInChild(transform, "SelectSlider").GetComponent<Slider>();
+        MinusButton = XTransform.FindInChild(transform, "MinusButton").GetComponent<Button>();
+        AddButton = XTransform.FindInChild(transform, "AddButton").GetComponent<Button>();
+        TotalChipText = XTransform.FindInChild(transform, "TotalChipBG/TotalChipText").GetComponent<Text>();
+        StartText = XTransform.FindInChild(transform, "StartButton /StartText").GetComponent<Text>();
     }
 }

@@ -38,21 +38,21 @@ public class Panel_LoseMatchVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        MedalImage = ((Component)XTransform.FindInChild(((Component)this).transform, "MedalImage")).GetComponent<Image>();
+        MedalImage = XTransform.FindInChild(transform, "MedalImage").GetComponent<Image>();
         // Looked up under LoseContent, so this grid belongs to the lose layout and is bound
         // separately from the content root below.
-        GoldBrickGrid = ((Component)XTransform.FindInChild(((Component)this).transform, "LoseContent/GoldBrickGrid")).GetComponent<GridLayoutGroup>();
-        OKBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "OKBtn")).GetComponent<Button>();
-        TitleText = ((Component)XTransform.FindInChild(((Component)this).transform, "TitleBG/TitleText")).GetComponent<Text>();
-        GoldBrickText = ((Component)XTransform.FindInChild(((Component)this).transform, "LoseContent/GoldBrickText")).GetComponent<Text>();
-        OKBtnText = ((Component)XTransform.FindInChild(((Component)this).transform, "OKBtn/OKBtnText")).GetComponent<Text>();
-        LoseContent = ((Component)XTransform.FindInChild(((Component)this).transform, "LoseContent")).GetComponent<RectTransform>();
-        WinContent = ((Component)XTransform.FindInChild(((Component)this).transform, "WinContent")).GetComponent<RectTransform>();
+        GoldBrickGrid = XTransform.FindInChild(transform, "LoseContent/GoldBrickGrid").GetComponent<GridLayoutGroup>();
+        OKBtn = XTransform.FindInChild(transform, "OKBtn").GetComponent<Button>();
+        TitleText = XTransform.FindInChild(transform, "TitleBG/TitleText").GetComponent<Text>();
+        GoldBrickText = XTransform.FindInChild(transform, "LoseContent/GoldBrickText").GetComponent<Text>();
+        OKBtnText = XTransform.FindInChild(transform, "OKBtn/OKBtnText").GetComponent<Text>();
+        LoseContent = XTransform.FindInChild(transform, "LoseContent").GetComponent<RectTransform>();
+        WinContent = XTransform.FindInChild(transform, "WinContent").GetComponent<RectTransform>();
         // WinText and TimeText sit under WinContent; moving them out of it requires updating these
         // paths.
-        WinText = ((Component)XTransform.FindInChild(((Component)this).transform, "WinContent/WinText")).GetComponent<Text>();
-        TimeText = ((Component)XTransform.FindInChild(((Component)this).transform, "WinContent/TimeText")).GetComponent<Text>();
-        CloseBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "CloseBtn")).GetComponent<Button>();
-        EndText = ((Component)XTransform.FindInChild(((Component)this).transform, "EndText")).GetComponent<Text>();
+        WinText = XTransform.FindInChild(transform, "WinContent/WinText").GetComponent<Text>();
+        TimeText = XTransform.FindInChild(transform, "WinContent/TimeText").GetComponent<Text>();
+        CloseBtn = XTransform.FindInChild(transform, "CloseBtn").GetComponent<Button>();
+        EndText = XTransform.FindInChild(transform, "EndText").GetComponent<Text>();
     }
 }

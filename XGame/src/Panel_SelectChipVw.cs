@@ -32,20 +32,20 @@ public class Panel_SelectChipVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        MinChipsText = ((Component)XTransform.FindInChild(((Component)this).transform, "Diban/Zuixiaoxieda/MinChipsText")).GetComponent<Text>();
+        MinChipsText = XTransform.FindInChild(transform, "Diban/Zuixiaoxieda/MinChipsText").GetComponent<Text>();
         // "Zuidaxieda " includes a trailing space in the path, while the sibling "Zuixiaoxieda"
         // does not; each must match the hierarchy as written.
-        MaxChipsText = ((Component)XTransform.FindInChild(((Component)this).transform, "Diban/Zuidaxieda /MaxChipsText")).GetComponent<Text>();
-        CurrentChipsText = ((Component)XTransform.FindInChild(((Component)this).transform, "Diban/Xuanzeshuliang/CurrentChipsText")).GetComponent<Text>();
-        MinusButton = ((Component)XTransform.FindInChild(((Component)this).transform, "MinusButton")).GetComponent<Button>();
-        AddButton = ((Component)XTransform.FindInChild(((Component)this).transform, "AddButton")).GetComponent<Button>();
-        SelectSlider = ((Component)XTransform.FindInChild(((Component)this).transform, "SelectSlider")).GetComponent<Slider>();
-        TotalChipText = ((Component)XTransform.FindInChild(((Component)this).transform, "TotalChipBG/TotalChipText")).GetComponent<Text>();
+        MaxChipsText = XTransform.FindInChild(transform, "Diban/Zuidaxieda /MaxChipsText").GetComponent<Text>();
+        CurrentChipsText = XTransform.FindInChild(transform, "Diban/Xuanzeshuliang/CurrentChipsText").GetComponent<Text>();
+        MinusButton = XTransform.FindInChild(transform, "MinusButton").GetComponent<Button>();
+        AddButton = XTransform.FindInChild(transform, "AddButton").GetComponent<Button>();
+        SelectSlider = XTransform.FindInChild(transform, "SelectSlider").GetComponent<Slider>();
+        TotalChipText = XTransform.FindInChild(transform, "TotalChipBG/TotalChipText").GetComponent<Text>();
         // "AutoAddToggle " ends in a space; without it the lookup finds no child.
-        AutoAddToggle = ((Component)XTransform.FindInChild(((Component)this).transform, "AutoAddToggle ")).GetComponent<Toggle>();
-        OkBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "OkBtn")).GetComponent<Button>();
+        AutoAddToggle = XTransform.FindInChild(transform, "AutoAddToggle ").GetComponent<Toggle>();
+        OkBtn = XTransform.FindInChild(transform, "OkBtn").GetComponent<Button>();
         // ConfirmText is looked up under OkBtn, so it moves together with the button.
-        ConfirmText = ((Component)XTransform.FindInChild(((Component)this).transform, "OkBtn/ConfrimText")).GetComponent<Text>();
-        CloseBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "CloseBtn")).GetComponent<Button>();
+        ConfirmText = XTransform.FindInChild(transform, "OkBtn/ConfrimText").GetComponent<Text>();
+        CloseBtn = XTransform.FindInChild(transform, "CloseBtn").GetComponent<Button>();
     }
 }

@@ -22,12 +22,12 @@ public class Panel_SelectKnockoutVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        AddButton = ((Component)XTransform.FindInChild(((Component)this).transform, "AddButton")).GetComponent<Button>();
-        MinusButton = ((Component)XTransform.FindInChild(((Component)this).transform, "MinusButton")).GetComponent<Button>();
-        SelectSlider = ((Component)XTransform.FindInChild(((Component)this).transform, "SelectSlider")).GetComponent<Slider>();
+        AddButton = XTransform.FindInChild(transform, "AddButton").GetComponent<Button>();
+        MinusButton = XTransform.FindInChild(transform, "MinusButton").GetComponent<Button>();
+        SelectSlider = XTransform.FindInChild(transform, "SelectSlider").GetComponent<Slider>();
         // BetText lives under RewardBG, not at the panel root.
-        BetText = ((Component)XTransform.FindInChild(((Component)this).transform, "RewardBG/BetText")).GetComponent<Text>();
-        StartBtn = ((Component)XTransform.FindInChild(((Component)this).transform, "StartBtn")).GetComponent<Button>();
-        StartText = ((Component)XTransform.FindInChild(((Component)this).transform, "StartBtn/StartText")).GetComponent<Text>();
+        BetText = XTransform.FindInChild(transform, "RewardBG/BetText").GetComponent<Text>();
+        StartBtn = XTransform.FindInChild(transform, "StartBtn").GetComponent<Button>();
+        StartText = XTransform.FindInChild(transform, "StartBtn/StartText").GetComponent<Text>();
     }
 }

@@ -38,23 +38,23 @@ public class Panel_SelectTableVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        BlindText = ((Component)XTransform.FindInChild(((Component)this).transform, "Diban/Mangzhu/BlindText")).GetComponent<Text>();
-        BringChipText = ((Component)XTransform.FindInChild(((Component)this).transform, "Diban/Xiedaichouma/BringChipText")).GetComponent<Text>();
+        BlindText = XTransform.FindInChild(transform, "Diban/Mangzhu/BlindText").GetComponent<Text>();
+        BringChipText = XTransform.FindInChild(transform, "Diban/Xiedaichouma/BringChipText").GetComponent<Text>();
         // "OkButton " ends in a space; StartText below reuses that same spaced segment.
-        OkButton = ((Component)XTransform.FindInChild(((Component)this).transform, "OkButton ")).GetComponent<Button>();
-        SelectSlider = ((Component)XTransform.FindInChild(((Component)this).transform, "SelectSlider")).GetComponent<Slider>();
-        MinusButton = ((Component)XTransform.FindInChild(((Component)this).transform, "MinusButton")).GetComponent<Button>();
-        AddButton = ((Component)XTransform.FindInChild(((Component)this).transform, "AddButton")).GetComponent<Button>();
+        OkButton = XTransform.FindInChild(transform, "OkButton ").GetComponent<Button>();
+        SelectSlider = XTransform.FindInChild(transform, "SelectSlider").GetComponent<Slider>();
+        MinusButton = XTransform.FindInChild(transform, "MinusButton").GetComponent<Button>();
+        AddButton = XTransform.FindInChild(transform, "AddButton").GetComponent<Button>();
         // Both player toggles sit under "Toggles" with a trailing space in their own names; the
         // Toggles container itself is bound separately further down.
-        Player5Toggle = ((Component)XTransform.FindInChild(((Component)this).transform, "Toggles/Player5Toggle ")).GetComponent<Toggle>();
-        Player9Toggle = ((Component)XTransform.FindInChild(((Component)this).transform, "Toggles/Player9Toggle ")).GetComponent<Toggle>();
+        Player5Toggle = XTransform.FindInChild(transform, "Toggles/Player5Toggle ").GetComponent<Toggle>();
+        Player9Toggle = XTransform.FindInChild(transform, "Toggles/Player9Toggle ").GetComponent<Toggle>();
         // XPBar is a Slider while PowerBar is an Image, so the two bars are driven differently.
-        XPBar = ((Component)XTransform.FindInChild(((Component)this).transform, "BG/XPBar")).GetComponent<Slider>();
-        SelectStageText = ((Component)XTransform.FindInChild(((Component)this).transform, "BG/SelectStageBg/SelectStageText")).GetComponent<Text>();
-        PowerBar = ((Component)XTransform.FindInChild(((Component)this).transform, "BG/PowerBar")).GetComponent<Image>();
-        StartText = ((Component)XTransform.FindInChild(((Component)this).transform, "OkButton /StartText")).GetComponent<Text>();
-        Toggles = ((Component)XTransform.FindInChild(((Component)this).transform, "Toggles")).GetComponent<RectTransform>();
-        AdButton = ((Component)XTransform.FindInChild(((Component)this).transform, "AdButton")).GetComponent<Button>();
+        XPBar = XTransform.FindInChild(transform, "BG/XPBar").GetComponent<Slider>();
+        SelectStageText = XTransform.FindInChild(transform, "BG/SelectStageBg/SelectStageText").GetComponent<Text>();
+        PowerBar = XTransform.FindInChild(transform, "BG/PowerBar").GetComponent<Image>();
+        StartText = XTransform.FindInChild(transform, "OkButton /StartText").GetComponent<Text>();
+        Toggles = XTransform.FindInChild(transform, "Toggles").GetComponent<RectTransform>();
+        AdButton = XTransform.FindInChild(transform, "AdButton").GetComponent<Button>();
     }
 }

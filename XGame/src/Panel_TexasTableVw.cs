@@ -50,34 +50,34 @@ public class Panel_TexasTableVw : XUIController
     protected override void Awake()
     {
         base.Awake();
-        MiddleCenterLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "MiddelCenterLayout")).GetComponent<RectTransform>();
-        LowerCenterLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "LowerCenterLayout")).GetComponent<RectTransform>();
-        UpperLeftLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "UpperLeftLayout")).GetComponent<RectTransform>();
+        MiddleCenterLayout = XTransform.FindInChild(transform, "MiddelCenterLayout").GetComponent<RectTransform>();
+        LowerCenterLayout = XTransform.FindInChild(transform, "LowerCenterLayout").GetComponent<RectTransform>();
+        UpperLeftLayout = XTransform.FindInChild(transform, "UpperLeftLayout").GetComponent<RectTransform>();
         // The Dush table image is a child of DushBG, so hiding DushBG also hides it and its chair
         // nodes.
-        DushTableBG = ((Component)XTransform.FindInChild(((Component)this).transform, "DushBG/DushTableBG")).GetComponent<RawImage>();
-        DushBG = ((Component)XTransform.FindInChild(((Component)this).transform, "DushBG")).GetComponent<RawImage>();
-        NormalTableBG = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG")).GetComponent<RawImage>();
-        NormalBG = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG")).GetComponent<RawImage>();
-        UpperRightLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "UpperRightLayout")).GetComponent<RectTransform>();
-        LowerLeftLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "LowerLeftLayout")).GetComponent<RectTransform>();
+        DushTableBG = XTransform.FindInChild(transform, "DushBG/DushTableBG").GetComponent<RawImage>();
+        DushBG = XTransform.FindInChild(transform, "DushBG").GetComponent<RawImage>();
+        NormalTableBG = XTransform.FindInChild(transform, "NormalBG/NormalTableBG").GetComponent<RawImage>();
+        NormalBG = XTransform.FindInChild(transform, "NormalBG").GetComponent<RawImage>();
+        UpperRightLayout = XTransform.FindInChild(transform, "UpperRightLayout").GetComponent<RectTransform>();
+        LowerLeftLayout = XTransform.FindInChild(transform, "LowerLeftLayout").GetComponent<RectTransform>();
         // SetPosNode and BoardLayout are children of MiddelCenterLayout; the spelling "Middel"
         // must stay as in the hierarchy.
-        SetPosNode = ((Component)XTransform.FindInChild(((Component)this).transform, "MiddelCenterLayout/SetPosNode")).GetComponent<RectTransform>();
-        BoardLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "MiddelCenterLayout/BoardLayout")).GetComponent<RectTransform>();
-        LowerRightLayout = ((Component)XTransform.FindInChild(((Component)this).transform, "LowerRightLayout")).GetComponent<RectTransform>();
+        SetPosNode = XTransform.FindInChild(transform, "MiddelCenterLayout/SetPosNode").GetComponent<RectTransform>();
+        BoardLayout = XTransform.FindInChild(transform, "MiddelCenterLayout/BoardLayout").GetComponent<RectTransform>();
+        LowerRightLayout = XTransform.FindInChild(transform, "LowerRightLayout").GetComponent<RectTransform>();
         // Chair nodes come in pairs per background, one for 5 seats and one for 9, to match the
         // player-count toggles offered on the table selection panel.
-        DushChair5Node = ((Component)XTransform.FindInChild(((Component)this).transform, "DushBG/DushChair5Node")).GetComponent<RectTransform>();
-        DushChair9Node = ((Component)XTransform.FindInChild(((Component)this).transform, "DushBG/DushChair9Node")).GetComponent<RectTransform>();
-        NormalChair9Node = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalChair9Node")).GetComponent<RectTransform>();
-        NormalChair5Node = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalChair5Node")).GetComponent<RectTransform>();
+        DushChair5Node = XTransform.FindInChild(transform, "DushBG/DushChair5Node").GetComponent<RectTransform>();
+        DushChair9Node = XTransform.FindInChild(transform, "DushBG/DushChair9Node").GetComponent<RectTransform>();
+        NormalChair9Node = XTransform.FindInChild(transform, "NormalBG/NormalChair9Node").GetComponent<RectTransform>();
+        NormalChair5Node = XTransform.FindInChild(transform, "NormalBG/NormalChair5Node").GetComponent<RectTransform>();
         // GetComponent<Transform> on a found transform returns that same transform.
-        Effect_Win = ((Component)XTransform.FindInChild(((Component)this).transform, "Effect_Win")).GetComponent<Transform>();
+        Effect_Win = XTransform.FindInChild(transform, "Effect_Win").GetComponent<Transform>();
         // The talk text and tips button exist only under the Normal background, so they are not
         // reachable through the Dush layout.
-        ShowGirlTalk = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG/ShowGirdTalk")).GetComponent<Text>();
-        TipsButton = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/TipsButton")).GetComponent<Button>();
-        ShowGirlTalkBG = ((Component)XTransform.FindInChild(((Component)this).transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG")).GetComponent<Image>();
+        ShowGirlTalk = XTransform.FindInChild(transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG/ShowGirdTalk").GetComponent<Text>();
+        TipsButton = XTransform.FindInChild(transform, "NormalBG/NormalTableBG/ShowGrid/TipsButton").GetComponent<Button>();
+        ShowGirlTalkBG = XTransform.FindInChild(transform, "NormalBG/NormalTableBG/ShowGrid/ShowGirdTalkBG").GetComponent<Image>();
     }
 }
