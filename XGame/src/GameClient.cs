@@ -353,8 +353,8 @@ public class GameClient : KernelSystem
         {
             if (typeList[i].GetInterface(type) != null)
             {
-                var obj =Activator.CreateInstance(typeList[i]) as IMessagePool;
-                obj.Register(mMessagePool);
+                var pool =Activator.CreateInstance(typeList[i]) as IMessagePool;
+                pool.Register(mMessagePool);
                 GameApp.logger.Debug("//注册模块消息:" + typeList[i].Name);
             }
         }
