@@ -31,7 +31,7 @@ public class ADSystem : KernelSystem
     private int m_FreePlayMinLv;
     private long m_FreePlayMinChip;
 
-    private CompositeDisposable m_Disposables = new CompositeDisposable();
+    private CompositeDisposable m_Disposers = new CompositeDisposable();
 
     public long LobbyBonusRewardChips
     {
@@ -66,7 +66,7 @@ public class ADSystem : KernelSystem
     public override void Clear()
     {
         DrawAdInfos.Clear();
-        m_Disposables.Clear();
+        m_Disposers.Clear();
 
         m_LobbyBonusRewardChips = 0;
         m_FreePlayMinLv = 0;
@@ -205,7 +205,7 @@ public class ADSystem : KernelSystem
             m_LobbyBonusRewardChips = json.Value<int>("rewardChips");
             // Sample emits at most once a second and each emission lowers the value by one, so 60
             // counts to zero in about 60 seconds; the subscription is disposed in Clear.
-            LobbyBonusCD.Where(x => x > 0).Sample(TimeSpan.FromSeconds(1)).Subscribe(x => LobbyBonusCD.Value = x - 1).AddTo(m_Disposables);
+            LobbyBonusCD.Where(x => x > 0).Sample(TimeSpan.FromSeconds(1)).Subscribe(x => LobbyBonusCD.Value = x - 1).AddTo(m_Disposers);
         }
         else if (adPlacementId == AdPlacementId.freePlay)
         {

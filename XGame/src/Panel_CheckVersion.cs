@@ -127,7 +127,7 @@ public class Panel_CheckVersion : XUIController
         }
         else
         {
-            ProgressBar.value = (float)alreadyDownloads / (float)totalDownloads;
+            ProgressBar.value = (float)alreadyDownloads / totalDownloads;
             PrograssText.text = XLocale.Format(LocaleStr.update_version_progress__ID, (speed / 1024), alreadyDownloads, totalDownloads);
         }
     }
